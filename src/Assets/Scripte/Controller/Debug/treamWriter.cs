@@ -1,0 +1,6 @@
+namespace Assets.Scripte.Controller.Debug
+{
+    internal class treamWriter
+    {
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public enum Globalstate
+{
+    /// <summary>
+    /// GUIED is 0 and is the default value.
+    /// </summary>
+    GUIED,                     //游戏引导   
+
+    DAILY,                     //日常引导 
+
+    FIRST_UPLOAD,              //首次上传图片     首次判断
+
+    Null_GUIED,                //空引导----->目的（防止引导不成功，无法执行后续步骤的情况）
+}

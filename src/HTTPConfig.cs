@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Declares no members or settings.
+/// </summary>
+public class HTTPConfig
+{
+}

@@ -1,0 +1,223 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// Mobile-side image cache keyed by picture id. Requests go to the native layer through a queue,
+/// and the bytes come back through RequestImage.
+/// </summary>
+public class ImageManager : MonoBehaviour
+{
+    #region VarData
+    /// <summary>
+    /// Assigned in Start, so Instance is null until this component's Start has run.
+    /// </summary>
+    private static ImageManager instance;
+    private float oldTime;
+    private static Dictionary<string, int> bm;
+    private Dictionary<string, TextrueinFO> ManageDictonay = new Dictionary<string, TextrueinFO>();
+    private List<string[]> loadQueue = new List<string[]>();
+    #endregion
+    #region GetVar
+    public static ImageManager Instance
+    {
+        get
+        {
+            return instance;
+        }
+    }
+    #endregion
+    #region built-inFunction
+    void Start()
+    {
+        instance = this;
+    }
+    void Update()
+    {
+        if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+        {
+            // Sends at most one native image request every 0.6 seconds, taking the oldest from the
+            // front of the queue. This runs only on Android and iOS; on other platforms the queue
+            // is never drained.
+            if (Time.time - this.oldTime >= 0.6f && loadQueue.Count > 0)
+            {
+                this.oldTime = Time.time;
+                string[] str = loadQueue[0];
+                EvteTia.SkyNativeManager.Instance.getImage(str[0], str[1]);
+                loadQueue.RemoveAt(0);
+            }
+        }
+    }
+    #endregion
+    /// <summary>
+    /// 加载图形
+    /// </summary>
+    /// <param name="_textID">符文ID</param>
+    /// <param name="_w">宽度</param>
+    /// <param name="_h">高度</param>
+    /// <param name="_textureState">尺寸</param>
+    /// <param name="callBack">回调函数</param>
+    /// <param name="isEnd">尾部插入切换插入</param>
+    /// <returns>贴图信息</returns>
+    public Texture2D GetTexture2D(string _textID, int _w, int _h, TextureSize_state _textureState, Callback<Texture2D> callBack, bool isEnd = false)
+    {
+        // A repeat request for a known id returns the cached texture at once and runs the callback
+        // stored by the first request, not the one passed in this call.
+        if (ManageDictonay.ContainsKey(_textID))
+        {
+            this.ContrastState(ManageDictonay[_textID], _textureState);
+            ManageDictonay[_textID].callBack.Invoke(ManageDictonay[_textID].Texture);
+            return ManageDictonay[_textID].Texture;
+        }
+        TextrueinFO vTextrueinFO = new TextrueinFO();
+        vTextrueinFO.TextureName = _textID;
+        vTextrueinFO.textureSize_state = _textureState;
+        // The entry is registered before loading starts, so a second call for the same id while
+        // loading takes the cached branch and gets the placeholder.
+        this.ManageDictonay.Add(_textID, vTextrueinFO);
+        vTextrueinFO.callBack = callBack;
+        int vState = (int)_textureState;
+        // Each queue entry holds the id and the size as a number string, the form
+        // SetQuoteCount(string) switches on.
+        string[] q = { vTextrueinFO.TextureName, vState.ToString() };
+        // When isEnd is set, the request goes to the front of the queue and is sent next.
+        if (isEnd)
+        {
+            this.loadQueue.Insert(0, q);
+        }
+        else
+        {
+            this.loadQueue.Add(q);
+        }
+        return vTextrueinFO.Texture;
+    }
+    /// <summary>
+    /// 请求图片
+    /// </summary>
+    /// <param name="textrueinFO">贴图信息</param>
+    /// <param name="_textureState">贴图状态</param>
+    private void ContrastState(TextrueinFO textrueinFO, TextureSize_state _textureState)
+    {
+        if (textrueinFO.textureSize_state == _textureState)
+        {   //若两个贴图状态一致，则直接增加引用计数
+            SetQuoteCount(textrueinFO, _textureState);
+        }
+        else if (textrueinFO.textureSize_state < _textureState)
+        {   //若内存中的贴图状态比请求贴图大，则增加记数
+            SetQuoteCount(textrueinFO, _textureState);
+        }
+        else
+        {   //否则重新请求
+            EvteTia.SkyNativeManager.Instance.getImage(textrueinFO.TextureName, _textureState.ToString());
+        }
+    }
+    //回调函数异步以等待下载图片
+    public void RequestImage(string _textID, string state)
+    {
+        // Ids not registered through GetTexture2D are ignored. If the native layer has no bytes
+        // yet, nothing is counted or loaded.
+        if (ManageDictonay.ContainsKey(_textID))
+        {
+            byte[] n = EvteTia.SkyNativeManager.Instance.getImageByte(_textID, state);
+            if (n == null)
+            {
+                return;
+            }
+            SetQuoteCount(ManageDictonay[_textID], state);
+            // LoadImage refills the existing placeholder, so textures already handed out show the
+            // picture without being replaced.
+            ManageDictonay[_textID].Texture.LoadImage(n);
+            ManageDictonay[_textID].callBack.Invoke(ManageDictonay[_textID].Texture);
+        }
+        else
+        {
+            return;
+        }
+    }
+    /// <summary>
+    /// State strings other than "1" to "5" change no count.
+    /// </summary>
+    private void SetQuoteCount(TextrueinFO textrueinFO, string state)
+    {
+        switch (state)
+        {
+            case "1":
+                textrueinFO.QuoteCount_raw += 1;
+                break;
+            case "2":
+                textrueinFO.QuoteCount_big += 1;
+                break;
+            case "3":
+                textrueinFO.QuoteCount_centre += 1;
+                break;
+            case "4":
+                textrueinFO.QuoteCount_little += 1;
+                break;
+            case "5":
+                textrueinFO.QuoteCount_tiny += 1;
+                break;
+        }
+    }
+    private void SetQuoteCount(TextrueinFO textrueinFO, TextureSize_state _textureState)
+    {
+        switch (_textureState)
+        {
+            case TextureSize_state.Texture_big:
+                textrueinFO.QuoteCount_big += 1;
+                break;
+            case TextureSize_state.Texture_centre:
+                textrueinFO.QuoteCount_centre += 1;
+                break;
+            case TextureSize_state.Texture_little:
+                textrueinFO.QuoteCount_little += 1;
+                break;
+            case TextureSize_state.Texture_tiny:
+                textrueinFO.QuoteCount_tiny += 1;
+                break;
+            case TextureSize_state.Texture_raw:
+                textrueinFO.QuoteCount_raw += 1;
+                break;
+        }
+    }
+
+    /// <summary>
+    /// 销毁图像
+    /// </summary>
+    /// <param name="_TextureID">符文ID</param>
+    /// <param name="_TextureSize">贴图尺寸</param>
+    public void DestroyTexture(string _TextureID, TextureSize_state _TextureSize)
+    {
+    }
+
+
+    #region BaseFun
+    /// <summary>
+    /// 把url地址转化成id
+    /// </summary>
+    /// <param name="url"></param>
+    /// <returns></returns>
+    public static string urlToId(string url)
+    {
+        // Splits on both '/' and '.', so the id is the segment just before the extension. For
+        // example, ".../ab12.jpg" gives "ab12". A url with neither separator gives null.
+        string[] strs = url.Split('/', '.');
+        if (strs.Length <= 1)
+        {
+            return null;
+        }
+        return strs[strs.Length - 2];
+    }
+    /// <summary>
+    /// 把id转化成url
+    /// </summary>
+    /// <param name="id"></param>
+    /// <returns></returns>
+    public static string idToUrl(string id)
+    {
+        // The result maps back to the same id through urlToId, as long as the id contains no '/'
+        // or '.'.
+        string _url = "http://images.example/";
+        return _url + id + ".jpg";
+    }
+    #endregion
+}

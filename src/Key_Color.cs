@@ -1,0 +1,6 @@
+using Elvilor.LitJson;
+using UnityEngine;
+
+public class Key_Color{
+
+}

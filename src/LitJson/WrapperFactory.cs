@@ -1,0 +1,7 @@
+namespace LitJson {
+
+    /// <summary>
+    /// Creates an empty wrapper that the reader then fills.
+    /// </summary>
+    public delegate IJsonWrapper WrapperFactory();
+}

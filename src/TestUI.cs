@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour; attaching it changes nothing.
+/// </summary>
+public class TestUI : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

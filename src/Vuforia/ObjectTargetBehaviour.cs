@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Vuforia
+{
+    /// <summary>
+    /// Concrete component for the abstract base; it adds no behaviour.
+    /// </summary>
+    public class ObjectTargetBehaviour : ObjectTargetAbstractBehaviour
+    {
+    }
+}

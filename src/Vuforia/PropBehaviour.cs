@@ -1,0 +1,9 @@
+namespace Vuforia
+{
+    /// <summary>
+    /// Concrete component for the abstract base; it adds no behaviour.
+    /// </summary>
+    public class PropBehaviour : PropAbstractBehaviour
+    {
+    }
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Takes no arguments, used to signal that playback has finished.
+/// </summary>
+public delegate void palyFinish();
