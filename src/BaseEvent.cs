@@ -1,5 +1,5 @@
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 
 public class BaseEvent

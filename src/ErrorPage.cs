@@ -1,6 +1,6 @@
 using Elvilor.Camera;
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;

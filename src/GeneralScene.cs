@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.Engine;
 using Elvilor.Camera;
 

@@ -71,6 +71,7 @@ public class IndexSRollingAds : SRollingAds {
                 case "url":
                     AButton aButton = go.AddComponent<AButton>();
                     aButton.Url = a.url;
+                    aButton.Id = a.id;
                     break;
                 default:
                     if (a.onclick != null) {

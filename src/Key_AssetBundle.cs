@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Elvilor.LitJson;
+using LitJson;
 
 /// <summary>
 /// Bundle reference written as "url|item|version"; the loaded bundles are shared by url across all
@@ -91,7 +91,7 @@ public class Key_AssetBundle : Key_LoadAbstract {
         }
     }
 
-    public override void Parser(Elvilor.LitJson.JsonData js) {
+    public override void Parser(LitJson.JsonData js) {
         if (js.IsString) {
             Parser((string)js);
         }

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Elvilor.LitJson;
+using LitJson;
 
 public class Key_BarcodeServerRespMsg  {
     /// <summary>

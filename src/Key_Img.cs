@@ -1,7 +1,7 @@
 using System;
 using System.Text.RegularExpressions;
 using System.Collections.Generic;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 
 /// <summary>
@@ -44,7 +44,7 @@ public class Key_Img : Key_LoadAbstract {
 
 	public Texture2D texture { get { return m_texture; } }
 
-	public override void Parser(Elvilor.LitJson.JsonData js){
+	public override void Parser(LitJson.JsonData js){
 		if (js.IsString) {
 			string str = (string)js;
             // The "|number" suffix becomes the version and is removed from the path, e.g.

@@ -1,11 +1,11 @@
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.Engine;
 using UnityEngine;
 
 /// <summary>
 /// Base for queued load requests. Only subclasses set url, through Parser.
 /// </summary>
-public class Key_LoadAbstract : Parser_Abstract {
+public class Key_LoadAbstract {
 
     protected string m_url;
     private int m_version;
@@ -26,5 +26,5 @@ public class Key_LoadAbstract : Parser_Abstract {
         set { m_progress = value; }
     }
 
-    public virtual void Parser(Elvilor.LitJson.JsonData js) { }
+    public virtual void Parser(LitJson.JsonData js) { }
 }

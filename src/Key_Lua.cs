@@ -1,6 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 using System.Text;
 
@@ -25,7 +25,7 @@ public class Key_Lua : Key_LoadAbstract {
 	/// Strips a trailing "|version"; names ending in ".lua" are files, and anything else is inline
 	/// source.
 	/// </summary>
-	public override void Parser(Elvilor.LitJson.JsonData js){
+	public override void Parser(LitJson.JsonData js){
 		if (js.IsString) {
 			string str = (string)js;
 			foreach (Match m in Regex.Matches(str, @"\|\-?\d*\d$")) {

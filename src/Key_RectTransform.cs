@@ -1,5 +1,5 @@
 using System;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 
 
@@ -9,7 +9,7 @@ public partial class Key_RectTransform {
     /// The Transform keys are applied first, and then the RectTransform keys. Any parse error stops
     /// the keys that follow and is swallowed.
     /// </summary>
-    public static void Parser(Elvilor.LitJson.JsonData js, RectTransform t) {
+    public static void Parser(LitJson.JsonData js, RectTransform t) {
         Key_Transform.Parser(js,t);
         if (js.IsString) {
             try {

@@ -1,12 +1,12 @@
 using UnityEngine;
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.NetMsg;
 
 public class Key_SmashEggLotteryRespMsg  {
 
     /// <summary>
     /// A nonzero ret_code returns false, and a missing ret_code is treated as success. m_bSucceed
-    /// is never set true here, so the return value is the only success signal.
+    /// carries the same result as the return value.
     /// </summary>
     public static bool Parser(JsonData js, out PARSE_RESULT_SMASHEGG_LOTTERY ret)
     {
@@ -34,6 +34,7 @@ public class Key_SmashEggLotteryRespMsg  {
             {
                 ret.m_iPrizeType = int.Parse(node["prize_tpye"].ToString());
             }
+            ret.m_bSucceed = true;
             return true;
         }
 

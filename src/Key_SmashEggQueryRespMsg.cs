@@ -1,12 +1,12 @@
 using UnityEngine;
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.NetMsg;
 
 public class Key_SmashEggQueryRespMsg {
 
     /// <summary>
-    /// A nonzero ret_code gives false, and a present "node" gives true. m_bSucceed always stays
-    /// false.
+    /// A nonzero ret_code gives false, and a present "node" gives true. m_bSucceed carries the
+    /// same result.
     /// </summary>
     public static bool Parser(JsonData js, out PARSE_RESULT_SMASHEGG_QUERY ret)
     {
@@ -39,6 +39,7 @@ public class Key_SmashEggQueryRespMsg {
                 // bool.Parse accepts only "true" or "false", ignoring case; anything else throws.
                 ret.m_bRecieve = bool.Parse(node["is_receive"].ToString());
             }
+            ret.m_bSucceed = true;
             return true;
         }
         return false;

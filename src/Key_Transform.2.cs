@@ -1,5 +1,5 @@
 using UnityEngine;
-using Elvilor.LitJson;
+using LitJson;
 
 /// <summary>
 /// Reads a JSON array of at least three numbers; extra elements are ignored. A non-array or a
@@ -7,7 +7,7 @@ using Elvilor.LitJson;
 /// </summary>
 public class Key_Vector3
 {
-    public static void Parser(JsonData js, out Vector3 vector)
+    public static bool Parser(JsonData js, out Vector3 vector)
     {
         vector = Vector3.zero;
         if (js.IsArray)
@@ -15,8 +15,10 @@ public class Key_Vector3
             if (js.Count >= 3)
             {
                 vector = new Vector3(float.Parse(js[0].ToString()), float.Parse(js[1].ToString()), float.Parse(js[2].ToString()));
+                return true;
             }
         }
+        return false;
     }
 }
 
@@ -37,7 +39,7 @@ public class Key_Vector4
 
 public class Key_Vector2
 {
-    public static void Parser(JsonData js, out Vector2 vector)
+    public static bool Parser(JsonData js, out Vector2 vector)
     {
         vector = Vector2.zero;
         if (js.IsArray)
@@ -45,7 +47,9 @@ public class Key_Vector2
             if (js.Count >= 2)
             {
                 vector = new Vector2(float.Parse(js[0].ToString()), float.Parse(js[1].ToString()));
+                return true;
             }
         }
+        return false;
     }
 }

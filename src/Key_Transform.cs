@@ -1,5 +1,5 @@
 using System;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 
 public partial class Key_Transform {
@@ -8,7 +8,7 @@ public partial class Key_Transform {
     /// Global "p" and "r" are applied after the local keys, so they win over "lp" and "lr". Any
     /// parse error stops the keys that follow and is swallowed.
     /// </summary>
-    public static void Parser(Elvilor.LitJson.JsonData js, Transform t) {
+    public static void Parser(LitJson.JsonData js, Transform t) {
         if (js.IsString) {
             try {
                 string str = (string)js;

@@ -8,7 +8,7 @@ using Elvilor.NetMsg;
 using UnityEngine;
 using UnityEngine.Events;
 using XLua;
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.UI;
 
 public class LUAManager {
@@ -132,6 +132,7 @@ public class LUAManager {
         m_luaenv = new LuaEnv();
         luaenv.AddLoader(luaLoader);
             
+        paths.Clear();
         addLuaPath(Application.streamingAssetsPath + "/lua/");
         String url = FileCacheManager.BASE_URL + ResLoader.UrltoFile(ScenePageManager.HomePage);
         String urlLibPath = url.Substring(0, url.Length - 9) + "url/lib/";
@@ -422,9 +423,20 @@ public class LUAManager {
     }
 
     public static void Destory() {
+        if (ElviLorInputEvent.instance != null) {
+            ElviLorInputEvent.instance.RemoveListener_OnAngularHit(s_Event_OnAngularHit);
+            ElviLorInputEvent.instance.RemoveListener_OnLinearHit(s_Event_OnLinearHit);
+        }
         s_Event_OnRecieveRespondMsg = null;
         s_Event_OnUnrecognize = null;
         s_Event_OnScriptLoaded = null;
+        s_Event_OnGlobalRecognizing = null;
+        s_Event_OnStartLoading = null;
+        s_Event_OnEndLoading = null;
+        s_Event_OnLoadProgress = null;
+        s_Event_OnAngularHit = null;
+        s_Event_OnLinearHit = null;
+        s_Event_PostGlobalEventDo = null;
         
         m_luaenv.Global.Dispose();
         m_luaenv.GC();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 using DG.Tweening;
 
 /// <summary>

@@ -135,7 +135,7 @@ public class LUA_Behaviour : MonoBehaviour
     /// The script's ondestroy runs before the table is disposed so it can still reach its own
     /// state.
     /// </summary>
-    void OnDestroy()
+    protected void OnDestroy()
     {
         if (m_luaOnDestroy != null) m_luaOnDestroy();
         m_luaOnDestroy = null;

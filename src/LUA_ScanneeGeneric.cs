@@ -55,17 +55,16 @@ public class  LUA_ScanneeGeneric : LUA_Behaviour
     }
     
     /// <summary>
-    /// Hides the base OnDestroy, so for this type the script's ondestroy hook never runs and its
-    /// table is not disposed here.
+    /// Runs the base OnDestroy: the script's ondestroy hook, then the table is disposed.
     /// </summary>
     void OnDestroy()
     {
-        
+        base.OnDestroy();
     }
 
     /// <summary>
-    /// Replaces the base Init without calling it: no awake call, no longclick binding, and
-    /// is_initialized stays false so no start event is raised from here.
+    /// Replaces the base Init without calling it: is_initialized stays false, so no start event is
+    /// raised from here.
     /// </summary>
     public override void Init(string lua, Action setvalue = null)
     {
@@ -90,6 +89,7 @@ public class  LUA_ScanneeGeneric : LUA_Behaviour
         m_scriptTable.Get("onloadbundle", out m_luaOnLoadBundle);
         m_scriptTable.Get("onclick", out m_luaOnClick);
         m_scriptTable.Get("doubleclick", out m_luaOnDoubleClick);
+        m_scriptTable.Get("longclick", out m_luaOnLongClick);
         m_scriptTable.Get("drag", out m_luaOnDrag);
         m_scriptTable.Get("trigger_enter", out m_luaOnTriggerEnter);
         m_scriptTable.Get("trigger_exit", out m_luaOnTriggerExit);
@@ -104,6 +104,11 @@ public class  LUA_ScanneeGeneric : LUA_Behaviour
         m_scriptTable.Get("load_progress", out m_luaLoadProgress);
         m_scriptTable.Get("on_show", out m_luaOnShow);
         m_scriptTable.Get("on_hide", out m_luaOnHide);
+
+        if (awake != null)
+        {
+            awake();
+        }
         }
         catch (Exception e)
         {

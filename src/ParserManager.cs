@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Elvilor.LitJson;
+using LitJson;
 using System;
 using DG.Tweening;
 using Elvilor.Engine;

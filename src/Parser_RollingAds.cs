@@ -1,5 +1,5 @@
 using UnityEngine;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using Elvilor.UI;

@@ -1,6 +1,6 @@
 using Elvilor.Camera;
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 using System;
 using UnityEngine;
 using UnityEngine.Events;

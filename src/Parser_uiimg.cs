@@ -1,4 +1,4 @@
-using Elvilor.LitJson;
+using LitJson;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -94,13 +94,14 @@ public class Parser_Canvas : Parser_Node
         }
         cans.referenceResolution = referenceResolution;
 
+        OnParsing_Lua(js);
         OnParsing_InitActivity(js);
         OnParsing_Children(m_gameObject.transform);
     }
 
     /// <summary>
     /// The bundle is not reset or parsed here, so OnRead_bun finds m_bundle null unless it was set
-    /// elsewhere. The Lua script is loaded but never attached in Parser.
+    /// elsewhere.
     /// </summary>
     public override void OnLoad(JsonData js, AbstractSceneLoader loader)
     {
@@ -127,6 +128,7 @@ public class Parser_Canvas : Parser_Node
     {
         JsonData js = m_jsondata;
         OnRead_bun(m_jsondata, reader);
+        OnRead_lua(m_jsondata, reader);
         OnRead_children(reader);
     }
 }
@@ -137,8 +139,7 @@ public class Parser_button : Parser_uiimg
     public override void Parser(Transform parent)
     {
         JsonData js = m_jsondata;
-        // base.Parser builds the image and its children; children are parsed again below, once
-        // more under the same object.
+        // base.Parser builds the image and its children.
         base.Parser(parent);
         m_button = m_gameObject.AddComponent<LUA_Button>();
         m_button.image = m_img;
@@ -147,7 +148,6 @@ public class Parser_button : Parser_uiimg
             m_button.luaStr = m_luaOnClick.lua;
             m_button.InitButtonNativeLUA();
         }
-        OnParsing_Children(m_gameObject.transform);
     }
 
     /// <summary>

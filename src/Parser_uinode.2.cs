@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Elvilor.UI;
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.Engine;
 
 /// <summary>

@@ -1,4 +1,4 @@
-using Elvilor.LitJson;
+using LitJson;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,6 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Elvilor.LitJson;
+using LitJson;
 using DG.Tweening;
 using System;
 using Elvilor.Engine;
@@ -27,6 +27,7 @@ public class Parser_uitext : Parser_uinode
 
         //创建GameObject
         GameObject go = new GameObject(name);
+        m_gameObject = go;
         RectTransform rect = go.AddComponent<RectTransform>();
         rect.SetParent(parent);
 
@@ -55,9 +56,7 @@ public class Parser_uitext : Parser_uinode
         // font style //
         if (js.Contains("fnt_style"))
         {
-            // Key_FontStyle reads from the whole node object, not from js["fnt_style"], so it gets
-            // the same object the key was found in.
-            Key_FontStyle.Parser(js, out var fontStyle);
+            Key_FontStyle.Parser(js["fnt_style"], out var fontStyle);
             m_compText.fontStyle = fontStyle;
         }
 
@@ -99,6 +98,10 @@ public class Parser_uitext : Parser_uinode
             m_compText.alignment = alignment;
         }
 
+
+        OnParsing_Lua(js);
+        OnParsing_AssetBundle(js);
+        OnParsing_InitActivity(js);
 
         // Children are built after this text's RectTransform is set up, so they lay out against
         // its final rect.

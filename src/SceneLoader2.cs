@@ -1,6 +1,6 @@
 using System;
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.UI;
 using UnityEngine;
 using UnityEngine.Events;

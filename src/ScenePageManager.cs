@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.Engine;
 using Elvilor.SkyBundle;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -65,8 +65,12 @@ public class SceneResReader
         // The reads are deferred to the end of the frame, so the loading screen can appear first.
         ElviLorThread.DelayEndOfFrame(delegate {
             // The counter is reset for each run. Successes and failures both count, so OnEnd fires
-            // once every item has reported. With no items it never fires.
+            // once every item has reported. With nothing loaded or nothing to read it fires at once.
             m_num = 0;
+            if (m_sendloader_is_run || items.Count == 0) {
+                OnEnd();
+                return;
+            }
  
             foreach(LoadItem item in items)
             {

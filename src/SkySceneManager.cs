@@ -8,7 +8,7 @@ using SimpleJSON;
 /// Singleton that owns the AR camera and item manager and switches camera, GPS and item visibility
 /// per scene state.
 /// </summary>
-public class SkySceneManager : MonoBehaviour
+public partial class SkySceneManager : MonoBehaviour
 {
     /// <summary>
     /// Not referenced in this class.

@@ -1,5 +1,5 @@
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.UI;
 using UnityEngine;
 using UnityEngine.Events;

@@ -92,6 +92,14 @@ namespace EvteTia
 		{
 			gyroEnabled = false;
 		}
+
+		public void EnableGyro (bool b)
+		{
+			if (b)
+				AttachGyro ();
+			else
+				DetachGyro ();
+		}
 		
 	
 		

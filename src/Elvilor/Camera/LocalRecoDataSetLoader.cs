@@ -21,7 +21,7 @@ namespace Elvilor.Camera
         private int m_iTotalLoadCount;
         private Action m_evtAllCompleted;
 
-        public LocalRecoDataSetLoader(Elvilor.LitJson.JsonData jsDatasetGrp, Action callbackAllCompleted)
+        public LocalRecoDataSetLoader(LitJson.JsonData jsDatasetGrp, Action callbackAllCompleted)
         {
             m_evtAllCompleted = callbackAllCompleted;
                 
@@ -32,7 +32,7 @@ namespace Elvilor.Camera
             // callback never fires.
             m_iTotalLoadCount = jsDatasetGrp.Count * 2;
             for (int i = 0; i < jsDatasetGrp.Count; ++i) {
-                Elvilor.LitJson.JsonData jdDatasetEntry = jsDatasetGrp[i];
+                LitJson.JsonData jdDatasetEntry = jsDatasetGrp[i];
                 
                 DatasetEntry entry = new DatasetEntry();
                 if (jdDatasetEntry.Contains("xml")) {

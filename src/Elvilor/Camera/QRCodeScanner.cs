@@ -41,9 +41,8 @@ namespace Elvilor.Camera
 		private PROCESS_MODE		m_eProcessMode = PROCESS_MODE.THREAD_POOL; 
 		private BarcodeReader		m_barcodeReader;
 		/// <summary>
-		/// Allocated once, on the first scan, and sized from that frame. Later frames of a
-		/// different size reuse the same buffer. The thread-pool path sizes it to the central band
-		/// only, so any other path run afterwards writes into a buffer shaped for that band.
+		/// Allocated on the first scan, and again when a frame needs another size (the other
+		/// camera, another resolution). The thread-pool path sizes it to the central band only.
 		/// </summary>
 		private Color32[]			m_PixelGrp;		
 		private float				m_fScanningInterval = 1.0f;				
@@ -210,7 +209,7 @@ namespace Elvilor.Camera
 			if ( cameraFeed != null )
 			{
 				// 内存分配
-				if ( m_PixelGrp == null )
+				if ( m_PixelGrp == null || m_PixelGrp.Length != cameraFeed.Pixels.Length )
 				{
 					m_PixelGrp = new Color32[ cameraFeed.Pixels.Length ];
 				}
@@ -236,9 +235,10 @@ namespace Elvilor.Camera
 					// The last group runs to the end of the array instead of a full block, which
 					// covers the remainder.
 					iEnd = (i < iGroupCount - 1) ? iStart + iMaxElementCount: cameraFeed.Pixels.Length;
-					// Delegate BeginInvoke queues the work asynchronously. The results are polled
-					// through IsCompleted and never passed to EndInvoke.
-					aAsyncResults[i] = work_gro_func.BeginInvoke( ref abySrc, ref m_PixelGrp, iStart, iEnd, null, null );
+					// A pool task does the work asynchronously. The results are polled through
+					// IsCompleted.
+					int iTaskStart = iStart, iTaskEnd = iEnd;
+					aAsyncResults[i] = System.Threading.Tasks.Task.Run( () => work_gro_func( ref abySrc, ref m_PixelGrp, iTaskStart, iTaskEnd ) );
 				}
 
 				ElviLorThread.Start( AsyncWaitForResult( aAsyncResults, cameraFeed.Width, cameraFeed.Height, deviceid ) );
@@ -334,7 +334,7 @@ namespace Elvilor.Camera
 			WORK_THREAD_DECODE_FUNC work_dah_func = DecodeQRWorker;
 			// Passes the reader and this instance so the static worker can store its result
 			// through decoded_content.
-			return work_dah_func.BeginInvoke( m_barcodeReader, aPixels, iWidth, iHeight, this, null, null );
+			return System.Threading.Tasks.Task.Run( () => work_dah_func( m_barcodeReader, aPixels, iWidth, iHeight, this ) );
 		}
 
 		private static void	DecodeQRWorker( BarcodeReader barcodeReader, Color32[] aPixels, int iWidth, int iHeight, QRCodeScanner self )
@@ -363,7 +363,7 @@ namespace Elvilor.Camera
 			if ( cameraFeed != null )
 			{
 				// 内存分配
-				if ( m_PixelGrp == null )
+				if ( m_PixelGrp == null || m_PixelGrp.Length != cameraFeed.Pixels.Length )
 				{
 					m_PixelGrp = new Color32[ cameraFeed.Pixels.Length ];
 				}
@@ -432,7 +432,7 @@ namespace Elvilor.Camera
 			if ( cameraFeed != null )
 			{
 				// 内存分配,注意，只需要取屏幕中间一段，空出来的地方不填数据
-				if ( m_PixelGrp == null )
+				if ( m_PixelGrp == null || m_PixelGrp.Length != (maxY-minY)*cameraFeed.Width )
 				{
 					// Holds only rows minY to maxY, packed from index 0. Decoding then uses width
 					// by (maxY - minY) as the image size.

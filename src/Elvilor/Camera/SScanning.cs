@@ -1,6 +1,6 @@
 using UnityEngine;
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 using System;
 using System.Collections.Generic;
 using XLua;
@@ -52,9 +52,7 @@ namespace Elvilor.Camera
                     m_compModel.m_AssetBundle.Parser((string)jdTarget["res"]);
 
                 }
-                else {
-                    // This branch writes into m_compModel without creating it, so it relies on a
-                    // model having been created earlier.
+                else if (m_compModel != null) {
                     if (jdTarget.Contains("assetbundle")) { m_compModel.m_strBundle = jdTarget["assetbundle"].ToString(); }
                     if (jdTarget.Contains("itemname")) { m_compModel.m_strItemName = jdTarget["itemname"].ToString(); }
                 }
@@ -71,22 +69,27 @@ namespace Elvilor.Camera
                     // The behaviour is attached right away so LuaCompleted can call it once the
                     // script text arrives.
                     m_compLua.m_luaBehaviour = base.gameObject.AddComponent<LUA_Behaviour>();
+                    if (!m_compLua.m_lua.isFile) { LuaCompleted(m_compLua.m_lua.lua); }
                 }
             }
         }
 
         //lua加载完成
         private void LuaCompleted(WWW www) {
+            if (www.error == null) { LuaCompleted(www.text); }
+        }
 
-            if (www.error == null) {
+        // The script's source: downloaded, or given inline in "lua".
+        private void LuaCompleted(string strLua) {
+            {
                 // The scanning object is exposed to Lua as "scanning" in the init callback, before
                 // the script's hook functions are looked up.
-                m_compLua.m_luaBehaviour.Init(www.text, () => {
+                m_compLua.m_luaBehaviour.Init(strLua, () => {
                     m_compLua.m_luaBehaviour.SetLuaValue<SScanningVuforiaLua>("scanning", this);
                 });
                 m_compLua.m_luaBehaviour.SetLuaFun("startscanning", out m_compLua.m_evtLuaStartScanning);
-                m_compLua.m_luaBehaviour.SetLuaFun("endscanning", out m_compLua.m_evtLuaEndScanning);
-                m_compLua.m_luaBehaviour.SetLuaFun("losescanning", out m_compLua.m_evtLuaLoseScanning);
+                m_compLua.m_luaBehaviour.SetLuaFun("endscanning", out m_luaEndScanning);
+                m_compLua.m_luaBehaviour.SetLuaFun("losescanning", out m_luaLoseScanning);
                 m_compLua.m_luaBehaviour.SetLuaFun("startload", out m_compLua.m_evtLuaStartLoad);
                 m_compLua.m_luaBehaviour.SetLuaFun("endload", out m_compLua.m_evtLuaEndLoad);
 

@@ -4,7 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 
 using Vuforia;
 

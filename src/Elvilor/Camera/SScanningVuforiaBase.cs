@@ -2,7 +2,7 @@ using UnityEngine;
 
 using XLua;
 using Elvilor;
-using Elvilor.LitJson;
+using LitJson;
 using Elvilor.Engine;
 
 namespace Elvilor.Camera

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Elvilor.Engine;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 using UnityEngine.Video;
 using Vuforia;
@@ -48,12 +48,11 @@ namespace Elvilor.Camera
 
         public override void Initialize()
         {
+            // Found and lost come from the tracker handler only; the TargetFound/TargetLost
+            // listeners would report each change a second time.
             mTrackableBehaviour = GetComponent<TrackableBehaviour>();
             if (mTrackableBehaviour)
                 mTrackableBehaviour.RegisterTrackableEventHandler(this);
-
-            AddListener_TargetFound(OnTargetFound);
-            AddListener_TargetLost(OnTargetLost);
         }
 
         private void ShowRecursively(SScanningComponentGeneric node, bool bEnabled)
@@ -153,6 +152,12 @@ namespace Elvilor.Camera
                 // LuaCompleted calls Init on it and expects it to exist.
                 if(compNode.gameobj != null)
                     compNode.m_luaScanneeGeneric = compNode.gameobj.AddComponent<LUA_ScanneeGeneric>();
+                // Inline source runs at once; the tree's check comes at the end of ParsingJson.
+                if (!compNode.m_LuaScript.isFile && compNode.m_luaScanneeGeneric != null)
+                {
+                    LuaInit(compNode.m_LuaScript.lua, compNode);
+                    compNode.m_bLuaCompleted = true;
+                }
             }
 
             /*********************************************************************************************
@@ -246,6 +251,12 @@ namespace Elvilor.Camera
                         // Only the first element of target.child becomes the root; any further
                         // elements are ignored.
                         OnParsingJson_NodeHierarchy(jdChild, m_compRoot);
+                        // A tree with no script file to wait for is ready now.
+                        if (IsLuaLoadCompletedRecursively(m_compRoot))
+                        {
+                            m_bAllLuaLoadCompleted = true;
+                            m_compRoot.state = SScanningComponentNode.NODE_STATE.PARSED;
+                        }
                     }
                 }
             }
@@ -256,10 +267,7 @@ namespace Elvilor.Camera
         {
             if (www.error == null)
             {
-                node.m_luaScanneeGeneric.Init(www.text, () =>
-                {
-                    node.m_luaScanneeGeneric.SetLuaValue("scanning", this);
-                });
+                LuaInit(www.text, node);
             }
             else
             {
@@ -284,6 +292,14 @@ namespace Elvilor.Camera
         #endregion
 
         #region Private Function
+        private void LuaInit(string strLua, SScanningComponentGeneric node)
+        {
+            node.m_luaScanneeGeneric.Init(strLua, () =>
+            {
+                node.m_luaScanneeGeneric.SetLuaValue("scanning", this);
+            });
+        }
+
         private bool IsLuaLoadCompletedRecursively(SScanningComponentGeneric node)
         {
             if (node.m_bLuaCompleted == false)
@@ -540,7 +556,7 @@ namespace Elvilor.Camera
                 // model loads it no longer sits under its parent node's object.
                 node.gameobj.transform.SetParent(this.gameObject.transform);
 
-                IDManager.Add(node.id_model, node.gameobj_model);
+                if (!string.IsNullOrEmpty(node.id_model)) IDManager.Add(node.id_model, node.gameobj_model);
 
                 node.gameobj_model.transform.localPosition = Vector3.zero;
                 node.gameobj_model.transform.localRotation = Quaternion.identity;
@@ -567,7 +583,7 @@ namespace Elvilor.Camera
             node.gameobj_video = m_video;
             node.gameobj_video.name = "video";
             node.gameobj_video.transform.SetParent(node.gameobj.transform);
-            IDManager.Add(node.id_video, node.gameobj_video);
+            if (!string.IsNullOrEmpty(node.id_video)) IDManager.Add(node.id_video, node.gameobj_video);
 
             node.gameobj_video.transform.localPosition = Vector3.zero;
             node.gameobj_video.transform.localRotation = Quaternion.identity;
@@ -767,7 +783,7 @@ namespace Elvilor.Camera
                     m_compModel.m_AssetBundle = new Key_AssetBundle();
                     m_compModel.m_AssetBundle.Parser((string)jdTarget["res"]);
                 }
-                else
+                else if (m_compModel != null)
                 {
                     if (jdTarget.Contains("assetbundle"))
                     {
@@ -779,12 +795,12 @@ namespace Elvilor.Camera
                     }
                 }
 
-                if (jdTarget.Contains("size"))
+                if (m_compModel != null && jdTarget.Contains("size"))
                 {
                     Key_Vector3.Parser(jdTarget["size"],out m_compModel.m_vScale);
                 }
 
-                if (jdTarget.Contains("pos"))
+                if (m_compModel != null && jdTarget.Contains("pos"))
                 {
                     Key_Vector3.Parser(jdTarget["pos"], out m_compModel.m_vPosOffset);
                 }
@@ -800,6 +816,7 @@ namespace Elvilor.Camera
                         GeneralResourceLoader.Add(m_compLua.m_lua);
 
                     m_compLua.m_luaBehaviour = gameObject.AddComponent<LUA_Behaviour>();
+                    if (!m_compLua.m_lua.isFile) { LuaCompleted(m_compLua.m_lua.lua); }
                 }
             }
         }
@@ -808,9 +825,14 @@ namespace Elvilor.Camera
         #region Private Function
         private void LuaCompleted(WWW www)
         {
-            if (www.error == null)
+            if (www.error == null) { LuaCompleted(www.text); }
+        }
+
+        // The script's source: downloaded, or given inline in "lua".
+        private void LuaCompleted(string strLua)
+        {
             {
-                m_compLua.m_luaBehaviour.Init(www.text, () =>
+                m_compLua.m_luaBehaviour.Init(strLua, () =>
                 {
                     //variableName, object
                     m_compLua.m_luaBehaviour.SetLuaValue("scanning", this);
@@ -818,8 +840,8 @@ namespace Elvilor.Camera
                 //Lua function, EventHandler
                 //Get the lua function, Determine if a value is null before getting it. Ex "if(_specified first value in Lua script_ != null)"
                 m_compLua.m_luaBehaviour.SetLuaFun("startscanning", out m_compLua.m_evtLuaStartScanning);
-                m_compLua.m_luaBehaviour.SetLuaFun("endscanning", out m_compLua.m_evtLuaEndScanning);
-                m_compLua.m_luaBehaviour.SetLuaFun("losescanning", out m_compLua.m_evtLuaLoseScanning);
+                m_compLua.m_luaBehaviour.SetLuaFun("endscanning", out m_luaEndScanning);
+                m_compLua.m_luaBehaviour.SetLuaFun("losescanning", out m_luaLoseScanning);
                 m_compLua.m_luaBehaviour.SetLuaFun("startload", out m_compLua.m_evtLuaStartLoad);
                 m_compLua.m_luaBehaviour.SetLuaFun("endload", out m_compLua.m_evtLuaEndLoad);
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Elvilor.LitJson;
+using LitJson;
 using System.Collections;
 using XLua;
 
@@ -60,6 +60,7 @@ namespace Elvilor.Camera
                     // The Lua behaviour is added as soon as "lua" is present, before any script
                     // text arrives. OnLoadBundle relies on this field being set.
                     m_compLuaVideo.m_luaBehaviour = gameObject.AddComponent<LUA_Behaviour>();
+                    if (!m_compLuaVideo.m_lua.isFile) { LuaCompleted(m_compLuaVideo.m_lua.lua); }
                 }
 
                 if (jsonTarget.Contains("size"))
@@ -137,7 +138,19 @@ namespace Elvilor.Camera
             // by its null check.
             if (www.error == null)
             {
-                m_compLuaVideo.m_luaBehaviour.Init(www.text, () =>
+                LuaCompleted(www.text);
+            }
+            else
+            {
+                Debug.LogError("ERROR：" + www.error);
+            }
+        }
+
+        // The script's source: downloaded, or given inline in "lua".
+        void LuaCompleted(string strLua)
+        {
+            {
+                m_compLuaVideo.m_luaBehaviour.Init(strLua, () =>
                 {
                     m_compLuaVideo.m_luaBehaviour.SetLuaValue("scanning", this); // 添加lua全局引用
                 });
@@ -145,7 +158,7 @@ namespace Elvilor.Camera
                 // The Lua event slots are bound right after Init. A function missing from the
                 // script simply leaves its slot unset.
                 m_compLuaVideo.m_luaBehaviour.SetLuaFun("startscanning", out m_compLuaVideo.m_evtLuaStartScanning);
-                m_compLuaVideo.m_luaBehaviour.SetLuaFun("endscanning", out m_compLuaVideo.m_evtLuaEndScanning);
+                m_compLuaVideo.m_luaBehaviour.SetLuaFun("endscanning", out m_luaEndScanning);
                 m_compLuaVideo.m_luaBehaviour.SetLuaFun("losescanning", out m_compLuaVideo.m_evtLuaLoseScanning);
                 m_compLuaVideo.m_luaBehaviour.SetLuaFun("startload", out m_compLuaVideo.m_evtLuaStartLoad);
                 m_compLuaVideo.m_luaBehaviour.SetLuaFun("endload", out m_compLuaVideo.m_evtLuaEndLoad);
@@ -154,10 +167,6 @@ namespace Elvilor.Camera
                 m_compLuaVideo.m_luaBehaviour.SetLuaFun("VideoReadyEvent", out m_compLuaVideo.m_evtLuaVideoReady);
 
                 OnLoadBundle();
-            }
-            else
-            {
-                Debug.LogError("ERROR：" + www.error);
             }
         }
 

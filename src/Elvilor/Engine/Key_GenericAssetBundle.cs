@@ -1,5 +1,5 @@
 using System;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 
 namespace Elvilor.Engine
@@ -70,7 +70,7 @@ namespace Elvilor.Engine
             }
         }
 
-        public override void Parser(Elvilor.LitJson.JsonData js)
+        public override void Parser(LitJson.JsonData js)
         {
             if (js.IsString)
             {

@@ -1,6 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 
 namespace Elvilor.Engine
@@ -12,7 +12,7 @@ namespace Elvilor.Engine
         /// "/a.png|-3" gives path "/a.png" and version -3. Without the suffix the version is left
         /// unchanged.
         /// </summary>
-        public override void Parser(Elvilor.LitJson.JsonData js)
+        public override void Parser(LitJson.JsonData js)
         {
             if (js.IsString)
             {

@@ -1,4 +1,4 @@
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 
 namespace Elvilor.Engine
@@ -7,7 +7,7 @@ namespace Elvilor.Engine
     /// Base for generic load requests: url, version, callbacks and the scanning node that goes back
     /// to those callbacks.
     /// </summary>
-    public class Key_GenericLoadAbstract : Parser_Abstract
+    public class Key_GenericLoadAbstract
     {
         protected string m_url;
         private int m_version;
@@ -40,6 +40,6 @@ namespace Elvilor.Engine
             set { m_node = value; }
         }
 
-        public virtual void Parser(Elvilor.LitJson.JsonData js) { }
+        public virtual void Parser(LitJson.JsonData js) { }
     }
 }

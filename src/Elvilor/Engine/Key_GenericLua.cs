@@ -1,6 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
-using Elvilor.LitJson;
+using LitJson;
 using UnityEngine;
 
 namespace Elvilor.Engine {
@@ -19,7 +19,7 @@ namespace Elvilor.Engine {
         /// Strips a trailing "|version". The text is then a script file url if it ends in ".lua",
         /// and otherwise it is inline script source.
         /// </summary>
-        public override void Parser(Elvilor.LitJson.JsonData js) {
+        public override void Parser(LitJson.JsonData js) {
  
             if (js.IsString) {
                 string str = (string)js;

@@ -1,5 +1,5 @@
 using Elvilor.Camera;
-using Elvilor.LitJson;
+using LitJson;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -106,9 +106,8 @@ public class ResLoader
         if (www.error == null)
         {
             SaveFile(localFile, www.bytes, version);
-            callback(www);
         }
-        else
+        if (callback != null)
         {
             callback(www);
         }

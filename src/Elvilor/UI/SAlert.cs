@@ -24,7 +24,7 @@ namespace Elvilor.UI
         /// <param name="callback_exit"></param> 关闭按钮回调函数
         /// <param name="title"></param> 标题
         /// <returns></returns>
-        public virtual int Show(string message, string button_name_enter, UnityEngine.Events.UnityAction callback_enter,
+        public virtual int Show(string message, string button_name_enter, UnityEngine.Events.UnityAction callback_enter = null,
             string button_name_cancel = null, UnityEngine.Events.UnityAction callback_cancel = null,
             string button_name_exit = null, UnityEngine.Events.UnityAction callback_exit = null,
             string title = null)

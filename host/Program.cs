@@ -1,0 +1,97 @@
+// The host example: it does Unity's part and the native app's part, no more. It creates the start
+// object of the program asked for with the inspector values the scene would hold, runs the frame
+// loop, and hands each line typed on stdin ("<object> <method> <text>") to that object, as the
+// native app's UnitySendMessage does. What the engine logs goes to the console.
+//
+//   dotnet run --project host -- [AppMain|ElviLorStartup] [--serve PORT] [--frames N] [field=value ...]
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using StandIn;
+using UnityEngine;
+
+public static class HostExample
+{
+    /// <summary>
+    /// Creates the start object as the scene holds it: its serialized fields are set before it
+    /// wakes up.
+    /// </summary>
+    public static Component CreateStartObject(string typeName, IDictionary<string, string> fields)
+    {
+        Type type = typeof(AppMain).Assembly.GetType(typeName, true);
+        GameObject go = new GameObject(typeName);
+        go.SetActive(false);
+        Component start = go.AddComponent(type);
+        foreach (KeyValuePair<string, string> field in fields)
+        {
+            FieldInfo info = type.GetField(field.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (info == null)
+                throw new ArgumentException(typeName + " has no field " + field.Key);
+            object value = info.FieldType.IsEnum ? Enum.Parse(info.FieldType, field.Value)
+                : Convert.ChangeType(field.Value, info.FieldType, System.Globalization.CultureInfo.InvariantCulture);
+            info.SetValue(start, value);
+        }
+        go.SetActive(true);
+        return start;
+    }
+
+    /// <summary>
+    /// One native message: "&lt;object&gt; &lt;method&gt; &lt;text&gt;".
+    /// </summary>
+    public static void Deliver(string line)
+    {
+        string[] parts = line.Trim().Split(new[] { ' ' }, 3);
+        if (parts.Length >= 2)
+            EngineLoop.SendMessage(parts[0], parts[1], parts.Length > 2 ? parts[2] : "");
+    }
+
+    public static int Main(string[] args)
+    {
+        string start = "AppMain";
+        int frames = -1;
+        int port = 0;
+        Dictionary<string, string> fields = new Dictionary<string, string>();
+        for (int i = 0; i < args.Length; i++)
+        {
+            if (args[i] == "--frames") frames = int.Parse(args[++i]);
+            else if (args[i] == "--serve") port = int.Parse(args[++i]);
+            else if (args[i].Contains("=")) fields[args[i].Substring(0, args[i].IndexOf('='))] = args[i].Substring(args[i].IndexOf('=') + 1);
+            else start = args[i];
+        }
+        SetDefaultPath("UNITY_DATA_PATH", "src/Assets");
+        SetDefaultPath("UNITY_PERSISTENT_DATA_PATH", ".run/persistent");
+
+        StandInServer server = port > 0 ? new StandInServer("stubs/www", port) : null;
+        ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
+        bool stdinOpen = true;
+        new Thread(() =>
+        {
+            string line;
+            while ((line = Console.In.ReadLine()) != null)
+                lines.Enqueue(line);
+            stdinOpen = false;
+        }) { IsBackground = true }.Start();
+
+        CreateStartObject(start, fields);
+        for (int frame = 0; frames < 0 ? stdinOpen || !lines.IsEmpty : frame < frames; frame++)
+        {
+            string line;
+            while (lines.TryDequeue(out line))
+                Deliver(line);
+            EngineLoop.Tick();
+            Thread.Sleep((int)(EngineLoop.frameTime * 1000));
+        }
+        if (server != null)
+            server.Dispose();
+        return 0;
+    }
+
+    private static void SetDefaultPath(string name, string path)
+    {
+        if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable(name)))
+            Environment.SetEnvironmentVariable(name, Path.GetFullPath(path));
+    }
+}

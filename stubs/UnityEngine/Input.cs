@@ -1,0 +1,193 @@
+// Stand-in for UnityEngine (Unity engine): Input — keys, mouse, touches, gyro, location; fed by the host through Input.Set* and turned into per-frame edges by the loop.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public enum KeyCode
+    {
+        None = 0, Backspace = 8, Tab = 9, Clear = 12, Return = 13, Pause = 19, Escape = 27, Space = 32, Exclaim = 33, DoubleQuote = 34,
+        Hash = 35, Dollar = 36, Ampersand = 38, Quote = 39, LeftParen = 40, RightParen = 41, Asterisk = 42, Plus = 43, Comma = 44,
+        Minus = 45, Period = 46, Slash = 47,
+        Alpha0 = 48, Alpha1 = 49, Alpha2 = 50, Alpha3 = 51, Alpha4 = 52, Alpha5 = 53, Alpha6 = 54, Alpha7 = 55, Alpha8 = 56, Alpha9 = 57,
+        Colon = 58, Semicolon = 59, Less = 60, Equals = 61, Greater = 62, Question = 63, At = 64, LeftBracket = 91, Backslash = 92,
+        RightBracket = 93, Caret = 94, Underscore = 95, BackQuote = 96,
+        A = 97, B = 98, C = 99, D = 100, E = 101, F = 102, G = 103, H = 104, I = 105, J = 106, K = 107, L = 108, M = 109, N = 110,
+        O = 111, P = 112, Q = 113, R = 114, S = 115, T = 116, U = 117, V = 118, W = 119, X = 120, Y = 121, Z = 122, Delete = 127,
+        Keypad0 = 256, Keypad1 = 257, Keypad2 = 258, Keypad3 = 259, Keypad4 = 260, Keypad5 = 261, Keypad6 = 262, Keypad7 = 263,
+        Keypad8 = 264, Keypad9 = 265, KeypadPeriod = 266, KeypadDivide = 267, KeypadMultiply = 268, KeypadMinus = 269, KeypadPlus = 270,
+        KeypadEnter = 271, KeypadEquals = 272, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Insert = 277, Home = 278,
+        End = 279, PageUp = 280, PageDown = 281, F1 = 282, F2 = 283, F3 = 284, F4 = 285, F5 = 286, F6 = 287, F7 = 288, F8 = 289, F9 = 290,
+        F10 = 291, F11 = 292, F12 = 293, F13 = 294, F14 = 295, F15 = 296, Numlock = 300, CapsLock = 301, ScrollLock = 302, RightShift = 303,
+        LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308, LeftCommand = 310, LeftApple = 310,
+        LeftWindows = 311, RightCommand = 309, RightApple = 309, RightWindows = 312, AltGr = 313, Help = 315, Print = 316, SysReq = 317,
+        Break = 318, Menu = 319, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325, Mouse3 = 326, Mouse4 = 327, Mouse5 = 328, Mouse6 = 329
+    }
+
+    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+    public enum LocationServiceStatus { Stopped = 0, Initializing = 1, Running = 2, Failed = 3 }
+
+    public partial struct Touch
+    {
+        public int fingerId { get; set; }
+        public Vector2 position { get; set; }
+        public Vector2 rawPosition { get; set; }
+        public Vector2 deltaPosition { get; set; }
+        public float deltaTime { get; set; }
+        public int tapCount { get; set; }
+        public TouchPhase phase { get; set; }
+        public float pressure { get; set; }
+        public float radius { get; set; }
+    }
+
+    public partial class Gyroscope
+    {
+        internal Quaternion m_Attitude = Quaternion.identity;
+        internal Vector3 m_RotationRate;
+        public bool enabled { get; set; }
+        public Quaternion attitude { get { return m_Attitude; } }
+        public Vector3 rotationRate { get { return m_RotationRate; } }
+        public Vector3 rotationRateUnbiased { get { return m_RotationRate; } }
+        public Vector3 gravity { get { return m_Attitude * new Vector3(0f, 0f, -1f); } }
+        public Vector3 userAcceleration { get { return Vector3.zero; } }
+        public float updateInterval { get; set; } = 0.0166f;
+    }
+
+    public partial struct LocationInfo
+    {
+        internal float m_Lat, m_Lon, m_Alt, m_HAcc, m_VAcc; internal double m_Time;
+        public float latitude { get { return m_Lat; } }
+        public float longitude { get { return m_Lon; } }
+        public float altitude { get { return m_Alt; } }
+        public float horizontalAccuracy { get { return m_HAcc; } }
+        public float verticalAccuracy { get { return m_VAcc; } }
+        public double timestamp { get { return m_Time; } }
+    }
+
+    /// <summary>GPS: running at once after Start; reports what the host set with Input.SetLocation (0,0,0 by default).</summary>
+    public partial class LocationService
+    {
+        internal LocationInfo m_Data;
+        public bool isEnabledByUser { get { return Environment.GetEnvironmentVariable("UNITY_LOCATION_DISABLED") != "1"; } }
+        public LocationServiceStatus status { get; private set; } = LocationServiceStatus.Stopped;
+        public LocationInfo lastData { get { return m_Data; } }
+        public void Start() { Start(10f, 10f); }
+        public void Start(float desiredAccuracyInMeters) { Start(desiredAccuracyInMeters, 10f); }
+        public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters) { status = isEnabledByUser ? LocationServiceStatus.Running : LocationServiceStatus.Failed; }
+        public void Stop() { status = LocationServiceStatus.Stopped; }
+    }
+
+    public partial class Input
+    {
+        // host-fed state
+        static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
+        static Vector3 s_FedMouse;
+        static Touch[] s_FedTouches;
+        // per-frame state
+        static HashSet<KeyCode> s_FrameHeld = new HashSet<KeyCode>(), s_Prev = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>(), s_Up = new HashSet<KeyCode>();
+        static Vector3 s_Mouse, s_PrevMouse;
+        static Touch[] s_Touches = new Touch[0];
+        static Vector3 s_Acceleration = new Vector3(0f, 0f, -1f);
+        static readonly Gyroscope s_Gyro = new Gyroscope();
+        static readonly LocationService s_Location = new LocationService();
+
+        // ---- feeding API (host and tests) ----
+        /// <summary>Holds (true) or releases (false) a key from the next frame on; GetKeyDown/GetKeyUp see the edge for one frame.</summary>
+        public static void SetKey(KeyCode key, bool down) { if (down) s_Held.Add(key); else s_Held.Remove(key); }
+        /// <summary>Moves the mouse and holds/releases button 0 (from the next frame on).</summary>
+        public static void SetMouse(Vector3 position, bool buttonDown) { s_FedMouse = position; SetKey(KeyCode.Mouse0, buttonDown); }
+        /// <summary>Holds/releases a mouse button (0 left, 1 right, 2 middle).</summary>
+        public static void SetMouseButton(int button, bool down) { SetKey(KeyCode.Mouse0 + button, down); }
+        /// <summary>The touches of the next frame. Afterwards Began/Moved touches become Stationary and Ended/Canceled ones disappear, until fed again.</summary>
+        public static void SetTouches(params Touch[] touches) { s_FedTouches = touches ?? new Touch[0]; }
+        public static void SetAcceleration(Vector3 acceleration) { s_Acceleration = acceleration; }
+        public static void SetGyro(Quaternion attitude, Vector3 rotationRate) { s_Gyro.m_Attitude = attitude; s_Gyro.m_RotationRate = rotationRate; }
+        public static void SetLocation(float latitude, float longitude, float altitude)
+        {
+            s_Location.m_Data = new LocationInfo { m_Lat = latitude, m_Lon = longitude, m_Alt = altitude, m_HAcc = 5f, m_VAcc = 5f, m_Time = (DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds };
+        }
+
+        internal static void BeginFrame()
+        {
+            s_FrameHeld = new HashSet<KeyCode>(s_Held);
+            s_Down = new HashSet<KeyCode>(s_FrameHeld); s_Down.ExceptWith(s_Prev);
+            s_Up = new HashSet<KeyCode>(s_Prev); s_Up.ExceptWith(s_FrameHeld);
+            s_Prev = new HashSet<KeyCode>(s_FrameHeld);
+            s_PrevMouse = s_Mouse;
+            s_Mouse = s_FedMouse;
+            if (s_FedTouches != null) { s_Touches = s_FedTouches; s_FedTouches = null; }
+            else
+            {
+                var next = new List<Touch>();
+                foreach (var t in s_Touches)
+                {
+                    if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) continue;
+                    var n = t; n.phase = TouchPhase.Stationary; n.deltaPosition = Vector2.zero;
+                    next.Add(n);
+                }
+                s_Touches = next.ToArray();
+            }
+        }
+
+        internal static void Reset()
+        {
+            s_Held.Clear(); s_FrameHeld.Clear(); s_Prev.Clear(); s_Down.Clear(); s_Up.Clear();
+            s_FedMouse = s_Mouse = s_PrevMouse = Vector3.zero;
+            s_FedTouches = null; s_Touches = new Touch[0];
+            s_Acceleration = new Vector3(0f, 0f, -1f);
+            s_Gyro.m_Attitude = Quaternion.identity; s_Gyro.m_RotationRate = Vector3.zero; s_Gyro.enabled = false;
+            s_Location.m_Data = new LocationInfo(); s_Location.Stop();
+        }
+
+        // ---- Unity API ----
+        public static bool GetKey(KeyCode key) { return s_FrameHeld.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
+        public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
+        public static bool GetKey(string name) { return GetKey(KeyFromName(name)); }
+        public static bool GetKeyDown(string name) { return GetKeyDown(KeyFromName(name)); }
+        public static bool GetKeyUp(string name) { return GetKeyUp(KeyFromName(name)); }
+        static KeyCode KeyFromName(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return KeyCode.None;
+            if (name.Length == 1 && char.IsLetterOrDigit(name[0])) return char.IsDigit(name[0]) ? KeyCode.Alpha0 + (name[0] - '0') : (KeyCode)char.ToLowerInvariant(name[0]);
+            switch (name) { case "space": return KeyCode.Space; case "escape": return KeyCode.Escape; case "return": case "enter": return KeyCode.Return; case "up": return KeyCode.UpArrow; case "down": return KeyCode.DownArrow; case "left": return KeyCode.LeftArrow; case "right": return KeyCode.RightArrow; }
+            return Enum.TryParse(name, true, out KeyCode k) ? k : KeyCode.None;
+        }
+        public static bool anyKey { get { return s_FrameHeld.Count > 0; } }
+        public static bool anyKeyDown { get { return s_Down.Count > 0; } }
+        public static string inputString { get { return ""; } }
+
+        public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
+        public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
+        public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
+        public static Vector3 mousePosition { get { return s_Mouse; } }
+        public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
+        public static bool mousePresent { get { return true; } }
+
+        public static float GetAxis(string axisName)
+        {
+            if (axisName == "Mouse X") return (s_Mouse.x - s_PrevMouse.x) * 0.1f;
+            if (axisName == "Mouse Y") return (s_Mouse.y - s_PrevMouse.y) * 0.1f;
+            return 0f;
+        }
+        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
+        public static bool GetButton(string buttonName) { return buttonName == "Fire1" && GetMouseButton(0); }
+        public static bool GetButtonDown(string buttonName) { return buttonName == "Fire1" && GetMouseButtonDown(0); }
+        public static bool GetButtonUp(string buttonName) { return buttonName == "Fire1" && GetMouseButtonUp(0); }
+
+        public static int touchCount { get { return s_Touches.Length; } }
+        public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
+        public static Touch GetTouch(int index) { return s_Touches[index]; }
+        public static bool touchSupported { get { return true; } }
+        public static bool multiTouchEnabled { get; set; } = true;
+        public static bool simulateMouseWithTouches { get; set; } = true;
+        public static bool touchPressureSupported { get { return false; } }
+
+        public static Vector3 acceleration { get { return s_Acceleration; } }
+        public static int accelerationEventCount { get { return 0; } }
+        public static Gyroscope gyro { get { return s_Gyro; } }
+        public static LocationService location { get { return s_Location; } }
+        public static bool compensateSensors { get; set; } = true;
+        public static void ResetInputAxes() { }
+    }
+}

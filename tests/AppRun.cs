@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using StandIn;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// One run of the main program for the whole test assembly, as the host example starts it: its
+/// own data and persistent folders, the stand-in server over a folder of pages the tests write,
+/// and AppMain with the inspector values of a development run.
+/// </summary>
+public static class AppRun
+{
+    public static readonly string Root = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
+    public static readonly string Www = Path.Combine(Root, "www");
+    public static readonly string Persistent = Path.Combine(Root, "persistent");
+    public static readonly StandInServer Server;
+    public static readonly string HomeUrl;
+    public static readonly bool Started;
+    public static readonly string StartedName;
+
+    static AppRun()
+    {
+        string data = Path.Combine(Root, "data");
+        Directory.CreateDirectory(Path.Combine(data, "StreamingAssets"));
+        Directory.CreateDirectory(Www);
+        File.Copy(Path.Combine(RepoRoot(), "src/Assets/StreamingAssets/basedata.zip"), Path.Combine(data, "StreamingAssets/basedata.zip"));
+        Environment.SetEnvironmentVariable("UNITY_DATA_PATH", data);
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Persistent);
+        Server = new StandInServer(Www);
+        HomeUrl = Server.BaseUrl + "index.json";
+        WritePage("index.json", "Home", "{}");
+        HostExample.CreateStartObject("AppMain", new Dictionary<string, string>
+        {
+            { "m_eMode", "DEV" },
+            { "m_strDevBaseURL", HomeUrl },
+        });
+        Started = EngineLoop.RunUntil(() => IsCurrent(HomeUrl));
+        StartedName = Started ? ScenePageManager.GetCurrentScenePage().name : null;
+    }
+
+    public static string RepoRoot()
+    {
+        string dir = AppContext.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "src/App.csproj")))
+            dir = Path.GetDirectoryName(dir);
+        return dir;
+    }
+
+    public static void WritePage(string file, string name, string sceneData)
+    {
+        string path = Path.Combine(Www, file);
+        Directory.CreateDirectory(Path.GetDirectoryName(path));
+        File.WriteAllText(path, "{\"template\":\"GeneralScene\",\"scene_name\":\"" + name + "\",\"scene_data\":" + sceneData + "}");
+    }
+
+    public static bool IsCurrent(string url)
+    {
+        ScenePage page = ScenePageManager.GetCurrentScenePage();
+        return page is GeneralScene && page.url == url && GeneralScene.GeneralObj != null;
+    }
+
+    /// <summary>Requests a page as the app's "go home" and page-jump paths do, and runs frames until it starts.</summary>
+    public static bool Open(string url)
+    {
+        ScenePageManager.RequestScenePage(url);
+        return EngineLoop.RunUntil(() => IsCurrent(url));
+    }
+}

@@ -1,0 +1,78 @@
+using System.IO;
+using System.Linq;
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class StartTests
+{
+    static bool AlertShows(string text)
+    {
+        return EngineLoop.RunUntil(() => UIManager.alert.gameObject.activeSelf
+            && UIManager.alert.GetComponentsInChildren<Text>(true).Any(t => t.text != null && t.text.Contains(text)), 3000);
+    }
+
+    [Fact]
+    public void StartUnpacksBaseDataOnceThenFetchesCachesAndStartsTheHomePage()
+    {
+        Assert.True(AppRun.Started);
+        Assert.Equal("Home", AppRun.StartedName);
+        string canvas = Path.Combine(AppRun.Persistent, "Cache/http/assets.example/BaseRes/Android/resourcesbase/general/generalcanvas");
+        Assert.True(File.Exists(canvas));
+        Assert.Equal(1, PlayerPrefs.GetInt("UnZipData_Loading", -1));
+        string cached = Path.Combine(AppRun.Persistent, "Cache/http/127.0.0.1/" + AppRun.Server.Port + "/index.json");
+        Assert.Contains("\"scene_name\":\"Home\"", File.ReadAllText(cached));
+
+        // A second start finds the base data unpacked and does not unpack it again.
+        string zip = Path.Combine(AppRun.Persistent, "basedata.zip");
+        Assert.True(File.Exists(zip));
+        File.Delete(zip);
+        HostExample.CreateStartObject("AppMain", new System.Collections.Generic.Dictionary<string, string>
+        {
+            { "m_eMode", "DEV" }, { "m_strDevBaseURL", AppRun.HomeUrl },
+        });
+        Assert.True(EngineLoop.RunUntil(() => AppRun.IsCurrent(AppRun.HomeUrl)));
+        Assert.False(File.Exists(zip));
+    }
+
+    [Fact]
+    public void APageThatIsNotJsonShowsTheAlert()
+    {
+        File.WriteAllText(Path.Combine(AppRun.Www, "notjson.json"), "<html>not json</html>");
+        ScenePageManager.RequestScenePage(AppRun.Server.BaseUrl + "notjson.json");
+        Assert.True(AlertShows("不是标准的json格式"));
+    }
+
+    [Fact]
+    public void APageWithoutTemplateShowsTheAlert()
+    {
+        File.WriteAllText(Path.Combine(AppRun.Www, "notemplate.json"), "{\"scene_name\":\"x\",\"scene_data\":{}}");
+        ScenePageManager.RequestScenePage(AppRun.Server.BaseUrl + "notemplate.json");
+        Assert.True(AlertShows("需要scene_data scene_name template字段"));
+    }
+
+    [Fact]
+    public void WhenTheServerIsDownTheCachedCopyIsUsed()
+    {
+        string url;
+        using (StandInServer other = new StandInServer(AppRun.Www))
+        {
+            url = other.BaseUrl + "index.json";
+            Assert.True(AppRun.Open(url));
+        }
+        Assert.True(AppRun.Open(AppRun.HomeUrl));
+        Assert.True(AppRun.Open(url));
+    }
+
+    [Fact]
+    public void WhenTheServerIsDownWithoutACachedCopyTheErrorPageShows()
+    {
+        string url;
+        using (StandInServer other = new StandInServer(AppRun.Www))
+            url = other.BaseUrl + "index.json";
+        ScenePageManager.RequestScenePage(url);
+        Assert.True(EngineLoop.RunUntil(() => GameObject.Find("ErrorPage") != null, 3000));
+        Assert.True(AppRun.Open(AppRun.HomeUrl));
+    }
+}
