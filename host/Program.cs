@@ -3,7 +3,8 @@
 // loop, and hands each line typed on stdin ("<object> <method> <text>") to that object, as the
 // native app's UnitySendMessage does. What the engine logs goes to the console.
 //
-//   dotnet run --project host -- [AppMain|ElviLorStartup] [--serve PORT] [--frames N] [field=value ...]
+//   dotnet run --project host -- [AppMain|ElviLorStartup|<scene-held classes>...] [--serve PORT] [--frames N] [field=value ...]
+// Several class names start several objects, as a scene holds them; field=value pairs go to the first.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -22,7 +23,7 @@ public static class HostExample
     public static Component CreateStartObject(string typeName, IDictionary<string, string> fields)
     {
         Type type = typeof(AppMain).Assembly.GetType(typeName, true);
-        GameObject go = new GameObject(typeName);
+        GameObject go = new GameObject(type.Name);
         go.SetActive(false);
         Component start = go.AddComponent(type);
         foreach (KeyValuePair<string, string> field in fields)
@@ -50,7 +51,7 @@ public static class HostExample
 
     public static int Main(string[] args)
     {
-        string start = "AppMain";
+        List<string> starts = new List<string>();
         int frames = -1;
         int port = 0;
         Dictionary<string, string> fields = new Dictionary<string, string>();
@@ -59,7 +60,7 @@ public static class HostExample
             if (args[i] == "--frames") frames = int.Parse(args[++i]);
             else if (args[i] == "--serve") port = int.Parse(args[++i]);
             else if (args[i].Contains("=")) fields[args[i].Substring(0, args[i].IndexOf('='))] = args[i].Substring(args[i].IndexOf('=') + 1);
-            else start = args[i];
+            else starts.Add(args[i]);
         }
         SetDefaultPath("UNITY_DATA_PATH", "src/Assets");
         SetDefaultPath("UNITY_PERSISTENT_DATA_PATH", ".run/persistent");
@@ -75,7 +76,10 @@ public static class HostExample
             stdinOpen = false;
         }) { IsBackground = true }.Start();
 
-        CreateStartObject(start, fields);
+        if (starts.Count == 0)
+            starts.Add("AppMain");
+        for (int i = 0; i < starts.Count; i++)
+            CreateStartObject(starts[i], i == 0 ? fields : new Dictionary<string, string>());
         for (int frame = 0; frames < 0 ? stdinOpen || !lines.IsEmpty : frame < frames; frame++)
         {
             string line;

@@ -8,19 +8,19 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One run of the main program for the whole test assembly, as the host example starts it: its
-/// own data and persistent folders, the stand-in server over a folder of pages the tests write,
-/// and AppMain with the inspector values of a development run.
+/// The main program as the host example starts it: the test run's own data and persistent
+/// folders, the stand-in server over a folder of pages the tests write, and AppMain with the
+/// inspector values of a development run. Each test class that uses it starts it afresh.
 /// </summary>
-public static class AppRun
+public class AppRun
 {
     public static readonly string Root = Path.Combine(Path.GetTempPath(), "app-tests-" + Guid.NewGuid().ToString("N"));
     public static readonly string Www = Path.Combine(Root, "www");
     public static readonly string Persistent = Path.Combine(Root, "persistent");
     public static readonly StandInServer Server;
     public static readonly string HomeUrl;
-    public static readonly bool Started;
-    public static readonly string StartedName;
+    public static bool Started;
+    public static string StartedName;
 
     static AppRun()
     {
@@ -33,13 +33,23 @@ public static class AppRun
         Server = new StandInServer(Www);
         HomeUrl = Server.BaseUrl + "index.json";
         WritePage("index.json", "Home", "{}");
+    }
+
+    public AppRun()
+    {
+        EngineLoop.Reset();
+        StartApp();
+        Started = EngineLoop.RunUntil(() => IsCurrent(HomeUrl));
+        StartedName = Started ? ScenePageManager.GetCurrentScenePage().name : null;
+    }
+
+    public static void StartApp()
+    {
         HostExample.CreateStartObject("AppMain", new Dictionary<string, string>
         {
             { "m_eMode", "DEV" },
             { "m_strDevBaseURL", HomeUrl },
         });
-        Started = EngineLoop.RunUntil(() => IsCurrent(HomeUrl));
-        StartedName = Started ? ScenePageManager.GetCurrentScenePage().name : null;
     }
 
     public static string RepoRoot()

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class StartTests
+public class StartTests : IClassFixture<AppRun>
 {
     static bool AlertShows(string text)
     {
@@ -28,10 +28,9 @@ public class StartTests
         string zip = Path.Combine(AppRun.Persistent, "basedata.zip");
         Assert.True(File.Exists(zip));
         File.Delete(zip);
-        HostExample.CreateStartObject("AppMain", new System.Collections.Generic.Dictionary<string, string>
-        {
-            { "m_eMode", "DEV" }, { "m_strDevBaseURL", AppRun.HomeUrl },
-        });
+        AppRun.WritePage("other.json", "Other", "{}");
+        Assert.True(AppRun.Open(AppRun.Server.BaseUrl + "other.json"));
+        AppRun.StartApp();
         Assert.True(EngineLoop.RunUntil(() => AppRun.IsCurrent(AppRun.HomeUrl)));
         Assert.False(File.Exists(zip));
     }
