@@ -13,19 +13,36 @@ using System.Reflection;
 using System.Threading;
 using StandIn;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public static class HostExample
 {
     /// <summary>
+    /// What the Unity scenes of the build hold, for the scene loading: each ElviLor scene is a root
+    /// object named like the scene, with its Scene component.
+    /// </summary>
+    static HostExample()
+    {
+        SceneManager.sceneBuilders["Elves"] = () => new GameObject("Elves").AddComponent<ElvesScene>();
+        SceneManager.sceneBuilders["photo"] = () => new GameObject("photo").AddComponent<PhotoScene>();
+        SceneManager.sceneBuilders["Goldball"] = () => new GameObject("Goldball").AddComponent<GoldballScene>();
+        SceneManager.sceneBuilders["Sao"] = () => new GameObject("Sao").AddComponent<SaoScene>();
+    }
+
+    /// <summary>
     /// Creates the start object as the scene holds it: its serialized fields are set before it
-    /// wakes up.
+    /// wakes up. Classes joined by '+' ("SkySceneManager+UpdateHttp+SKY_gps") are components of
+    /// one scene object; the fields go to the first.
     /// </summary>
     public static Component CreateStartObject(string typeName, IDictionary<string, string> fields)
     {
-        Type type = typeof(AppMain).Assembly.GetType(typeName, true);
+        string[] names = typeName.Split('+');
+        Type type = typeof(AppMain).Assembly.GetType(names[0], true);
         GameObject go = new GameObject(type.Name);
         go.SetActive(false);
         Component start = go.AddComponent(type);
+        for (int i = 1; i < names.Length; i++)
+            go.AddComponent(typeof(AppMain).Assembly.GetType(names[i], true));
         foreach (KeyValuePair<string, string> field in fields)
         {
             FieldInfo info = type.GetField(field.Key, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -40,12 +57,17 @@ public static class HostExample
     }
 
     /// <summary>
-    /// One native message: "&lt;object&gt; &lt;method&gt; &lt;text&gt;".
+    /// One native message: "&lt;object&gt; &lt;method&gt; &lt;text&gt;"; or the camera device's input:
+    /// "@frame &lt;image file&gt;" (a camera frame) and "@target &lt;name&gt; found|lost" (an image target).
     /// </summary>
     public static void Deliver(string line)
     {
         string[] parts = line.Trim().Split(new[] { ' ' }, 3);
-        if (parts.Length >= 2)
+        if (parts[0] == "@frame" && parts.Length >= 2)
+            Vuforia.VuforiaDevice.SetCameraFrame(line.Trim().Substring(7));
+        else if (parts[0] == "@target" && parts.Length == 3)
+            Vuforia.VuforiaDevice.ReportTarget(parts[1], parts[2] == "found");
+        else if (parts.Length >= 2)
             EngineLoop.SendMessage(parts[0], parts[1], parts.Length > 2 ? parts[2] : "");
     }
 
@@ -64,6 +86,8 @@ public static class HostExample
         }
         SetDefaultPath("UNITY_DATA_PATH", "src/Assets");
         SetDefaultPath("UNITY_PERSISTENT_DATA_PATH", ".run/persistent");
+        // The native app's Java side (SkyNativeManager): each call is printed; its handles are named by what was asked for, its replies come typed on stdin.
+        AndroidJavaObject.nativeCall = (cls, method, callArgs) => { Console.WriteLine("Android " + cls + "." + method + " " + string.Join(" ", callArgs)); return method == "getInstance" ? cls : method.StartsWith("get:") ? method.Substring(4) : null; };
 
         StandInServer server = port > 0 ? new StandInServer("stubs/www", port) : null;
         ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
@@ -78,8 +102,10 @@ public static class HostExample
 
         if (starts.Count == 0)
             starts.Add("AppMain");
+        SkyScene.Prefabs();
         for (int i = 0; i < starts.Count; i++)
             CreateStartObject(starts[i], i == 0 ? fields : new Dictionary<string, string>());
+        SkyScene.Hold();
         for (int frame = 0; frames < 0 ? stdinOpen || !lines.IsEmpty : frame < frames; frame++)
         {
             string line;

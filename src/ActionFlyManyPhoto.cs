@@ -100,6 +100,25 @@ public class ActionFlyManyPhoto : MonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// 收集返回: the gathered cards leave the wand's camp and fly home, where they rest again, and
+    /// the album is idle once more (test001.ShoujiFanhui).
+    /// </summary>
+    public void Gatherback()
+    {
+        ItemStoryManager.Instance.IteMmanager.GetComponent<moveToMagicWandListCamp>().campList.Clear();
+        moveToMagicWand.interpolationChain.Clear();
+        moveToMagicWand.moveBack(delegate (List<GameObject> listobj)
+        {
+            for (int i = 0; i < listobj.Count; i++)
+            {
+                listobj[i].GetComponent<ItemStory>().SetState<IS_Stay>();
+            }
+            ItemStoryManager.Instance.SetState<IMS_Stay>();
+            EvteTia.SkyNativeManager.Instance.Native_Call("Scene_Controlui", "value", "1");
+        });
+    }
+
     public void BackAction()
     {
         List<ItemStory> itemlist = SkySceneManager.Instance.Find_item_list;

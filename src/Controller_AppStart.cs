@@ -1,4 +1,5 @@
 using UnityEngine;
+using LitJson;
 
 /// <summary>
 /// 程序启动的控制类
@@ -7,18 +8,18 @@ public class Controller_AppStart : ControllerAbstract
 {
 	public override void Start()
 	{
-		Messenger.AddListener(UIEventConfig.APP_START, Update);
+		Messenger.AddListener<JsonData>(UIEventConfig.APP_START, Update);
 	}
 
 	public override void End()
 	{
-		Messenger.RemoveListener(UIEventConfig.APP_START, Update);
+		Messenger.RemoveListener<JsonData>(UIEventConfig.APP_START, Update);
 	}
 
 	/// <summary>
-	/// Only logs; APP_START is sent without a payload, so the listener takes no arguments.
+	/// Only logs; like every native message, APP_START comes with its data (ignored here).
 	/// </summary>
-	void Update()
+	void Update(JsonData jd)
 	{
         MSDebug.Log("============================== app start.... ============================");
 	}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using LitJson;
 
 /// <summary>
 /// 这个是关闭发现场景
@@ -7,18 +8,18 @@ public class Controller_CloseFind : ControllerAbstract
 {
 	public override void Start()
 	{
-		Messenger.AddListener(UIEventConfig.CLOSE_FIND, Update);
+		Messenger.AddListener<JsonData>(UIEventConfig.CLOSE_FIND, Update);
 	}
 
 	public override void End()
 	{
-		Messenger.RemoveListener(UIEventConfig.CLOSE_FIND, Update);
+		Messenger.RemoveListener<JsonData>(UIEventConfig.CLOSE_FIND, Update);
 	}
 
 	/// <summary>
-	/// CLOSE_FIND is sent without a payload, so the listener takes no arguments.
+	/// Like every native message, CLOSE_FIND comes with its data (ignored here).
 	/// </summary>
-	void Update()
+	void Update(JsonData jd)
 	{
 	      
 	}

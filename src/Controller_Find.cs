@@ -1,4 +1,5 @@
 using UnityEngine;
+using LitJson;
 
 /// <summary>
 /// 这个是发现场景
@@ -7,18 +8,18 @@ public class Controller_Find : ControllerAbstract
 {
     public override void Start()
 	{
-        Messenger.AddListener(UIEventConfig.GO_FIND, Update);
+        Messenger.AddListener<JsonData>(UIEventConfig.GO_FIND, Update);
 	}
 
 	public override void End()
 	{
-        Messenger.RemoveListener(UIEventConfig.GO_FIND, Update);
+        Messenger.RemoveListener<JsonData>(UIEventConfig.GO_FIND, Update);
 	}
 
 	/// <summary>
-	/// GO_FIND is sent without a payload, so the listener takes no arguments.
+	/// Like every native message, GO_FIND comes with its data (ignored here).
 	/// </summary>
-	void Update()
+	void Update(JsonData jd)
 	{
 	      
 	}

@@ -50,7 +50,7 @@ public class Controller_Scene_getState : ControllerAbstract
                 {
                     if (ItemStoryManager.Instance.IsState<IMS_Init>())
                     {
-                        ItemStoryManager.Instance.IsState<IMS_Stay>();
+                        ItemStoryManager.Instance.SetState<IMS_Stay>();
                     }
                 }
                 SkySceneManager.Instance.setState(SkySceneManager.STATE.CLOSE);
@@ -61,7 +61,7 @@ public class Controller_Scene_getState : ControllerAbstract
                 {
                     if (ItemStoryManager.Instance.IsState<IMS_Init>())     
                     {
-                        ItemStoryManager.Instance.IsState<IMS_Stay>();
+                        ItemStoryManager.Instance.SetState<IMS_Stay>();
                     }
                     if (SkySceneManager.Instance.GuideCanvas != null)
                     {
@@ -78,7 +78,7 @@ public class Controller_Scene_getState : ControllerAbstract
                 }
                 if (ItemStoryManager.Instance.IsState<IMS_Init>())
                 {
-                    ItemStoryManager.Instance.IsState<IMS_Stay>();
+                    ItemStoryManager.Instance.SetState<IMS_Stay>();
                 }
                 SkySceneManager.Instance.setState(SkySceneManager.STATE.FIND_UNUSE);
                 break;

@@ -6,13 +6,15 @@ using LitJson;
 /// </summary>
 public class Controller_URL : ControllerAbstract
 {
+    private string name;
+    public Controller_URL(string name) { this.name = name; }
     public override void Start()
     {
-        Messenger.AddListener<JsonData>("Scene_SendURL", Update);
+        Messenger.AddListener<JsonData>(name, Update);
     }
     public override void End()
     {
-        Messenger.RemoveListener<JsonData>("Scene_SendURL", Update);
+        Messenger.RemoveListener<JsonData>(name, Update);
     }
 
     //值改变时刷新...

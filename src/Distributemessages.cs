@@ -194,9 +194,9 @@ using UnityEngine.UI;
                 SkyNativeManager.Instance.Native_Call("Scene_Controlui", "value", "4");
                 m_globalstate = Globalstate.FIRST_UPLOAD;
                 tmpNpc_Guide_State = Npc_Guide_State.NPC_UPLOAD_PHOTOOK;
-                // A raw message id is used here instead of a UIMsg constant. It must stay in step
-                // with whatever handler listens for 9019.
-                MsgBase msg = new MsgBase(9019);
+                // The NPC id that brings up the first-upload panel (ElvetMessaging pairs NPC_UPLOAD_BACK
+                // with UI_UPLOAD_PHOTOOK); its OK button then sends NPC_UPLOAD_PHOTOOK (9019).
+                MsgBase msg = new MsgBase((ushort)Npc_Guide_State.NPC_UPLOAD_BACK);
                 SendMsg(msg);
 
             }

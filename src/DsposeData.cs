@@ -274,7 +274,7 @@ public class DsposeData : MonoBehaviour
     {
         Debug.Log("GameDataDictionary====" + GameDataDictionary.Count);
 
-        if (Distributemessages.Instance.Globalstate == GlobalState.REFRESH_UPDATE)
+        if (Distributemessages.Instance.Globalstate == Globalstate.REFRESH_UPDATE)
         {
             ItemStoryManager.Instance.SetState<IMS_Init>();
         }

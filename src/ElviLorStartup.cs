@@ -11,7 +11,7 @@ public class ElviLorStartup : MonoBehaviour {
 	/// </summary>
 	void Start () {
     //启用调试工具
-    ElviLorDebug.Start();
+    ElvilorDebug.Start();
 		gameObject.AddComponent<ConnectionManager>();
 		gameObject.AddComponent<ScenesManager>();
     gameObject.AddComponent<ElviLorInputEvent>();

@@ -25,6 +25,12 @@ public class ElvilorDebug : MonoBehaviour{
 	}
 	public static void Debug(string str){
 	}
+	/// <summary>
+	/// Turns the debug tool on (ElviLorStartup's first step): the panel is built.
+	/// </summary>
+	public static void Start(){
+		ElvilorDebug panel = instance;
+	}
 	Vector2 scrollPosition = new Vector2();
 	List<string> longString=new List<string>();
 

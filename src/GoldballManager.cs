@@ -742,7 +742,7 @@ public class GoldballManager
         switch (i)
         {
             case 0:
-                UIManager.instance.alert.ShowAlert(
+                UIManager.instance.elviLorAlert.ShowAlert(
                     "发现宝物，登录后砸开有惊喜",
                     delegate()
                     {
@@ -752,7 +752,7 @@ public class GoldballManager
                     "登录");
                 break;
             case 1:
-                UIManager.instance.alert.ShowAlert(
+                UIManager.instance.elviLorAlert.ShowAlert(
                     "发现宝物，分享活动可获得开宝机会。",
                      delegate()
                      {
@@ -778,7 +778,7 @@ public class GoldballManager
     /// </summary>
     public void AlertClose()
     {
-        UIManager.instance.alert.CloseAll();
+        UIManager.instance.elviLorAlert.CloseAll();
     }
 
     private void Send_Share(JsonData jd)

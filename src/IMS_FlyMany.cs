@@ -5,7 +5,11 @@ public class IMS_FlyMany : ItemStoryManagerStateController
     public override void startState()
     {
         // The many-photo action lives only as long as this state; endState removes both.
-        ActionFlyManyPhoto_1 _ActionFlyManyPhoto = gameObject.AddComponent<ActionFlyManyPhoto_1>();
+        // The wand, its camp and the camp's move are what StartAction gathers with.
+        if (GetComponent<MoveToMagicWand>() == null) gameObject.AddComponent<MoveToMagicWand>();
+        if (GetComponent<moveToMagicWandListCamp>() == null) gameObject.AddComponent<moveToMagicWandListCamp>();
+        if (GetComponent<moveToMagicWandList>() == null) gameObject.AddComponent<moveToMagicWandList>();
+        ActionFlyManyPhoto _ActionFlyManyPhoto = gameObject.AddComponent<ActionFlyManyPhoto>();
         _ActionFlyManyPhoto.StartAction();
     }
 
@@ -13,6 +17,6 @@ public class IMS_FlyMany : ItemStoryManagerStateController
     {
         Destroy(GetComponent<IMS_FlyMany>());
 
-        Destroy(GetComponent<ActionFlyManyPhoto_1>());
+        Destroy(GetComponent<ActionFlyManyPhoto>());
     }
 }

@@ -1,10 +1,12 @@
 using UnityEngine;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 
 /// <summary>
-/// Mobile-side image cache keyed by picture id. Requests go to the native layer through a queue,
-/// and the bytes come back through RequestImage.
+/// Image cache keyed by picture id (also named ImageManager2). Requests go through a queue: on the
+/// phones to the native layer, whose bytes come back through RequestImage; on the PC to the image
+/// server, in the size asked for.
 /// </summary>
 public class ImageManager : MonoBehaviour
 {
@@ -17,6 +19,10 @@ public class ImageManager : MonoBehaviour
     private static Dictionary<string, int> bm;
     private Dictionary<string, TextrueinFO> ManageDictonay = new Dictionary<string, TextrueinFO>();
     private List<string[]> loadQueue = new List<string[]>();
+    /// <summary>
+    /// The image server's style suffix of each size (index: the TextureSize_state value).
+    /// </summary>
+    private static readonly string[] SIZE_STYLE = { "", "", "@!lanmezo-style-adaptiveh-360w-90q", "@!lanmezo-style-adaptiveh-180w-90q", "@!lanmezo-style-adaptiveh-100w-90q", "@!lanmezo-style-adaptiveh-40w-90q" };
     #endregion
     #region GetVar
     public static ImageManager Instance
@@ -37,8 +43,7 @@ public class ImageManager : MonoBehaviour
         if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
         {
             // Sends at most one native image request every 0.6 seconds, taking the oldest from the
-            // front of the queue. This runs only on Android and iOS; on other platforms the queue
-            // is never drained.
+            // front of the queue. This runs only on Android and iOS.
             if (Time.time - this.oldTime >= 0.6f && loadQueue.Count > 0)
             {
                 this.oldTime = Time.time;
@@ -46,6 +51,14 @@ public class ImageManager : MonoBehaviour
                 EvteTia.SkyNativeManager.Instance.getImage(str[0], str[1]);
                 loadQueue.RemoveAt(0);
             }
+        }
+        else if (Time.time - this.oldTime >= 0.6f && loadQueue.Count > 0)
+        {
+            // On the PC the image server answers, at the same pace.
+            this.oldTime = Time.time;
+            string[] str = loadQueue[0];
+            StartCoroutine(LoadServerImage(str[0], str[1]));
+            loadQueue.RemoveAt(0);
         }
     }
     #endregion
@@ -61,12 +74,12 @@ public class ImageManager : MonoBehaviour
     /// <returns>贴图信息</returns>
     public Texture2D GetTexture2D(string _textID, int _w, int _h, TextureSize_state _textureState, Callback<Texture2D> callBack, bool isEnd = false)
     {
-        // A repeat request for a known id returns the cached texture at once and runs the callback
-        // stored by the first request, not the one passed in this call.
+        // A repeat request for a known id returns the cached texture at once to this call's
+        // callback; the picture shows in it when it arrives.
         if (ManageDictonay.ContainsKey(_textID))
         {
             this.ContrastState(ManageDictonay[_textID], _textureState);
-            ManageDictonay[_textID].callBack.Invoke(ManageDictonay[_textID].Texture);
+            callBack.Invoke(ManageDictonay[_textID].Texture);
             return ManageDictonay[_textID].Texture;
         }
         TextrueinFO vTextrueinFO = new TextrueinFO();
@@ -108,7 +121,34 @@ public class ImageManager : MonoBehaviour
         }
         else
         {   //否则重新请求
-            EvteTia.SkyNativeManager.Instance.getImage(textrueinFO.TextureName, _textureState.ToString());
+            EvteTia.SkyNativeManager.Instance.getImage(textrueinFO.TextureName, ((int)_textureState).ToString());
+        }
+    }
+    /// <summary>
+    /// 加载图形 (ImageManager2's name of GetTexture2D)
+    /// </summary>
+    public Texture2D loadImage(string _textID, TextureSize_state _textureState, Callback<Texture2D> callBack, bool isEnd = false)
+    {
+        return GetTexture2D(_textID, 0, 0, _textureState, callBack, isEnd);
+    }
+    /// <summary>
+    /// The PC's side of RequestImage: the picture from the image server (idToUrl and the size's
+    /// style). A failed download leaves the placeholder.
+    /// </summary>
+    private IEnumerator LoadServerImage(string _textID, string state)
+    {
+        WWW www = new WWW(idToUrl(_textID) + SIZE_STYLE[int.Parse(state)]);
+        yield return www;
+        if (www.error != null)
+        {
+            Debug.Log("ImageManager " + www.url + " : " + www.error);
+            yield break;
+        }
+        if (ManageDictonay.ContainsKey(_textID))
+        {
+            SetQuoteCount(ManageDictonay[_textID], state);
+            ManageDictonay[_textID].Texture.LoadImage(www.bytes);
+            ManageDictonay[_textID].callBack.Invoke(ManageDictonay[_textID].Texture);
         }
     }
     //回调函数异步以等待下载图片
@@ -187,6 +227,43 @@ public class ImageManager : MonoBehaviour
     /// <param name="_TextureSize">贴图尺寸</param>
     public void DestroyTexture(string _TextureID, TextureSize_state _TextureSize)
     {
+        // One reference of that size is given back; when no size is referenced any more, the
+        // texture is freed and the id leaves the cache (a later request loads it again).
+        if (!ManageDictonay.ContainsKey(_TextureID))
+        {
+            return;
+        }
+        TextrueinFO vTextrueinFO = ManageDictonay[_TextureID];
+        switch (_TextureSize)
+        {
+            case TextureSize_state.Texture_raw:
+                vTextrueinFO.QuoteCount_raw = Math.Max(0, vTextrueinFO.QuoteCount_raw - 1);
+                break;
+            case TextureSize_state.Texture_big:
+                vTextrueinFO.QuoteCount_big = Math.Max(0, vTextrueinFO.QuoteCount_big - 1);
+                break;
+            case TextureSize_state.Texture_centre:
+                vTextrueinFO.QuoteCount_centre = Math.Max(0, vTextrueinFO.QuoteCount_centre - 1);
+                break;
+            case TextureSize_state.Texture_little:
+                vTextrueinFO.QuoteCount_little = Math.Max(0, vTextrueinFO.QuoteCount_little - 1);
+                break;
+            case TextureSize_state.Texture_tiny:
+                vTextrueinFO.QuoteCount_tiny = Math.Max(0, vTextrueinFO.QuoteCount_tiny - 1);
+                break;
+        }
+        if (vTextrueinFO.QuoteCount_raw + vTextrueinFO.QuoteCount_big + vTextrueinFO.QuoteCount_centre + vTextrueinFO.QuoteCount_little + vTextrueinFO.QuoteCount_tiny == 0)
+        {
+            Destroy(vTextrueinFO.Texture);
+            ManageDictonay.Remove(_TextureID);
+        }
+    }
+    /// <summary>
+    /// 销毁图像 (ImageManager2's name of DestroyTexture)
+    /// </summary>
+    public void deleteImage(string _TextureID, TextureSize_state _TextureSize)
+    {
+        DestroyTexture(_TextureID, _TextureSize);
     }
 
 
@@ -215,8 +292,8 @@ public class ImageManager : MonoBehaviour
     public static string idToUrl(string id)
     {
         // The result maps back to the same id through urlToId, as long as the id contains no '/'
-        // or '.'.
-        string _url = "http://images.example/";
+        // or '.'. The images are on the program's server (the native app's "native_baseURL").
+        string _url = HttpConnection.instance.GetUrl("/");
         return _url + id + ".jpg";
     }
     #endregion

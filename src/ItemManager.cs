@@ -74,6 +74,7 @@ public class ItemManager
             m_currentN = (float)39.906387;
             m_currentE = (float)116.428110;
             PhotoScene.Instance.StartCoroutine(LoadUPdate());
+            isOpenLoad = false;
         }
     }
     void MesAdd()
@@ -102,6 +103,8 @@ public class ItemManager
         Messenger.RemoveListener<JsonData>("Scene_Mode", GetStateScene);
         Messenger.RemoveListener<JsonData>("Scene_GetGPSback", GetGps);
         Messenger.RemoveListener<GameObject, Vector2>("EventLongClick", EventLongClick);
+        Messenger.RemoveListener<JsonData>("Scene_Photograph_up", Photograph_up);
+        m_LoadDataManager.OnDestroy();
     }
 
     public void AddItmeDicitinary(string tmpkey, ItemData tmpItemData)
@@ -291,8 +294,9 @@ public class ItemManager
     public void FlyManyPhoto(JsonData tmpjsonData)
     {
 
-        // Globalstate 0 disables gather, slide, drag, pinch and long-press handling.
-        if ((int)Distributemessages.Instance.Globalstate == 0)
+        // Globalstate 0 disables gather, slide, drag, pinch and long-press handling. Without the
+        // guide (Distributemessages) nothing is disabled.
+        if (Distributemessages.Instance != null && (int)Distributemessages.Instance.Globalstate == 0)
         {
             return;
         }
@@ -384,7 +388,7 @@ public class ItemManager
 
     void EventOnSlide(GameObject p_g, ElviLorInputEvent.DragState p_event, Vector2 p_pot, Vector2 p_speed)
     {
-        if ((int)Distributemessages.Instance.Globalstate == 0)
+        if (Distributemessages.Instance != null && (int)Distributemessages.Instance.Globalstate == 0)
         {
             return;
         }
@@ -406,7 +410,7 @@ public class ItemManager
             return;
         }
 
-        if ((int)Distributemessages.Instance.Globalstate == 0)
+        if (Distributemessages.Instance != null && (int)Distributemessages.Instance.Globalstate == 0)
         {
             return;
         }
@@ -446,7 +450,7 @@ public class ItemManager
     }
     void OnDoubleDrag(GameObject go, ElviLorInputEvent.DragState tmpDragState, Vector2[] point, Vector2 deltaPosition, float scal, float angle)
     {
-        if ((int)Distributemessages.Instance.Globalstate == 0)
+        if (Distributemessages.Instance != null && (int)Distributemessages.Instance.Globalstate == 0)
         {
             return;
         }
@@ -507,7 +511,7 @@ public class ItemManager
     }
     void EventLongClick(GameObject go, Vector2 pos)
     {
-        if ((int)Distributemessages.Instance.Globalstate == 0)
+        if (Distributemessages.Instance != null && (int)Distributemessages.Instance.Globalstate == 0)
         {
             return;
         }
@@ -571,6 +575,7 @@ public class ItemManager
         {
             m_layout.DispatachData(tmpItemData, ring);
         }
+        Debug.Log("CreateItem " + tmpItemData.nid + " ring " + ring + " position " + go.transform.localPosition);
         return tmpItemData;
     }
 

@@ -336,6 +336,10 @@ public class ItemStory : MonoBehaviour
             return (T)Itemstate;
         }
         Itemstate.endState();//停止当前状态
+        // The old state goes itself, as in ItemStoryManager.SetState: its endState destroys the
+        // first component of its type, which is an older one still waiting for the frame's end
+        // when a state is left twice in one frame (a card dying and reused in one refresh).
+        Destroy(Itemstate);
         Itemstate = gameObject.AddComponent<T>();//修入新的状态
         Itemstate.startState();//启动新状态
         return (T)Itemstate;

@@ -186,7 +186,7 @@ public class ItemStoryManager :MonoBehaviour
         {
             //具体的物体数量
 
-            EvteTia.Messenger.Broadcast<int>(SceneEventConfig.EVENT_LOADING_PHOTO_DATA_OK, tempcount);
+            Messenger.Broadcast<int>(SceneEventConfig.EVENT_LOADING_PHOTO_DATA_OK, tempcount);
 
             SkyDataManager.Instance.GroupingData();// 借数据 ABC归类
             SkyDataManager.Instance.RequestState = ABCrequestState.A;
@@ -351,7 +351,7 @@ public class ItemStoryManager :MonoBehaviour
         foreach (KeyValuePair<string, SkyItem> kvp in itemDate)
         {
             var s = ((Story)kvp.Value);
-            if (s.stoystate == StoyState.STOY_DIE && StoryObject.ContainsKey(kvp.Key))
+            if (s.stoystate == StoyState.STOY_DELETE && StoryObject.ContainsKey(kvp.Key))
             {
                 //减去物体的数量
                 SetDieitemOBJ(StoryObject[kvp.Key]);
@@ -367,7 +367,7 @@ public class ItemStoryManager :MonoBehaviour
             }
         };
         // The UI is shown only when some item exists and the global state is not Chargemoney.
-        if (StoryObject.Count!=0&&Distributemessages.Instance.Globalstate!=DISTRIBUTEMGSTATE.Chargemoney)
+        if (StoryObject.Count!=0&&!Distributemessages.Instance.Globalstate.Equals(DISTRIBUTEMGSTATE.Chargemoney))
         {
             EvteTia.SkyNativeManager.Instance.Native_Call("Scene_Controlui", new string[] { "value", 1.ToString() });
         }
@@ -469,9 +469,10 @@ public class ItemStoryManager :MonoBehaviour
         itemstory.gameObject.SetActive(false);
         itemstory.itemobjstate = Itemstoy_state.ITEMSTOY_DIE;
         itemstory.SetState<IS_WillDie>();
-        // The item goes both into the reuse queue and onto the list for removal from StoryObject.
+        // The item goes into the reuse queue and leaves StoryObject under its story's nid now: a
+        // card reused later in the same refresh carries another story.
         addQueueItemDie(itemstory);
-        ListDeleteItem.Add(itemstory);
+        removeStoryObject(itemstory.Story.nid);
     }
     public void ResetItemObj(ItemStory item)
     {

@@ -20,6 +20,10 @@ public class LoadDataManager  {
 		Messenger.AddListener <JsonData> ("circle_geo_list", ParseJson);
 	}
 
+	public void OnDestroy() {
+		Messenger.RemoveListener <JsonData> ("circle_geo_list", ParseJson);
+	}
+
 	public void SetHttpUrl(float GpsN,float GpsE,int ring)
 	{
 		m_gpsN = GpsN;

@@ -76,7 +76,8 @@ public class MS_Upload_Debug : MonoBehaviour
             MSDebug.Log(e.ToString());
 
         }
-        WWW w = new WWW("http://203.0.113.10:6080/v1/sys/upload_debug.json", wform);
+        // The server FileConfig.SERVER_URL names (as the other v1 requests use); the fixed debug server when none is set.
+        WWW w = new WWW("http://" + (string.IsNullOrEmpty(FileConfig.SERVER_URL) ? "203.0.113.10:6080" : FileConfig.SERVER_URL) + "/v1/sys/upload_debug.json", wform);
         yield return w;
         if (byData != null && byData.Length >= 0)
         {

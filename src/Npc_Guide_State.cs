@@ -4,7 +4,7 @@ using UnityEngine;
 public enum Npc_Guide_State
 {
     /// <summary>
-    /// Values run from 9001 to NPC_DAILY_NAUGHTY at 9023.
+    /// Values run from 9001 to NPC_DAILY_NAUGHTY at 9023, then NPC_GUIDE_PHOTOOK at 9024.
     /// </summary>
     NPC_GUIDE_START = (int)ManagerID.NPCManager + 1,          // 开始--提示 当前手机位置 --点击跳转
     
@@ -55,4 +55,10 @@ public enum Npc_Guide_State
     NPC_DAILY_BACK,         //退出状态偏离默认 --小艾走动
 
     NPC_DAILY_NAUGHTY,      //淘气状态  
+
+    /// <summary>
+    /// 9024: ElvetMessaging registers it; nothing sends it (the photo step ends with
+    /// NPC_UPLOAD_PHOTOOK).
+    /// </summary>
+    NPC_GUIDE_PHOTOOK,      //引导 拍照完成
 }

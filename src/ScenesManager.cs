@@ -140,6 +140,7 @@ public class ScenesManager : MonoBehaviour {
 			scene.curState = Scene.State.Normal;
 			scene.Open ();
             curScenes.Add(scene);
+            Debug.Log("ScenesManager: scene " + sceneName + " opened");
 		}
         yield return 0;  
     }

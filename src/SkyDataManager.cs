@@ -82,7 +82,7 @@ public class SkyDataManager : MonoBehaviour {
 		}
         // When no items are known and the UI is not disabled, the native layer is asked to bring
         // the radar back up.
-        if (ABCitemDate.Count == 0&&Distributemessages.Instance.Globalstate!=Scene_UIstate.UI_UNABLE)
+        if (ABCitemDate.Count == 0&&!Distributemessages.Instance.Globalstate.Equals(Scene_UIstate.UI_UNABLE))
         {
 			//失去画面请求雷达
             EvteTia.SkyNativeManager.Instance.Native_Call("Scene_Controlui", "value", "3");
@@ -92,14 +92,14 @@ public class SkyDataManager : MonoBehaviour {
 	//删除 B缓存已经删除的数据
 	public void DeleteABCitemDate()
 	{
-		// Only items still STOY_ABSENT when this runs are removed, and every item is then set to
-		// STOY_DELETE. Removal waits until after the loop because a Dictionary cannot change while
-		// it is being enumerated.
+		// Items still STOY_DELETE from the last refresh (the latest reply did not list them) are
+		// removed, and every item is then set to STOY_DELETE. Removal waits until after the loop
+		// because a Dictionary cannot change while it is being enumerated.
 		foreach (KeyValuePair<string, SkyItem> item in ABCitemDate)
 		{
 
 			Story ItemC =(Story)ABCitemDate[item.Key];
-			if(ItemC.stoystate==StoyState.STOY_ABSENT)
+			if(ItemC.stoystate==StoyState.STOY_DELETE)
 			{
 				DeleteDate.Add(item.Key);
 			}

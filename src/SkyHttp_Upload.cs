@@ -8,7 +8,7 @@ public class SkyHttp_Upload : HttpEvent
 {
     public const string URL = "/v1/node/upload.json";
     public const string PROTOCOL_TYPE = "http://";
-    public const TYPE GET_TYPE = TYPE.GET;
+    public const TYPE GET_TYPE = TYPE.POST;
     public SkyHttp_Upload() : base(PROTOCOL_TYPE + FileConfig.SERVER_URL + URL, GET_TYPE) { }
     /// <summary>
     /// 发送请求

@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public partial class SkySceneManager
 {
-    private static Scene s_baseScene;
+    private static UnityEngine.SceneManagement.Scene s_baseScene;
 
     public static void InitBaseScene()
     {
@@ -21,7 +21,7 @@ public partial class SkySceneManager
     /// </summary>
     public static void SetActiveScene(string name)
     {
-        Scene scene = SceneManager.GetSceneByName(name);
+        UnityEngine.SceneManagement.Scene scene = SceneManager.GetSceneByName(name);
         if (!scene.IsValid() || !scene.isLoaded)
             scene = SceneManager.CreateScene(name);
         SceneManager.SetActiveScene(scene);
@@ -35,15 +35,15 @@ public partial class SkySceneManager
     public static AsyncOperation UnloadAllScene()
     {
         SceneManager.SetActiveScene(s_baseScene);
-        List<Scene> scenes = new List<Scene>();
+        List<UnityEngine.SceneManagement.Scene> scenes = new List<UnityEngine.SceneManagement.Scene>();
         for (int i = 0; i < SceneManager.sceneCount; i++)
         {
-            Scene scene = SceneManager.GetSceneAt(i);
+            UnityEngine.SceneManagement.Scene scene = SceneManager.GetSceneAt(i);
             if (scene != s_baseScene)
                 scenes.Add(scene);
         }
         AsyncOperation last = null;
-        foreach (Scene scene in scenes)
+        foreach (UnityEngine.SceneManagement.Scene scene in scenes)
             last = SceneManager.UnloadSceneAsync(scene);
         return last;
     }

@@ -78,6 +78,8 @@ public partial class SkySceneManager : MonoBehaviour
         itemManagerLeader.transform.SetParent(itemManager.transform);
 
         GuideCanvas = GameObject.Find("Canvas");
+        // The AR camera is made here too (as SceneManage.Init makes it); nothing else calls open().
+        open();
     }
 
 
@@ -95,8 +97,7 @@ public partial class SkySceneManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Requesting the current state does nothing. camera must already exist from open() for FIND,
-    /// FIND_UNUSE, PHOTOGRAPH and WITH_PHOTO.
+    /// Requesting the current state does nothing. camera exists from open(), which Init calls.
     /// </summary>
     public void setState(STATE state)
     {
@@ -112,7 +113,7 @@ public partial class SkySceneManager : MonoBehaviour
                 // Closing hides items, stops the camera and turns GPS off.
                 itemManagerLeader.SetActive(false);
                 SkyCamera.StopCamera();
-                GetComponent<ElviLor.SKY_gps>().setGPSSwitch(false);
+                GetComponent<SKY_gps>().setGPSSwitch(false);
                 break;
             case STATE.FIND:
                 itemManagerLeader.SetActive(true);
@@ -131,7 +132,7 @@ public partial class SkySceneManager : MonoBehaviour
 
                 SkySceneManager.Instance.GetComponent<UpdatePhotoRefresh>().IsOk = true;
                 itemManager.GetComponent<ActionFlyOnePhoto>().enabled = true;
-                GetComponent<ElviLor.SKY_gps>().setGPSSwitch(true);
+                GetComponent<SKY_gps>().setGPSSwitch(true);
                 // Browsing modes select camera id 2 before switching.
                 ElviLor_photo.Instance.SwitchCameraID = 2;
                 ElviLor_photo.Instance.Set_SwitchCamera();
@@ -141,7 +142,7 @@ public partial class SkySceneManager : MonoBehaviour
             case STATE.FIND_UNUSE:
                 itemManagerLeader.SetActive(true);
                 camera.SetActive(true);
-                GetComponent<ElviLor.SKY_gps>().setGPSSwitch(true);
+                GetComponent<SKY_gps>().setGPSSwitch(true);
                 ElviLor_photo.Instance.SwitchCameraID = 2;
                 ElviLor_photo.Instance.Set_SwitchCamera();
                 SkyCamera.setFocusAutoMode();
@@ -152,7 +153,7 @@ public partial class SkySceneManager : MonoBehaviour
                 ElviLor_photo.Instance.Set_SwitchCamera();
                 SkyCamera.setFocusAutoMode();
                 camera.SetActive(true);
-                GetComponent<ElviLor.SKY_gps>().setGPSSwitch(false);
+                GetComponent<SKY_gps>().setGPSSwitch(false);
 
                 break;
             case STATE.WITH_PHOTO:
@@ -162,7 +163,7 @@ public partial class SkySceneManager : MonoBehaviour
                 SkyCamera.setFocusAutoMode();
                 camera.SetActive(true);
                 ItemStoryManager.Instance.SetState<IMS_Init>();
-                GetComponent<ElviLor.SKY_gps>().setGPSSwitch(true);
+                GetComponent<SKY_gps>().setGPSSwitch(true);
                 break;
         }
     }

@@ -78,13 +78,13 @@ public class UIEventConfig
         uiEventConfig.Add(SCENE_PHOTOGRAPH_COMPLETE, new Controller_Scene_Photograph_complete());
         uiEventConfig.Add(SCENE_GETGPS, new Controller_Scene_GetGPS());
         uiEventConfig.Add(SCENE_SCREENERROR, new Controller_ScreenError());
-        uiEventConfig.Add(SCENE_URL, new Controller_URL());
+        uiEventConfig.Add(SCENE_URL, new Controller_URL(SCENE_URL));
         uiEventConfig.Add(SCENE_NATIVEBUTTONID, new Controller_Scene_NativeButtonID());
         uiEventConfig.Add(SCENE_RESETCAMERA, new Controller_Scene_ReSetCamera());
         uiEventConfig.Add(SCENE_GETSETINGDATA, new Controller_Scene_GetSetingData());
         // SCENE_SENDURL gets its own Controller_URL instance, separate from the one registered for
         // SCENE_URL.
-        uiEventConfig.Add(SCENE_SENDURL, new Controller_URL());
+        uiEventConfig.Add(SCENE_SENDURL, new Controller_URL(SCENE_SENDURL));
         uiEventConfig.Add(SCENE_CONTROLlUI, new Controller_Scene_ControlUI());
 
 		// 这里执行的Start 主游戏逻辑

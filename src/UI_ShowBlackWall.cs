@@ -7,7 +7,7 @@ using UnityEngine;
 public class UI_ShowBlackWall: MonoBehaviour
 {
     /// <summary>
-    /// Never assigned here, so Instance stays null unless it is set elsewhere.
+    /// Set in Awake.
     /// </summary>
     static UI_ShowBlackWall instance;
     private bool isShow = false;
@@ -31,6 +31,7 @@ public class UI_ShowBlackWall: MonoBehaviour
 
     void Awake()
     {
+        instance = this;
         // Needs UIManager.Instance to be ready before this Awake runs.
         g = (GameObject)GameObject.Instantiate(Resources.Load("UI/ShowBlackWall"));
         g.transform.SetParent(UIManager.Instance.mainUI.gameObject.transform);

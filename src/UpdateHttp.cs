@@ -27,7 +27,7 @@ public class UpdateHttp : MonoBehaviour
         SkyHttp_public_geo_listA skyHttp = new SkyHttp_public_geo_listA();
      
         // E is passed before N.
-        skyHttp.send((long)1, E, N, 0);//写死1
+        skyHttp.send(1, E, N, 0);//写死1
     }
     /// <summary>
     /// 推送更新

@@ -117,6 +117,6 @@ public class test001 : MonoBehaviour
         Messenger.Broadcast(SceneEventConfig.EVENT_END_FLY_MANY_PHOTO);
         UIMainPlanManager.Instance.ButtonGameObject.SetActive(false);
         (SkySceneManager.Instance.MainCamera.transform.FindChild("Particle")).gameObject.SetActive(false);
-        ItemStoryManager.Instance.GetComponent<ActionFlyManyPhoto_1>().Gatherback();
+        ItemStoryManager.Instance.GetComponent<ActionFlyManyPhoto>().Gatherback();
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using StandIn;
 using UnityEngine;
 using Xunit;
@@ -19,6 +20,8 @@ public class AppRun
     public static readonly string Persistent = Path.Combine(Root, "persistent");
     public static readonly StandInServer Server;
     public static readonly string HomeUrl;
+    /// <summary>Everything the engine logged, in order.</summary>
+    public static readonly List<string> Log = new List<string>();
     public static bool Started;
     public static string StartedName;
 
@@ -27,6 +30,7 @@ public class AppRun
         string data = Path.Combine(Root, "data");
         Directory.CreateDirectory(Path.Combine(data, "StreamingAssets"));
         Directory.CreateDirectory(Www);
+        Application.logMessageReceived += (text, stack, type) => { lock (Log) Log.Add(text); };
         File.Copy(Path.Combine(RepoRoot(), "src/Assets/StreamingAssets/basedata.zip"), Path.Combine(data, "StreamingAssets/basedata.zip"));
         Environment.SetEnvironmentVariable("UNITY_DATA_PATH", data);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", Persistent);
@@ -55,9 +59,26 @@ public class AppRun
     public static string RepoRoot()
     {
         string dir = AppContext.BaseDirectory;
-        while (!File.Exists(Path.Combine(dir, "src/App.csproj")))
+        while (dir != null && !File.Exists(Path.Combine(dir, "src/App.csproj")))
             dir = Path.GetDirectoryName(dir);
-        return dir;
+        // Built elsewhere (--artifacts-path): the repository holding this source file.
+        return dir ?? Path.GetDirectoryName(Path.GetDirectoryName(SourceFile()));
+    }
+
+    static string SourceFile([System.Runtime.CompilerServices.CallerFilePath] string path = null)
+    {
+        return path;
+    }
+
+    public static string Data
+    {
+        get { return Path.Combine(Root, "data"); }
+    }
+
+    /// <summary>The lines logged since the mark, in order.</summary>
+    public static List<string> LogSince(int mark)
+    {
+        lock (Log) return Log.GetRange(mark, Log.Count - mark);
     }
 
     public static void WritePage(string file, string name, string sceneData)
@@ -70,13 +91,28 @@ public class AppRun
     public static bool IsCurrent(string url)
     {
         ScenePage page = ScenePageManager.GetCurrentScenePage();
-        return page is GeneralScene && page.url == url && GeneralScene.GeneralObj != null;
+        // The page's own scene becomes the active one once its objects are built.
+        return page is GeneralScene && page.url == url && GeneralScene.GeneralObj != null
+            && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == page.name;
+    }
+
+    public static bool AlertShows(string text)
+    {
+        return EngineLoop.RunUntil(() => UIManager.alert.gameObject.activeSelf
+            && UIManager.alert.GetComponentsInChildren<UnityEngine.UI.Text>(true).Any(t => t.text != null && t.text.Contains(text)), 3000);
+    }
+
+    /// <summary>Clicks one of the alert's buttons (enter, cancel, exit) as a person would.</summary>
+    public static void ClickAlert(string button)
+    {
+        UnityEngine.EventSystems.EventSystem.Click(UIManager.alert.transform.Find("background/" + button).gameObject);
     }
 
     /// <summary>Requests a page as the app's "go home" and page-jump paths do, and runs frames until it starts.</summary>
     public static bool Open(string url)
     {
+        ScenePage before = ScenePageManager.GetCurrentScenePage();
         ScenePageManager.RequestScenePage(url);
-        return EngineLoop.RunUntil(() => IsCurrent(url));
+        return EngineLoop.RunUntil(() => ScenePageManager.GetCurrentScenePage() != before && IsCurrent(url));
     }
 }

@@ -7,12 +7,6 @@ using Xunit;
 
 public class StartTests : IClassFixture<AppRun>
 {
-    static bool AlertShows(string text)
-    {
-        return EngineLoop.RunUntil(() => UIManager.alert.gameObject.activeSelf
-            && UIManager.alert.GetComponentsInChildren<Text>(true).Any(t => t.text != null && t.text.Contains(text)), 3000);
-    }
-
     [Fact]
     public void StartUnpacksBaseDataOnceThenFetchesCachesAndStartsTheHomePage()
     {
@@ -40,7 +34,7 @@ public class StartTests : IClassFixture<AppRun>
     {
         File.WriteAllText(Path.Combine(AppRun.Www, "notjson.json"), "<html>not json</html>");
         ScenePageManager.RequestScenePage(AppRun.Server.BaseUrl + "notjson.json");
-        Assert.True(AlertShows("不是标准的json格式"));
+        Assert.True(AppRun.AlertShows("不是标准的json格式"));
     }
 
     [Fact]
@@ -48,7 +42,7 @@ public class StartTests : IClassFixture<AppRun>
     {
         File.WriteAllText(Path.Combine(AppRun.Www, "notemplate.json"), "{\"scene_name\":\"x\",\"scene_data\":{}}");
         ScenePageManager.RequestScenePage(AppRun.Server.BaseUrl + "notemplate.json");
-        Assert.True(AlertShows("需要scene_data scene_name template字段"));
+        Assert.True(AppRun.AlertShows("需要scene_data scene_name template字段"));
     }
 
     [Fact]

@@ -88,16 +88,16 @@ namespace Vuforia
 
 		public void Alert()
 		{
-			UIManager.instance.alert.ShowAlert("发现宝物，登录后可开宝！", delegate() {
+			UIManager.instance.elviLorAlert.ShowAlert("发现宝物，登录后可开宝！", delegate() {
 				SaoScene.instance.SaoOK (mTrackableBehaviour.TrackableName, this);
 			}, "登录");
 		}
 
 		public void AlertClose()
 		{
-			if(UIManager.instance != null && UIManager.instance.alert != null)
+			if(UIManager.instance != null && UIManager.instance.elviLorAlert != null)
 			{
-				UIManager.instance.alert.CloseAll ();
+				UIManager.instance.elviLorAlert.CloseAll ();
 			}
 		}
 
