@@ -103,15 +103,16 @@ public static class HostExample
         if (starts.Count == 0)
             starts.Add("AppMain");
         SkyScene.Prefabs();
+        PhotoWallScene.Prefabs();
         for (int i = 0; i < starts.Count; i++)
             CreateStartObject(starts[i], i == 0 ? fields : new Dictionary<string, string>());
         SkyScene.Hold();
         for (int frame = 0; frames < 0 ? stdinOpen || !lines.IsEmpty : frame < frames; frame++)
         {
+            EngineLoop.Tick();
             string line;
             while (lines.TryDequeue(out line))
                 Deliver(line);
-            EngineLoop.Tick();
             Thread.Sleep((int)(EngineLoop.frameTime * 1000));
         }
         if (server != null)

@@ -121,11 +121,11 @@ public class MSDebugCommand_SendHttp : MSDebugCommand
     public override void update(string[] Array_s)
     {
         MSDebug.Log("SendHttp");
-        if (Array_s.Length <= 0)
+        if (Array_s.Length <= 1)
         {
             return;
         }
-        switch(Array_s[0])
+        switch(Array_s[1])
         {
             case "1":
                 //发朋友圈

@@ -194,7 +194,7 @@ public class OptionsUiComponent : DistributBase
     {
         //-------------------------------
         m_CanvasignoreButton = UiManager.Instance.GetGameObject("Canvasignore");//忽略界面
-        m_CanvasignoreButton.GetComponent<UIBehaviour>().AddButtonListener(action: SignoreButton);//按钮点击事件监听
+        m_CanvasignoreButton.GetComponent<UIBehaviour>().AddButtonListener(cb: SignoreButton);//按钮点击事件监听
 
         // The skip panel goes in the button list, not the panel list, so OnAnimator does not hide
         // it.
@@ -203,11 +203,11 @@ public class OptionsUiComponent : DistributBase
         m_CanvasGyro = UiManager.Instance.GetGameObject("CanvasGyro");//陀螺仪界面
         m_CanvasGyro.SetActive(false);
         m_GyroButton = UiManager.Instance.GetGameObject("GyroButton");
-        m_GyroButton.GetComponent<UIBehaviour>().AddButtonListener(action: GyroButtonClick);//按钮点击事件监听
+        m_GyroButton.GetComponent<UIBehaviour>().AddButtonListener(cb: GyroButtonClick);//按钮点击事件监听
         tmpButtonList.Add(m_GyroButton);
         tmpnList.Add(m_CanvasGyro);
         m_StartdialogueButton = UiManager.Instance.GetGameObject("StartdialogueButton");
-        m_StartdialogueButton.GetComponent<UIBehaviour>().AddButtonListener(action: StartdialogueButtonClick);//按钮点击事件监听
+        m_StartdialogueButton.GetComponent<UIBehaviour>().AddButtonListener(cb: StartdialogueButtonClick);//按钮点击事件监听
         tmpButtonList.Add(m_StartdialogueButton);
         m_CanvasStartdialogue = UiManager.Instance.GetGameObject("CanvasStartdialogue");//开场白界面
         m_CanvasStartdialogue.SetActive(false);
@@ -226,7 +226,7 @@ public class OptionsUiComponent : DistributBase
         m_CanvasTimeout.SetActive(false);
         tmpnList.Add(m_CanvasTimeout);
         m_TimeoutButton = UiManager.Instance.GetGameObject("TimeoutButton");
-        m_TimeoutButton.GetComponent<UIBehaviour>().AddButtonListener(action: TimeoutButtonClick);//按钮点击事件监听
+        m_TimeoutButton.GetComponent<UIBehaviour>().AddButtonListener(cb: TimeoutButtonClick);//按钮点击事件监听
         tmpButtonList.Add(m_TimeoutButton);
         m_CanvasErect = UiManager.Instance.GetGameObject("CanvasErect");//竖起精灵
         m_CanvasErect.SetActive(false);
@@ -245,27 +245,27 @@ public class OptionsUiComponent : DistributBase
         m_CanvasFind.SetActive(false);
         tmpnList.Add(m_CanvasFind);
         m_FindButton = UiManager.Instance.GetGameObject("FindButton");
-        m_FindButton.GetComponent<UIBehaviour>().AddButtonListener(action: FindButtonClick);//按钮点击事件监听
+        m_FindButton.GetComponent<UIBehaviour>().AddButtonListener(cb: FindButtonClick);//按钮点击事件监听
         tmpButtonList.Add(m_FindButton);
         m_CanvasGather = UiManager.Instance.GetGameObject("CanvasGather");//收集界面
         m_CanvasGather.SetActive(false);
         tmpnList.Add(m_CanvasGather);
         m_GatherButton = UiManager.Instance.GetGameObject("GatherButton");
-        m_GatherButton.GetComponent<UIBehaviour>().AddButtonListener(action: GatherButtonClick);//按钮点击事件监听
+        m_GatherButton.GetComponent<UIBehaviour>().AddButtonListener(cb: GatherButtonClick);//按钮点击事件监听
         tmpButtonList.Add(m_GatherButton);
         m_CanvasShate = UiManager.Instance.GetGameObject("CanvasShate");//分享界面
         m_CanvasShate.SetActive(false);
         tmpnList.Add(m_CanvasShate);
 
         m_ShateButton = UiManager.Instance.GetGameObject("ShateButton");
-        m_ShateButton.GetComponent<UIBehaviour>().AddButtonListener(action: ShateButtonClick);//按钮点击事件监听
+        m_ShateButton.GetComponent<UIBehaviour>().AddButtonListener(cb: ShateButtonClick);//按钮点击事件监听
         tmpButtonList.Add(m_ShateButton);
         //-----------------------------
         m_CanvasPhoto = UiManager.Instance.GetGameObject("CanvasPhoto");//拍照
         m_CanvasPhoto.SetActive(false);
         tmpnList.Add(m_CanvasPhoto);
         m_PhotoButton = UiManager.Instance.GetGameObject("PhotoButton");
-        m_PhotoButton.GetComponent<UIBehaviour>().AddButtonListener(action: PhotoButtonClick);//按钮点击事件监听
+        m_PhotoButton.GetComponent<UIBehaviour>().AddButtonListener(cb: PhotoButtonClick);//按钮点击事件监听
         tmpButtonList.Add(m_PhotoButton);
         m_CanvasTake = UiManager.Instance.GetGameObject("CanvasTake");//日常拍照
         m_CanvasTake.SetActive(false);
@@ -277,20 +277,20 @@ public class OptionsUiComponent : DistributBase
         m_CanvasSay.SetActive(false);
         tmpnList.Add(m_CanvasSay);
         m_SayButton = UiManager.Instance.GetGameObject("SayButton");
-        m_SayButton.GetComponent<UIBehaviour>().AddButtonListener(action: SayButtonClick);//按钮点击事件监听
+        m_SayButton.GetComponent<UIBehaviour>().AddButtonListener(cb: SayButtonClick);//按钮点击事件监听
         tmpButtonList.Add(m_SayButton);
         m_SayButton01 = UiManager.Instance.GetGameObject("SayDialogButton01");
-        m_SayButton01.GetComponent<UIBehaviour>().AddButtonListener(action: SayButtonClick01);//按钮点击事件监听
+        m_SayButton01.GetComponent<UIBehaviour>().AddButtonListener(cb: SayButtonClick01);//按钮点击事件监听
         m_SayButton02 = UiManager.Instance.GetGameObject("SayDialogButton02");//点击进入商城
-        m_SayButton02.GetComponent<UIBehaviour>().AddButtonListener(action: SayButtonClick02);//按钮点击事件监听
+        m_SayButton02.GetComponent<UIBehaviour>().AddButtonListener(cb: SayButtonClick02);//按钮点击事件监听
         m_SayButton03 = UiManager.Instance.GetGameObject("SayDialogButton03");//戳一戳
-        m_SayButton03.GetComponent<UIBehaviour>().AddButtonListener(action: SayButtonClick03);//按钮点击事件监听
+        m_SayButton03.GetComponent<UIBehaviour>().AddButtonListener(cb: SayButtonClick03);//按钮点击事件监听
 
         m_CanvasPhotoOK = UiManager.Instance.GetGameObject("CanvasPhotoOK");//拍照完成
         m_CanvasPhotoOK.SetActive(false);
         tmpnList.Add(m_CanvasPhotoOK);
         m_PhotoOKButton = UiManager.Instance.GetGameObject("PhotoOKButton");
-        m_PhotoOKButton.GetComponent<UIBehaviour>().AddButtonListener(action: PhotoOKButtonClick);//按钮点击事件监听
+        m_PhotoOKButton.GetComponent<UIBehaviour>().AddButtonListener(cb: PhotoOKButtonClick);//按钮点击事件监听
 
         m_CanvasBack01 = UiManager.Instance.GetGameObject("CanvasBack01");//上传回退
         m_CanvasBack01.SetActive(false);

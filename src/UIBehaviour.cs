@@ -12,14 +12,14 @@ public class UIBehaviour : MonoBehaviour
         UiManager.Instance.RegistGameObject(objName, this.gameObject);
     }
 
-    public void AddButtonListener(UnityAction action)
+    public void AddButtonListener(UnityAction cb)
     {
         // A null action is ignored. Otherwise the same object must carry a Button.
-        if (action != null)
+        if (cb != null)
         {
             Button btn = this.transform.GetComponent<Button>();
 
-            btn.onClick.AddListener(action);
+            btn.onClick.AddListener(cb);
         }
     }
 }

@@ -8,6 +8,19 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+public static class TestEngine
+{
+    /// <summary>
+    /// What a fresh start of a program has: no objects and an empty message table (the listeners
+    /// that earlier programs of this test run left behind are dropped with their objects).
+    /// </summary>
+    public static void FreshStart()
+    {
+        EngineLoop.Reset();
+        ((System.Collections.IDictionary)typeof(Messenger).GetField("s_eventTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+    }
+}
+
 /// <summary>
 /// The main program as the host example starts it: the test run's own data and persistent
 /// folders, the stand-in server over a folder of pages the tests write, and AppMain with the
@@ -41,7 +54,7 @@ public class AppRun
 
     public AppRun()
     {
-        EngineLoop.Reset();
+        TestEngine.FreshStart();
         StartApp();
         Started = EngineLoop.RunUntil(() => IsCurrent(HomeUrl));
         StartedName = Started ? ScenePageManager.GetCurrentScenePage().name : null;

@@ -49,24 +49,13 @@ public class ElvilorRun : IDisposable
         Reply("v1/game/gift/myself_gift_list.json", Ok(Result("gifts", Array(restored), Counter(0, 0, 0, 3, 0))));
         RestoredGift = (long)restored["gift_id"];
 
-        EngineLoop.Reset();
-        // A fresh start of the app has an empty message table: the listeners other classes' runs
-        // left behind are put aside, and back at the end.
-        m_listeners = new Dictionary<string, List<Delegate>>(Table());
-        Table().Clear();
+        TestEngine.FreshStart();
         Application.logMessageReceived += OnLog;
         PlayerPrefs.SetString("native_baseURL", Server.BaseUrl);
         PlayerPrefs.SetInt("GUIED2", 1);
         PlayerPrefs.SetString("lastGoldBallCreateTime", Day(0));
         HostExample.CreateStartObject("ElviLorStartup", new Dictionary<string, string>());
         Booted = EngineLoop.RunUntil(() => Eggs != null && Eggs.m_goldball.Count == 1 && Eggs.m_awlObj != null);
-    }
-
-    readonly Dictionary<string, List<Delegate>> m_listeners;
-
-    static Dictionary<string, List<Delegate>> Table()
-    {
-        return (Dictionary<string, List<Delegate>>)typeof(Messenger).GetField("s_eventTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
     }
 
     static string SourceFile([CallerFilePath] string path = "") { return path; }
@@ -133,10 +122,7 @@ public class ElvilorRun : IDisposable
     public void Dispose()
     {
         Application.logMessageReceived -= OnLog;
-        EngineLoop.Reset();
-        Table().Clear();
-        foreach (var kv in m_listeners)
-            Table()[kv.Key] = kv.Value;
+        TestEngine.FreshStart();
         Server.Dispose();
         Environment.SetEnvironmentVariable("UNITY_DATA_PATH", m_data);
         Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", m_persistent);

@@ -44,6 +44,19 @@ public class NativeTests : System.IDisposable
         AndroidJavaObject.nativeCall = null;
         PlayerPrefs.DeleteKey("GUIED2");
         PlayerPrefs.DeleteKey("UPLOAD2");
+        FreshStatics();
+    }
+
+    /// <summary>
+    /// The statics a fresh process starts with that a ConfigManager and the native app fill: the
+    /// debug commands (DebugConfig.start adds them once per process, so a second ConfigManager's
+    /// Awake throws before it subscribes the controllers) and the server's address (so a URL
+    /// message that reaches no controller is not hidden by an earlier test's address).
+    /// </summary>
+    static void FreshStatics()
+    {
+        DebugConfig.command.Clear();
+        FileConfig.SERVER_URL = string.Empty;
     }
 
     /// <summary>The panels' animator controller: "AnimatorInt" 3 plays the close state.</summary>
@@ -64,22 +77,29 @@ public class NativeTests : System.IDisposable
     }
 
     /// <summary>Builds the scene; the guide switch asks the server at the first frame and gets spriteSwitch.</summary>
-    static void Scene(string spriteSwitch, int guided = 0, int uploaded = 0)
+    static void Scene(string spriteSwitch, int guided = 0, int uploaded = 0, string server = null)
     {
         File.WriteAllText(Path.Combine(Www, "v1/sys/get_sys_parameter.json"), "{\"ret_code\":\"0\",\"parameter\":{\"newbie_guide\":{\"sprite_switch\":\""
             + spriteSwitch + "\",\"sprite_click_uri\":\"" + Server.BaseUrl + "shop\"}}}");
         PlayerPrefs.SetInt("GUIED2", guided);
         PlayerPrefs.SetInt("UPLOAD2", uploaded);
-        EngineLoop.Reset();
+        TestEngine.FreshStart();
+        FreshStatics();
         lock (Calls) Calls.Clear();
         AndroidJavaObject.nativeCall = (cls, method, args) =>
         {
             lock (Calls) Calls.Add(method + " " + string.Join(" ", args));
             return method == "getInstance" ? cls : method.StartsWith("get:") ? method.Substring(4) : method == "getImageByte" ? imageBytes : null;
         };
+        // ConfigManager's Awake subscribes the native messages' controllers (Controller_URL among
+        // them); the native app's URL comes between frames, as the host delivers it, and must be in
+        // FileConfig.SERVER_URL before Distributemessages (made below) starts and asks the server.
         foreach (string start in new[] { "ConfigManager", "EvteTia.SkyNativeManager", "MsgCenter" })
             HostExample.CreateStartObject(start, new Dictionary<string, string>());
-        Native("Scene_SendURL", "{\"value\":\"127.0.0.1:" + Server.Port + "\"}");
+        EngineLoop.RunFrames(1);
+        string url = server ?? "127.0.0.1:" + Server.Port;
+        Native("Scene_SendURL", "{\"value\":\"" + url + "\"}");
+        Assert.Equal(url, FileConfig.SERVER_URL);
 
         GameObject canvas = new GameObject("Canvas");
         foreach (string name in Panels)
@@ -358,8 +378,7 @@ public class NativeTests : System.IDisposable
     [Fact]
     public void WithoutTheServerTheGuideStillStarts()
     {
-        Scene("enable");
-        Native("Scene_SendURL", "{\"value\":\"127.0.0.1:1\"}");
+        Scene("enable", server: "127.0.0.1:1");
         Assert.True(GuideIs(Globalstate.GUIED));
         Assert.True(Shows("CanvasStartdialogue"));
         Assert.Null(Distributemessages.Instance.HttpUrl);

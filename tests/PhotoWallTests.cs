@@ -35,7 +35,6 @@ public class PhotoWallTests : IDisposable
 
     public PhotoWallTests()
     {
-        Table().Clear();
         m_logStart = AppRun.Log.Count;
         Reply("circle_geo_list.json", "\"0\"", "ok", Photo("101", "p1", 39.9065, 116.4282, 1600, 900), Photo("102", "p2", 39.9081, 116.4310, 900, 1600), Photo("103", "p3", 39.9040, 116.4252, 1024, 768));
         PlayerPrefs.SetString("native_baseURL", Server.BaseUrl);
@@ -45,19 +44,13 @@ public class PhotoWallTests : IDisposable
 
     public void Dispose()
     {
-        EngineLoop.Reset();
-        Table().Clear();
-    }
-
-    static Dictionary<string, List<Delegate>> Table()
-    {
-        return (Dictionary<string, List<Delegate>>)typeof(Messenger).GetField("s_eventTable", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        TestEngine.FreshStart();
     }
 
     /// <summary>The ElviLor program from its start until its photo scene is open.</summary>
     static void StartProgram()
     {
-        EngineLoop.Reset();
+        TestEngine.FreshStart();
         BuildPrefabs();
         HostExample.CreateStartObject("ElviLorStartup", new Dictionary<string, string>());
         HostExample.CreateStartObject("ElviLorGyroController", new Dictionary<string, string>());
@@ -104,40 +97,8 @@ public class PhotoWallTests : IDisposable
 
     static void BuildPrefabs()
     {
-        foreach (string path in new[] { "Photo/item/LeftNew1_4", "Photo/item/DownNew1_4" })
-        {
-            GameObject prefab = (GameObject)Resources.Load(path);
-            prefab.AddComponent<MeshRenderer>();
-            ItemObject parts = prefab.GetComponent<ItemObject>();
-            parts.boderGlow = Part(prefab, "BoderGlow");
-            parts.Buff = Part(prefab, "Buff");
-            parts.LoadFlash = Part(prefab, "LoadFlash");
-            parts.DownLoad = Part(prefab, "DownLoad");
-            parts.PhotoFrame = Part(prefab, "PhotoFrame");
-            parts.PhotoFrame.GetComponent<Renderer>().sharedMaterials = new[] { new Material(Shader.Find("Standard")), new Material(Shader.Find("Standard")) };
-            parts.Image1_4 = Part(prefab, "Image1_4");
-            Part(parts.Image1_4, "Sticker1");
-            Part(parts.Image1_4, "Sticker2");
-            parts.FeametextuteArry = new[] { new Texture2D(4, 4), new Texture2D(4, 4) };
-            foreach (GameObject part in new[] { parts.boderGlow, parts.Buff, parts.LoadFlash, parts.DownLoad, parts.PhotoFrame, parts.Image1_4 })
-                part.SetActive(false);
-        }
-        Slots("Photo/GridEditor/Find_configA", SlotsA);
-        Slots("Photo/GridEditor/Find_configB", SlotsB);
-    }
-
-    static GameObject Part(GameObject parent, string name)
-    {
-        GameObject part = parent.transform.Find(name).gameObject;
-        part.AddComponent<MeshRenderer>();
-        return part;
-    }
-
-    static void Slots(string path, Vector3[] slots)
-    {
-        GameObject prefab = (GameObject)Resources.Load(path);
-        for (int i = 0; i < slots.Length; i++)
-            prefab.transform.Find("Slot" + i).localPosition = slots[i];
+        // The host's places, which the assertions below compare with.
+        PhotoWallScene.Prefabs();
     }
 
     [Fact]

@@ -29,7 +29,7 @@ public class RestTests
         File.WriteAllText(Path.Combine(www, "v1/sys/upload_debug.json"), "{\"ret_code\":\"0\",\"err_msg\":\"ok\"}");
         using (StandInServer server = new StandInServer(www))
         {
-            EngineLoop.Reset();
+            TestEngine.FreshStart();
             // The commands stay registered for the process once a ConfigManager has woken.
             if (!DebugConfig.command.ContainsKey("U"))
                 HostExample.CreateStartObject("ConfigManager", new Dictionary<string, string>());

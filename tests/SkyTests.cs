@@ -47,7 +47,7 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
     public SkyTests(SkyServer server)
     {
         this.server = server;
-        EngineLoop.Reset();
+        TestEngine.FreshStart();
         EndStatics();
         AndroidJavaObject.nativeCall = (cls, method, args) =>
         {

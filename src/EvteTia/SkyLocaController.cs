@@ -51,7 +51,7 @@ namespace EvteTia
 			Messenger.AddListener<bool> ("Native_startLocCallBack", Native_startLocCallBack);
 		}
 		
-		private void onDistory ()
+		private void OnDestroy ()
 		{
 			Messenger.RemoveListener<bool> ("Native_startLocCallBack", Native_startLocCallBack);
 		}
