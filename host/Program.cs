@@ -86,8 +86,13 @@ public static class HostExample
         }
         SetDefaultPath("UNITY_DATA_PATH", "src/Assets");
         SetDefaultPath("UNITY_PERSISTENT_DATA_PATH", ".run/persistent");
-        // The native app's Java side (SkyNativeManager): each call is printed; its handles are named by what was asked for, its replies come typed on stdin.
-        AndroidJavaObject.nativeCall = (cls, method, callArgs) => { Console.WriteLine("Android " + cls + "." + method + " " + string.Join(" ", callArgs)); return method == "getInstance" ? cls : method.StartsWith("get:") ? method.Substring(4) : null; };
+        // The native app's Java side (SkyNativeManager): each call is printed; its handles are
+        // named by what was asked for, its replies come typed on stdin.
+        AndroidJavaObject.nativeCall = (cls, method, callArgs) =>
+        {
+            Console.WriteLine("Android " + cls + "." + method + " " + string.Join(" ", callArgs));
+            return method == "getInstance" ? cls : method.StartsWith("get:") ? method.Substring(4) : null;
+        };
 
         StandInServer server = port > 0 ? new StandInServer("stubs/www", port) : null;
         ConcurrentQueue<string> lines = new ConcurrentQueue<string>();

@@ -10,15 +10,10 @@ namespace DG.Tweening
     public abstract class Tween
     {
         public float timeScale = 1f;
-        public bool isBackwards;
-        public object id;
-        public string stringId;
-        public int intId = -1;
         public object target;
 
         public TweenCallback onPlay;
         public TweenCallback onPause;
-        public TweenCallback onRewind;
         public TweenCallback onUpdate;
         public TweenCallback onStepComplete;
         public TweenCallback onComplete;
@@ -170,8 +165,6 @@ namespace DG.Tweening
             DOTween.Unregister(this);
         }
 
-        internal virtual void OnRewound() { }
-
         internal bool TargetIsDestroyed()
         {
             UnityEngine.Object o = target as UnityEngine.Object;
@@ -212,14 +205,6 @@ namespace DG.Tweening
             m_LerpUnclamped = lerpUnclamped;
             m_Add = add;
             this.duration = duration;
-        }
-
-        internal ValueTweener(DOSetter<T> setter, T startValue, T endValue, float duration,
-            Func<T, T, float, T> lerpUnclamped, Func<T, T, T> add)
-            : this(null, setter, endValue, duration, lerpUnclamped, add)
-        {
-            m_HasStart = true;
-            m_Start = startValue;
         }
 
         internal override void OnStartup()
@@ -392,129 +377,12 @@ namespace DG.Tweening
         }
 
         private readonly List<Item> m_Items = new List<Item>();
-        private float m_LastTweenStart;
         private float m_LastApplied = -1f;
         private int m_LastLoop;
 
         internal Sequence()
         {
             easeType = Ease.Linear;
-        }
-
-        private static float Span(Tween t)
-        {
-            float d = t.hasInfiniteLoops ? t.duration : t.FullDuration;
-            return t.delay + d;
-        }
-
-        private bool CanChange(Tween t)
-        {
-            if (startupDone || isKilled)
-            {
-                Debug.LogWarning("DOTween: a Sequence can't be changed after it has started or been killed");
-                return false;
-            }
-            if (t != null && (t.isKilled || t.sequenceParent != null || ReferenceEquals(t, this)))
-            {
-                Debug.LogWarning("DOTween: this tween can't be added to a Sequence (killed, already nested, or the Sequence itself)");
-                return false;
-            }
-            return true;
-        }
-
-        private void Adopt(Tween t)
-        {
-            t.sequenceParent = this;
-            t.isPlaying = false;
-            DOTween.Unregister(t);
-        }
-
-        internal void DoInsert(float at, Tween t)
-        {
-            if (!CanChange(t) || t == null)
-                return;
-            Adopt(t);
-            m_Items.Add(new Item { start = at, tween = t });
-            m_LastTweenStart = at;
-            duration = Math.Max(duration, at + Span(t));
-        }
-
-        internal void DoAppend(Tween t)
-        {
-            DoInsert(duration, t);
-        }
-
-        internal void DoJoin(Tween t)
-        {
-            DoInsert(m_LastTweenStart, t);
-        }
-
-        internal void DoPrepend(Tween t)
-        {
-            if (!CanChange(t) || t == null)
-                return;
-            float span = Span(t);
-            Shift(span);
-            Adopt(t);
-            m_Items.Add(new Item { start = 0f, tween = t });
-            m_LastTweenStart = 0f;
-            duration += span;
-        }
-
-        internal void DoInsertCallback(float at, TweenCallback cb)
-        {
-            if (!CanChange(null))
-                return;
-            m_Items.Add(new Item { start = at, callback = cb });
-            duration = Math.Max(duration, at);
-        }
-
-        internal void DoPrependCallback(TweenCallback cb)
-        {
-            if (!CanChange(null))
-                return;
-            m_Items.Add(new Item { start = 0f, callback = cb });
-        }
-
-        internal void DoAppendInterval(float interval)
-        {
-            if (!CanChange(null))
-                return;
-            duration += Math.Max(0f, interval);
-        }
-
-        internal void DoPrependInterval(float interval)
-        {
-            if (!CanChange(null))
-                return;
-            interval = Math.Max(0f, interval);
-            Shift(interval);
-            duration += interval;
-        }
-
-        private void Shift(float by)
-        {
-            foreach (Item it in m_Items)
-                it.start += by;
-            m_LastTweenStart += by;
-        }
-
-        internal override void OnRewound()
-        {
-            m_LastApplied = -1f;
-            m_LastLoop = 0;
-            foreach (Item it in m_Items)
-            {
-                if (it.tween == null)
-                    continue;
-                it.tween.completedInParent = false;
-                if (it.tween.startupDone)
-                {
-                    it.tween.completedLoops = 0;
-                    it.tween.ApplyPosition(0f, false);
-                    it.tween.OnRewound();
-                }
-            }
         }
 
         internal override void Evaluate(float loopT, int loopIndex)

@@ -46,8 +46,6 @@ public class FingerGestures : MonoBehaviour
 
     private static FingerGestures s_Instance;
 
-    public static FingerGestures Instance { get { return s_Instance; } }
-
     protected virtual void Awake()
     {
         if (s_Instance == null)
@@ -79,14 +77,7 @@ public class FingerGestures : MonoBehaviour
 /// <summary>Base of the gesture event objects.</summary>
 public abstract class Gesture
 {
-    public Vector2 StartPosition { get; set; }
-    public Vector2 Position { get; set; }
-    public float StartTime { get; set; }
-    public float ElapsedTime { get; set; }
     public GestureRecognitionState State { get; set; }
-    public GameObject StartSelection { get; set; }
-    public GameObject Selection { get; set; }
-    public RaycastHit Hit { get; set; }
 }
 
 public abstract class DiscreteGesture : Gesture { }
@@ -153,9 +144,3 @@ public class PinchGesture : ContinuousGesture
     public float Delta { get; set; }
 }
 
-public class TapGesture : DiscreteGesture
-{
-    public int Taps { get; set; } = 1;
-}
-
-public class LongPressGesture : DiscreteGesture { }

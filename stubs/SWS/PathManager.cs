@@ -10,11 +10,6 @@ namespace SWS
         /// <summary>The path's waypoints, in order. Left empty, they are taken from the children.</summary>
         public Transform[] waypoints;
 
-        public bool drawCurved = true;
-        public bool drawDirection;
-        public Color color1 = new Color(1f, 0f, 1f, 0.5f);
-        public Color color2 = new Color(1f, 235f / 255f, 4f / 255f, 0.5f);
-
         protected virtual void Awake()
         {
             FillFromChildren();
@@ -38,18 +33,6 @@ namespace SWS
             for (int i = 0; i < waypoints.Length; i++)
                 points[i] = waypoints[i] == null ? Vector3.zero : (local ? waypoints[i].localPosition : waypoints[i].position);
             return points;
-        }
-
-        public virtual int GetWaypointCount()
-        {
-            FillFromChildren();
-            return waypoints.Length;
-        }
-
-        public virtual Transform GetWaypoint(int index)
-        {
-            FillFromChildren();
-            return waypoints[index];
         }
     }
 }

@@ -32,7 +32,6 @@ namespace SWS
         public int currentPoint;
         public bool closeLoop;
         public bool local;
-        public float lookAhead;
         public TimeValue timeValue = TimeValue.speed;
         public float speed = 5f;
         public LoopType loopType = LoopType.none;
@@ -104,25 +103,6 @@ namespace SWS
                 Finish();
         }
 
-        public virtual void Stop()
-        {
-            m_Moving = false;
-            m_Paused = false;
-            m_ResumeAt = -1f;
-        }
-
-        public virtual void ResetToStart()
-        {
-            Stop();
-            currentPoint = 0;
-            if (pathContainer != null)
-            {
-                Vector3[] pts = pathContainer.GetPathPoints(local);
-                if (pts.Length > 0)
-                    Position = pts[reverse ? pts.Length - 1 : 0];
-            }
-        }
-
         /// <summary>Pauses the movement; with a positive time it resumes by itself after that many seconds.</summary>
         public virtual void Pause(float seconds = 0f)
         {
@@ -135,21 +115,6 @@ namespace SWS
             m_Paused = false;
             m_ResumeAt = -1f;
         }
-
-        public virtual void ChangeSpeed(float value)
-        {
-            speed = value;
-        }
-
-        public virtual void SetPath(PathManager newPath)
-        {
-            Stop();
-            pathContainer = newPath;
-            StartMove();
-        }
-
-        public bool IsMoving() { return m_Moving && !m_Paused; }
-        public bool IsPaused() { return m_Paused; }
 
         private Vector3 Position
         {

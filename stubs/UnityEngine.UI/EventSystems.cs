@@ -20,39 +20,10 @@ namespace UnityEngine.EventSystems
         {
             return isActiveAndEnabled;
         }
-
-        public bool IsDestroyed()
-        {
-            return this == null;
-        }
-
-        protected virtual void OnRectTransformDimensionsChange() { }
-        protected virtual void OnTransformParentChanged() { }
-        protected virtual void OnCanvasGroupChanged() { }
-    }
-
-    public enum EventHandle
-    {
-        Used = 0,
-        Unused = 1,
-    }
-
-    public enum MoveDirection
-    {
-        Left = 0,
-        Up = 1,
-        Right = 2,
-        Down = 3,
-        None = 4,
     }
 
     public abstract class AbstractEventData
     {
-        protected bool m_Used;
-
-        public virtual void Reset() { m_Used = false; }
-        public virtual void Use() { m_Used = true; }
-        public virtual bool used { get { return m_Used; } }
     }
 
     public class BaseEventData : AbstractEventData
@@ -63,46 +34,6 @@ namespace UnityEngine.EventSystems
         {
             m_EventSystem = eventSystem;
         }
-
-        public BaseInputModule currentInputModule
-        {
-            get { return m_EventSystem != null ? m_EventSystem.currentInputModule : null; }
-        }
-
-        public GameObject selectedObject
-        {
-            get { return m_EventSystem != null ? m_EventSystem.currentSelectedGameObject : null; }
-            set { if (m_EventSystem != null) m_EventSystem.SetSelectedGameObject(value, this); }
-        }
-    }
-
-    public class AxisEventData : BaseEventData
-    {
-        public AxisEventData(EventSystem eventSystem) : base(eventSystem) { }
-        public Vector2 moveVector { get; set; }
-        public MoveDirection moveDir { get; set; }
-    }
-
-    /// <summary>Plain record of a raycast hit on a UI object.</summary>
-    public struct RaycastResult
-    {
-        public GameObject gameObject;
-        public BaseRaycaster module;
-        public float distance;
-        public float index;
-        public int depth;
-        public int sortingLayer;
-        public int sortingOrder;
-        public Vector3 worldPosition;
-        public Vector3 worldNormal;
-        public Vector2 screenPosition;
-
-        public bool isValid { get { return module != null && gameObject != null; } }
-
-        public void Clear()
-        {
-            this = default(RaycastResult);
-        }
     }
 
     public class PointerEventData : BaseEventData
@@ -112,14 +43,6 @@ namespace UnityEngine.EventSystems
             Left = 0,
             Right = 1,
             Middle = 2,
-        }
-
-        public enum FramePressState
-        {
-            Pressed,
-            Released,
-            PressedAndReleased,
-            NotChanged,
         }
 
         public PointerEventData(EventSystem eventSystem) : base(eventSystem)
@@ -137,14 +60,9 @@ namespace UnityEngine.EventSystems
         public GameObject pointerEnter { get; set; }
         public GameObject lastPress { get; private set; }
         public GameObject rawPointerPress { get; set; }
-        public GameObject pointerDrag { get; set; }
-        public RaycastResult pointerCurrentRaycast { get; set; }
-        public RaycastResult pointerPressRaycast { get; set; }
-        public List<GameObject> hovered = new List<GameObject>();
         public bool eligibleForClick { get; set; }
         public int pointerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 delta { get; set; }
         public Vector2 pressPosition { get; set; }
         public float clickTime { get; set; }
         public int clickCount { get; set; }
@@ -166,12 +84,6 @@ namespace UnityEngine.EventSystems
             }
         }
 
-        public Camera enterEventCamera { get { return null; } }
-        public Camera pressEventCamera { get { return null; } }
-
-        public bool IsPointerMoving() { return delta.x != 0f || delta.y != 0f; }
-        public bool IsScrolling() { return scrollDelta.x != 0f || scrollDelta.y != 0f; }
-
         public override string ToString()
         {
             return "pointer " + pointerId + " at " + position + " (press: " + pointerPress + ")";
@@ -185,18 +97,18 @@ namespace UnityEngine.EventSystems
     public interface IPointerDownHandler : IEventSystemHandler { void OnPointerDown(PointerEventData eventData); }
     public interface IPointerUpHandler : IEventSystemHandler { void OnPointerUp(PointerEventData eventData); }
     public interface IPointerClickHandler : IEventSystemHandler { void OnPointerClick(PointerEventData eventData); }
-    public interface IInitializePotentialDragHandler : IEventSystemHandler { void OnInitializePotentialDrag(PointerEventData eventData); }
-    public interface IBeginDragHandler : IEventSystemHandler { void OnBeginDrag(PointerEventData eventData); }
-    public interface IDragHandler : IEventSystemHandler { void OnDrag(PointerEventData eventData); }
-    public interface IEndDragHandler : IEventSystemHandler { void OnEndDrag(PointerEventData eventData); }
-    public interface IDropHandler : IEventSystemHandler { void OnDrop(PointerEventData eventData); }
-    public interface IScrollHandler : IEventSystemHandler { void OnScroll(PointerEventData eventData); }
-    public interface IUpdateSelectedHandler : IEventSystemHandler { void OnUpdateSelected(BaseEventData eventData); }
+    public interface IInitializePotentialDragHandler : IEventSystemHandler { }
+    public interface IBeginDragHandler : IEventSystemHandler { }
+    public interface IDragHandler : IEventSystemHandler { }
+    public interface IEndDragHandler : IEventSystemHandler { }
+    public interface IDropHandler : IEventSystemHandler { }
+    public interface IScrollHandler : IEventSystemHandler { }
+    public interface IUpdateSelectedHandler : IEventSystemHandler { }
     public interface ISelectHandler : IEventSystemHandler { void OnSelect(BaseEventData eventData); }
     public interface IDeselectHandler : IEventSystemHandler { void OnDeselect(BaseEventData eventData); }
-    public interface IMoveHandler : IEventSystemHandler { void OnMove(AxisEventData eventData); }
-    public interface ISubmitHandler : IEventSystemHandler { void OnSubmit(BaseEventData eventData); }
-    public interface ICancelHandler : IEventSystemHandler { void OnCancel(BaseEventData eventData); }
+    public interface IMoveHandler : IEventSystemHandler { }
+    public interface ISubmitHandler : IEventSystemHandler { }
+    public interface ICancelHandler : IEventSystemHandler { }
 
     /// <summary>Sends events to the components of a GameObject that implement a handler interface.</summary>
     public static class ExecuteEvents
@@ -216,18 +128,8 @@ namespace UnityEngine.EventSystems
         public static EventFunction<IPointerDownHandler> pointerDownHandler { get; } = (h, d) => h.OnPointerDown(ValidateEventData<PointerEventData>(d));
         public static EventFunction<IPointerUpHandler> pointerUpHandler { get; } = (h, d) => h.OnPointerUp(ValidateEventData<PointerEventData>(d));
         public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = (h, d) => h.OnPointerClick(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IInitializePotentialDragHandler> initializePotentialDrag { get; } = (h, d) => h.OnInitializePotentialDrag(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IBeginDragHandler> beginDragHandler { get; } = (h, d) => h.OnBeginDrag(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IDragHandler> dragHandler { get; } = (h, d) => h.OnDrag(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IEndDragHandler> endDragHandler { get; } = (h, d) => h.OnEndDrag(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IDropHandler> dropHandler { get; } = (h, d) => h.OnDrop(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IScrollHandler> scrollHandler { get; } = (h, d) => h.OnScroll(ValidateEventData<PointerEventData>(d));
-        public static EventFunction<IUpdateSelectedHandler> updateSelectedHandler { get; } = (h, d) => h.OnUpdateSelected(d);
         public static EventFunction<ISelectHandler> selectHandler { get; } = (h, d) => h.OnSelect(d);
         public static EventFunction<IDeselectHandler> deselectHandler { get; } = (h, d) => h.OnDeselect(d);
-        public static EventFunction<IMoveHandler> moveHandler { get; } = (h, d) => h.OnMove(ValidateEventData<AxisEventData>(d));
-        public static EventFunction<ISubmitHandler> submitHandler { get; } = (h, d) => h.OnSubmit(d);
-        public static EventFunction<ICancelHandler> cancelHandler { get; } = (h, d) => h.OnCancel(d);
 
         /// <summary>Components of <paramref name="target"/> that handle T and are enabled (or are not Behaviours).</summary>
         private static List<T> GetHandlers<T>(GameObject target) where T : class, IEventSystemHandler
@@ -303,42 +205,15 @@ namespace UnityEngine.EventSystems
 
     public abstract class BaseInputModule : UIBehaviour
     {
-        protected EventSystem eventSystem { get { return EventSystem.current; } }
-        public virtual void Process() { }
-        public virtual bool IsPointerOverGameObject(int pointerId) { return false; }
     }
 
     public abstract class PointerInputModule : BaseInputModule
     {
         public const int kMouseLeftId = -1;
-        public const int kMouseRightId = -2;
-        public const int kMouseMiddleId = -3;
-        public const int kFakeTouchesId = -4;
-    }
-
-    public class StandaloneInputModule : PointerInputModule
-    {
-        public string horizontalAxis { get; set; } = "Horizontal";
-        public string verticalAxis { get; set; } = "Vertical";
-        public string submitButton { get; set; } = "Submit";
-        public string cancelButton { get; set; } = "Cancel";
-        public float inputActionsPerSecond { get; set; } = 10f;
-        public float repeatDelay { get; set; } = 0.5f;
-        public bool forceModuleActive { get; set; }
     }
 
     public abstract class BaseRaycaster : UIBehaviour
     {
-        public abstract Camera eventCamera { get; }
-        public virtual int sortOrderPriority { get { return int.MinValue; } }
-        public virtual int renderOrderPriority { get { return int.MinValue; } }
-        public virtual void Raycast(PointerEventData eventData, List<RaycastResult> resultAppendList) { }
-    }
-
-    public class PhysicsRaycaster : BaseRaycaster
-    {
-        public override Camera eventCamera { get { Camera c; return TryGetComponent(out c) ? c : null; } }
-        public int eventMask { get; set; } = -1;
     }
 
     /// <summary>
@@ -357,12 +232,7 @@ namespace UnityEngine.EventSystems
             set { s_Current = value; }
         }
 
-        public bool sendNavigationEvents { get; set; } = true;
-        public int pixelDragThreshold { get; set; } = 10;
-        public GameObject firstSelectedGameObject { get; set; }
-        public BaseInputModule currentInputModule { get { return GetComponent<BaseInputModule>(); } }
         public GameObject currentSelectedGameObject { get { return m_CurrentSelected; } }
-        public bool alreadySelecting { get { return m_SelectionGuard; } }
 
         protected override void OnEnable()
         {
@@ -387,20 +257,6 @@ namespace UnityEngine.EventSystems
             m_CurrentSelected = selected;
             ExecuteEvents.Execute(m_CurrentSelected, pointer, ExecuteEvents.selectHandler);
             m_SelectionGuard = false;
-        }
-
-        public void SetSelectedGameObject(GameObject selected)
-        {
-            SetSelectedGameObject(selected, new BaseEventData(this));
-        }
-
-        /// <summary>No pointer is ever over the UI in the stand-in.</summary>
-        public bool IsPointerOverGameObject() { return false; }
-        public bool IsPointerOverGameObject(int pointerId) { return false; }
-
-        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
-        {
-            raycastResults.Clear();
         }
 
         public override string ToString()
@@ -501,24 +357,6 @@ namespace UnityEngine.EventSystems
 
         private List<Entry> m_Delegates;
 
-        public List<Entry> triggers
-        {
-            get
-            {
-                if (m_Delegates == null)
-                    m_Delegates = new List<Entry>();
-                return m_Delegates;
-            }
-            set { m_Delegates = value; }
-        }
-
-        [Obsolete("Please use triggers instead")]
-        public List<Entry> delegates
-        {
-            get { return triggers; }
-            set { triggers = value; }
-        }
-
         private void Execute(EventTriggerType id, BaseEventData eventData)
         {
             if (m_Delegates == null)
@@ -532,20 +370,10 @@ namespace UnityEngine.EventSystems
 
         public virtual void OnPointerEnter(PointerEventData eventData) { Execute(EventTriggerType.PointerEnter, eventData); }
         public virtual void OnPointerExit(PointerEventData eventData) { Execute(EventTriggerType.PointerExit, eventData); }
-        public virtual void OnDrag(PointerEventData eventData) { Execute(EventTriggerType.Drag, eventData); }
-        public virtual void OnDrop(PointerEventData eventData) { Execute(EventTriggerType.Drop, eventData); }
         public virtual void OnPointerDown(PointerEventData eventData) { Execute(EventTriggerType.PointerDown, eventData); }
         public virtual void OnPointerUp(PointerEventData eventData) { Execute(EventTriggerType.PointerUp, eventData); }
         public virtual void OnPointerClick(PointerEventData eventData) { Execute(EventTriggerType.PointerClick, eventData); }
         public virtual void OnSelect(BaseEventData eventData) { Execute(EventTriggerType.Select, eventData); }
         public virtual void OnDeselect(BaseEventData eventData) { Execute(EventTriggerType.Deselect, eventData); }
-        public virtual void OnScroll(PointerEventData eventData) { Execute(EventTriggerType.Scroll, eventData); }
-        public virtual void OnMove(AxisEventData eventData) { Execute(EventTriggerType.Move, eventData); }
-        public virtual void OnUpdateSelected(BaseEventData eventData) { Execute(EventTriggerType.UpdateSelected, eventData); }
-        public virtual void OnInitializePotentialDrag(PointerEventData eventData) { Execute(EventTriggerType.InitializePotentialDrag, eventData); }
-        public virtual void OnBeginDrag(PointerEventData eventData) { Execute(EventTriggerType.BeginDrag, eventData); }
-        public virtual void OnEndDrag(PointerEventData eventData) { Execute(EventTriggerType.EndDrag, eventData); }
-        public virtual void OnSubmit(BaseEventData eventData) { Execute(EventTriggerType.Submit, eventData); }
-        public virtual void OnCancel(BaseEventData eventData) { Execute(EventTriggerType.Cancel, eventData); }
     }
 }

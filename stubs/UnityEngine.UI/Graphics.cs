@@ -1,5 +1,5 @@
 // Stand-in for Unity UI's drawable components (UnityEngine.UI): Graphic, MaskableGraphic, Image,
-// RawImage, Text, Mask, RectMask2D. They hold their settings; nothing is drawn.
+// Text, Mask. They hold their settings; nothing is drawn.
 using System;
 using System.Text;
 using UnityEngine.EventSystems;
@@ -10,31 +10,13 @@ namespace UnityEngine.UI
     [RequireComponent(typeof(CanvasRenderer))]
     public abstract class Graphic : UIBehaviour
     {
-        protected Material m_Material;
         private Color m_Color = Color.white;
-        private bool m_RaycastTarget = true;
 
         public virtual Color color
         {
             get { return m_Color; }
             set { m_Color = value; }
         }
-
-        public virtual bool raycastTarget
-        {
-            get { return m_RaycastTarget; }
-            set { m_RaycastTarget = value; }
-        }
-
-        public virtual Material material
-        {
-            get { return m_Material; }
-            set { m_Material = value; }
-        }
-
-        public virtual Material materialForRendering { get { return material; } }
-        public virtual Material defaultMaterial { get { return null; } }
-        public virtual Texture mainTexture { get { return null; } }
 
         public RectTransform rectTransform
         {
@@ -44,44 +26,10 @@ namespace UnityEngine.UI
                 RectTransform other; return rt != null ? rt : (TryGetComponent(out other) ? other : null);
             }
         }
-
-        public Canvas canvas { get { return GetComponentInParent<Canvas>(); } }
-        public CanvasRenderer canvasRenderer
-        {
-            get { CanvasRenderer r; return TryGetComponent(out r) ? r : null; }
-        }
-        public int depth { get { return -1; } }
-
-        public virtual void SetAllDirty() { }
-        public virtual void SetLayoutDirty() { }
-        public virtual void SetVerticesDirty() { }
-        public virtual void SetMaterialDirty() { }
-        public virtual void Rebuild(CanvasUpdate update) { }
-        public virtual void SetNativeSize() { }
-        public virtual bool Raycast(Vector2 sp, Camera eventCamera) { return isActiveAndEnabled && raycastTarget; }
-
-        /// <summary>Fades are not animated by the stand-in; the colour stays as it is.</summary>
-        public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha) { }
-        public virtual void CrossFadeColor(Color targetColor, float duration, bool ignoreTimeScale, bool useAlpha, bool useRGB) { }
-        public virtual void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { }
-    }
-
-    public enum CanvasUpdate
-    {
-        Prelayout = 0,
-        Layout = 1,
-        PostLayout = 2,
-        PreRender = 3,
-        LatePreRender = 4,
-        MaxUpdateValue = 5,
     }
 
     public abstract class MaskableGraphic : Graphic
     {
-        public bool maskable { get; set; } = true;
-        public bool isMaskingGraphic { get; set; }
-        public virtual void RecalculateClipping() { }
-        public virtual void RecalculateMasking() { }
     }
 
     public class Image : MaskableGraphic
@@ -93,18 +41,6 @@ namespace UnityEngine.UI
             Tiled = 2,
             Filled = 3,
         }
-
-        public enum FillMethod
-        {
-            Horizontal = 0,
-            Vertical = 1,
-            Radial90 = 2,
-            Radial180 = 3,
-            Radial360 = 4,
-        }
-
-        public enum OriginHorizontal { Left = 0, Right = 1 }
-        public enum OriginVertical { Bottom = 0, Top = 1 }
 
         private Sprite m_Sprite;
         private Sprite m_OverrideSprite;
@@ -124,58 +60,11 @@ namespace UnityEngine.UI
         }
 
         public Type type { get; set; } = Type.Simple;
-        public bool preserveAspect { get; set; }
-        public bool fillCenter { get; set; } = true;
-        public FillMethod fillMethod { get; set; } = FillMethod.Radial360;
-        public bool fillClockwise { get; set; } = true;
-        public int fillOrigin { get; set; }
-        public float alphaHitTestMinimumThreshold { get; set; }
-        public bool useSpriteMesh { get; set; }
 
         public float fillAmount
         {
             get { return m_FillAmount; }
             set { m_FillAmount = value < 0f ? 0f : (value > 1f ? 1f : value); }
-        }
-
-        public override Texture mainTexture
-        {
-            get { Sprite s = overrideSprite; return s != null ? s.texture : null; }
-        }
-
-        public bool hasBorder { get { return false; } }
-
-        /// <summary>Sizes the rect to the pixel size of the shown sprite's texture.</summary>
-        public override void SetNativeSize()
-        {
-            Sprite s = overrideSprite;
-            RectTransform rt = rectTransform;
-            if (s == null || s.texture == null || rt == null)
-                return;
-            rt.sizeDelta = new Vector2(s.texture.width, s.texture.height);
-        }
-    }
-
-    public class RawImage : MaskableGraphic
-    {
-        private Rect m_UVRect = new Rect(0f, 0f, 1f, 1f);
-
-        public Texture texture { get; set; }
-
-        public Rect uvRect
-        {
-            get { return m_UVRect; }
-            set { m_UVRect = value; }
-        }
-
-        public override Texture mainTexture { get { return texture; } }
-
-        public override void SetNativeSize()
-        {
-            RectTransform rt = rectTransform;
-            if (texture == null || rt == null)
-                return;
-            rt.sizeDelta = new Vector2(texture.width * m_UVRect.width, texture.height * m_UVRect.height);
         }
     }
 
@@ -202,27 +91,8 @@ namespace UnityEngine.UI
         public float lineSpacing { get; set; } = 1f;
         public bool supportRichText { get; set; } = true;
         public TextAnchor alignment { get; set; } = TextAnchor.UpperLeft;
-        public bool alignByGeometry { get; set; }
         public HorizontalWrapMode horizontalOverflow { get; set; } = HorizontalWrapMode.Wrap;
         public VerticalWrapMode verticalOverflow { get; set; } = VerticalWrapMode.Truncate;
-        public bool resizeTextForBestFit { get; set; }
-        public int resizeTextMinSize { get; set; } = 10;
-        public int resizeTextMaxSize { get; set; } = 40;
-        public float pixelsPerUnit { get { return 1f; } }
-
-        public override Texture mainTexture { get { return null; } }
-
-        /// <summary>Rough width of the text on one line per source line, from its length and fontSize.</summary>
-        public virtual float preferredWidth
-        {
-            get
-            {
-                float widest = 0f;
-                foreach (string line in VisibleText().Split('\n'))
-                    widest = Math.Max(widest, LineWidth(line));
-                return widest;
-            }
-        }
 
         /// <summary>
         /// Rough height: the number of lines (source lines, wrapped at the rect width when the text
@@ -246,11 +116,6 @@ namespace UnityEngine.UI
                 return lines * m_FontSize * 1.15f * lineSpacing;
             }
         }
-
-        public virtual float minWidth { get { return 0f; } }
-        public virtual float minHeight { get { return 0f; } }
-        public virtual float flexibleWidth { get { return -1f; } }
-        public virtual float flexibleHeight { get { return -1f; } }
 
         /// <summary>The text without rich-text tags when rich text is on.</summary>
         private string VisibleText()
@@ -302,21 +167,5 @@ namespace UnityEngine.UI
     public class Mask : UIBehaviour
     {
         public bool showMaskGraphic { get; set; } = true;
-
-        public RectTransform rectTransform
-        {
-            get { RectTransform rt = transform as RectTransform; RectTransform other; return rt != null ? rt : (TryGetComponent(out other) ? other : null); }
-        }
-
-        public Graphic graphic { get { return GetComponent<Graphic>(); } }
-        public virtual bool MaskEnabled() { return IsActive() && graphic != null; }
-    }
-
-    public class RectMask2D : UIBehaviour
-    {
-        public RectTransform rectTransform
-        {
-            get { RectTransform rt = transform as RectTransform; RectTransform other; return rt != null ? rt : (TryGetComponent(out other) ? other : null); }
-        }
     }
 }

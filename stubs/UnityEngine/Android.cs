@@ -18,8 +18,6 @@ namespace UnityEngine
         }
         internal AndroidJavaObject(string className, bool noCheck) { m_ClassName = className; }
 
-        public string className { get { return m_ClassName; } }
-
         object CallHook(string method, object[] args)
         {
             if (nativeCall == null) throw new UnityException("AndroidJavaObject is only supported on Android");
@@ -36,14 +34,8 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args) { CallHook(methodName, args); }
         public T Call<T>(string methodName, params object[] args) { return Convert<T>(CallHook(methodName, args)); }
-        public void CallStatic(string methodName, params object[] args) { CallHook(methodName, args); }
         public T CallStatic<T>(string methodName, params object[] args) { return Convert<T>(CallHook(methodName, args)); }
-        public T Get<T>(string fieldName) { return Convert<T>(CallHook("get:" + fieldName, null)); }
-        public void Set<T>(string fieldName, T val) { CallHook("set:" + fieldName, new object[] { val }); }
         public T GetStatic<T>(string fieldName) { return Convert<T>(CallHook("get:" + fieldName, null)); }
-        public void SetStatic<T>(string fieldName, T val) { CallHook("set:" + fieldName, new object[] { val }); }
-        public IntPtr GetRawObject() { return IntPtr.Zero; }
-        public IntPtr GetRawClass() { return IntPtr.Zero; }
         public void Dispose() { }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): Application — platform, paths from environment settings, log events, OpenURL, Quit.
+// Stand-in for UnityEngine (Unity engine): Application — platform, paths from environment settings, log events, OpenURL.
 using System;
 using System.IO;
 
@@ -46,10 +46,6 @@ namespace UnityEngine
                 return v != null && Enum.TryParse(v, true, out RuntimePlatform p) ? p : RuntimePlatform.WindowsEditor;
             }
         }
-        public static bool isEditor { get { return platform.ToString().EndsWith("Editor", StringComparison.Ordinal); } }
-        public static bool isMobilePlatform { get { var p = platform; return p == RuntimePlatform.Android || p == RuntimePlatform.IPhonePlayer; } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isFocused { get { return true; } }
 
         /// <summary>UNITY_DATA_PATH or ./Data</summary>
         public static string dataPath { get { return Norm(Env("UNITY_DATA_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "Data")); } }
@@ -57,8 +53,6 @@ namespace UnityEngine
         public static string persistentDataPath { get { return Ensure(Norm(Env("UNITY_PERSISTENT_DATA_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "Persistent"))); } }
         /// <summary>UNITY_STREAMING_ASSETS_PATH or dataPath/StreamingAssets</summary>
         public static string streamingAssetsPath { get { return Norm(Env("UNITY_STREAMING_ASSETS_PATH") ?? dataPath + "/StreamingAssets"); } }
-        /// <summary>UNITY_TEMPORARY_CACHE_PATH or ./Temp (created when missing)</summary>
-        public static string temporaryCachePath { get { return Ensure(Norm(Env("UNITY_TEMPORARY_CACHE_PATH") ?? Path.Combine(Directory.GetCurrentDirectory(), "Temp"))); } }
 
         /// <summary>ReachableViaLocalAreaNetwork, or NotReachable when UNITY_NOT_REACHABLE=1.</summary>
         public static NetworkReachability internetReachability
@@ -66,32 +60,12 @@ namespace UnityEngine
             get { return Env("UNITY_NOT_REACHABLE") == "1" ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork; }
         }
 
-        public static string version { get { return Env("UNITY_APP_VERSION") ?? "1.0"; } }
-        public static string unityVersion { get { return "2017.4.0f1"; } }
-        public static string identifier { get { return "com.example.app"; } }
-        public static string productName { get { return "App"; } }
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
 
         public static void OpenURL(string url) { Debug.Log("Application.OpenURL: " + url); }
 
-        public static event Action quitting;
-        public static bool isQuitting { get; private set; }
-        /// <summary>Sends OnApplicationQuit to live behaviours and raises <see cref="quitting"/>; the host decides whether to stop its loop (see isQuitting).</summary>
-        public static void Quit() { Quit(0); }
-        public static void Quit(int exitCode)
-        {
-            if (isQuitting) return;
-            isQuitting = true;
-            Debug.Log("Application.Quit(" + exitCode + ")");
-            EngineLoop.SendApplicationQuit();
-            quitting?.Invoke();
-        }
-        internal static void ResetQuit() { isQuitting = false; }
-
         [Obsolete("Application.CaptureScreenshot is obsolete. Use ScreenCapture.CaptureScreenshot instead")]
         public static void CaptureScreenshot(string filename) { ScreenCapture.CaptureScreenshot(filename); }
-        [Obsolete] public static void CaptureScreenshot(string filename, int superSize) { ScreenCapture.CaptureScreenshot(filename, superSize); }
 
     }
 }

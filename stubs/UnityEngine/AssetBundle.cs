@@ -40,28 +40,6 @@ namespace UnityEngine
         }
 
         public static AssetBundle LoadFromMemory(byte[] binary) { return FromBytes(binary, null); }
-        public static AssetBundle LoadFromMemory(byte[] binary, uint crc) { return FromBytes(binary, null); }
-        [Obsolete] public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return LoadFromMemory(binary); }
-        public static AssetBundle LoadFromFile(string path) { return LoadFromFile(path, 0, 0); }
-        public static AssetBundle LoadFromFile(string path, uint crc) { return LoadFromFile(path, crc, 0); }
-        public static AssetBundle LoadFromFile(string path, uint crc, ulong offset)
-        {
-            if (path == null || !File.Exists(path))
-            {
-                Debug.LogError("Unable to open archive file: " + path);
-                return null;
-            }
-            return FromBytes(File.ReadAllBytes(path), path);
-        }
-        [Obsolete] public static AssetBundle CreateFromFile(string path) { return LoadFromFile(path); }
-        public static IEnumerable<AssetBundle> GetAllLoadedAssetBundles() { return s_Loaded.ToArray(); }
-        public static void UnloadAllAssetBundles(bool unloadAllObjects) { foreach (var b in s_Loaded.ToArray()) b.Unload(unloadAllObjects); }
-
-        public bool isStreamedSceneAssetBundle { get { return false; } }
-
-        public bool Contains(string name) { return !string.IsNullOrEmpty(name); }
-        public string[] GetAllAssetNames() { return m_Names == null ? new string[0] : m_Names.ToArray(); }
-        public string[] GetAllScenePaths() { return new string[0]; }
 
         public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
         public T LoadAsset<T>(string name) where T : Object { return LoadAsset(name, typeof(T)) as T; }
@@ -74,21 +52,6 @@ namespace UnityEngine
             if (o != null) m_Assets[key] = o;
             return o;
         }
-        public Object[] LoadAllAssets() { return LoadAllAssets(typeof(Object)); }
-        public T[] LoadAllAssets<T>() where T : Object
-        {
-            var all = LoadAllAssets(typeof(T));
-            var r = new T[all.Length];
-            for (int i = 0; i < r.Length; i++) r[i] = (T)all[i];
-            return r;
-        }
-        public Object[] LoadAllAssets(Type type)
-        {
-            var list = new List<Object>();
-            foreach (var n in GetAllAssetNames()) { var o = LoadAsset(n, type); if (o != null) list.Add(o); }
-            return list.ToArray();
-        }
-        [Obsolete] public Object mainAsset { get { var names = GetAllAssetNames(); return LoadAsset(names.Length > 0 ? names[0] : name); } }
 
         /// <summary>Unloads the bundle; with true, the assets loaded from it are destroyed too.</summary>
         public void Unload(bool unloadAllLoadedObjects)

@@ -37,37 +37,6 @@ namespace UnityEngine
         public virtual void Reset() { }
     }
 
-    public partial class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        float m_Until = -1f;
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-        public override bool keepWaiting
-        {
-            get
-            {
-                if (m_Until < 0f) m_Until = Time.realtimeSinceStartup + waitTime;
-                if (Time.realtimeSinceStartup < m_Until) return true;
-                m_Until = -1f;
-                return false;
-            }
-        }
-    }
-
-    public sealed partial class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return !m_Predicate(); } }
-    }
-
-    public sealed partial class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting { get { return m_Predicate(); } }
-    }
-
     /// <summary>An operation the loop completes on a later frame (scene loads, unloads, requests).</summary>
     public partial class AsyncOperation : YieldInstruction
     {
@@ -80,8 +49,6 @@ namespace UnityEngine
         public bool isDone { get { return m_IsDone || IsDoneNow(); } }
         /// <summary>Whether the work is finished before the loop has completed the operation (e.g. a web request read from another loop).</summary>
         internal virtual bool IsDoneNow() { return false; }
-        public float progress { get { return m_IsDone ? 1f : m_Progress; } }
-        public int priority { get; set; }
         public bool allowSceneActivation { get; set; } = true;
         public event Action<AsyncOperation> completed
         {
@@ -89,7 +56,6 @@ namespace UnityEngine
             remove { m_Completed -= value; }
         }
 
-        internal AsyncOperation() { }
         internal AsyncOperation(Func<AsyncOperation, bool> poll) { m_Poll = poll; EngineLoop.AddAsync(this); }
 
         internal void Complete()

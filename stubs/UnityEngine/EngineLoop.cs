@@ -114,15 +114,11 @@ namespace UnityEngine
             Input.Reset();
             Resources.ClearCache();
             AssetBundle.ResetAll();
-            Application.ResetQuit();
             frameTime = 1f / 30f;
         }
 
         /// <summary>Sends OnApplicationPause(paused) to every live behaviour (as the OS pausing the app would).</summary>
         public static void SendApplicationPause(bool paused) { ForEachLive("OnApplicationPause", paused, false); }
-
-        /// <summary>Sends OnApplicationQuit to every live behaviour (Application.Quit calls this).</summary>
-        internal static void SendApplicationQuit() { ForEachLive("OnApplicationQuit", null, false); }
 
         static void RunStarts()
         {
@@ -150,11 +146,6 @@ namespace UnityEngine
         {
             foreach (var t in s_Invokes) if (t.owner == (object)owner && (method == null || t.method == method)) t.dead = true;
             s_Invokes.RemoveAll(t => t.dead);
-        }
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (var t in s_Invokes) if (!t.dead && t.owner == (object)owner && (method == null || t.method == method)) return true;
-            return false;
         }
 
         static void RunInvokes()

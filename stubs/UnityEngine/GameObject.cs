@@ -21,10 +21,6 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            if (components != null) foreach (var t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool inActiveScene)
         {
@@ -47,7 +43,6 @@ namespace UnityEngine
         public GameObject gameObject { get { return this; } }
         public string tag { get; set; } = "Untagged";
         public int layer { get; set; }
-        public bool isStatic { get; set; }
         public bool activeSelf { get { return m_ActiveSelf; } }
         public bool activeInHierarchy
         {
@@ -66,23 +61,12 @@ namespace UnityEngine
         [Obsolete("GameObject.active is obsolete. Use GameObject.SetActive(), GameObject.activeSelf or GameObject.activeInHierarchy.")]
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 
-        public UnityEngine.SceneManagement.Scene scene
-        {
-            get { var r = m_Transform.root.gameObject; return new UnityEngine.SceneManagement.Scene(r.m_Scene); }
-        }
-
-        public bool CompareTag(string tag) { return this.tag == tag; }
-
         public void SetActive(bool value)
         {
             if (m_ActiveSelf == value) return;
             bool was = activeInHierarchy;
             m_ActiveSelf = value;
             LiveChanged(was);
-        }
-        [Obsolete] public void SetActiveRecursively(bool state)
-        {
-            foreach (var t in m_Transform.GetComponentsInChildren<Transform>(true)) t.gameObject.SetActive(state);
         }
 
         /// <summary>Runs Awake/OnEnable or OnDisable through the subtree when activeInHierarchy changed.</summary>
@@ -175,28 +159,15 @@ namespace UnityEngine
             return c;
         }
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
-        public Component GetComponent(string type)
-        {
-            foreach (var c in m_Components) if (!c.m_Destroyed && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
-            return null;
-        }
         public bool TryGetComponent<T>(out T component) { component = (T)(object)GetComponentNoPlaceholder(typeof(T)); return component != null; }
 
-        public Component[] GetComponents(Type type)
-        {
-            var list = new List<Component>();
-            foreach (var c in m_Components) if (type.IsInstanceOfType(c) && !c.m_Destroyed) list.Add(c);
-            return list.ToArray();
-        }
         public T[] GetComponents<T>()
         {
             var list = new List<T>();
             foreach (var c in m_Components) if (c is T t && !c.m_Destroyed) list.Add(t);
             return list.ToArray();
         }
-        public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(GetComponents<T>()); }
 
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
             var c = FindInChildren(type, includeInactive);
@@ -219,13 +190,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
 
-        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            var list = new List<Component>();
-            CollectInChildren(type, includeInactive, list);
-            return list.ToArray();
-        }
         void CollectInChildren(Type type, bool includeInactive, List<Component> list)
         {
             if (!includeInactive && !m_ActiveSelf) return;
@@ -241,8 +205,6 @@ namespace UnityEngine
             for (int i = 0; i < arr.Length; i++) arr[i] = (T)(object)list[i];
             return arr;
         }
-        public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { results.Clear(); results.AddRange(GetComponentsInChildren<T>(includeInactive)); }
-        public void GetComponentsInChildren<T>(List<T> results) { GetComponentsInChildren(false, results); }
 
         public Component GetComponentInParent(Type type)
         {
@@ -254,13 +216,6 @@ namespace UnityEngine
             return null;
         }
         public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-        public T[] GetComponentsInParent<T>(bool includeInactive = false)
-        {
-            var list = new List<T>();
-            for (Transform t = m_Transform; t != null; t = t.m_Parent)
-                foreach (var c in t.m_GameObject.m_Components) if (c is T x && !c.m_Destroyed) list.Add(x);
-            return list.ToArray();
-        }
 
         // ---- Find ----
         /// <summary>Every GameObject in a loaded scene (roots and descendants) that is not destroyed and is active in the hierarchy.</summary>
@@ -301,32 +256,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            foreach (var go in AllLiveObjects()) if (go.tag == tag) return go;
-            return null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            var list = new List<GameObject>();
-            foreach (var go in AllLiveObjects()) if (go.tag == tag) list.Add(go);
-            return list.ToArray();
-        }
-
-        public static GameObject CreatePrimitive(PrimitiveType type)
-        {
-            var go = new GameObject(type.ToString());
-            go.AddComponent<MeshFilter>();
-            go.AddComponent<MeshRenderer>();
-            switch (type)
-            {
-                case PrimitiveType.Sphere: go.AddComponent<SphereCollider>(); break;
-                case PrimitiveType.Capsule: go.AddComponent<CapsuleCollider>(); break;
-                default: go.AddComponent<BoxCollider>(); break;
-            }
-            return go;
-        }
 
         // ---- Messages ----
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
@@ -337,21 +266,6 @@ namespace UnityEngine
             bool received = Messages.Send(this, methodName, value);
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool any = false;
-            foreach (var t in m_Transform.GetComponentsInChildren<Transform>(false)) any |= Messages.Send(t.gameObject, methodName, parameter);
-            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            bool any = false;
-            for (Transform t = m_Transform; t != null; t = t.m_Parent) any |= Messages.Send(t.gameObject, methodName, value);
-            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessageUpwards " + methodName + " has no receiver!");
         }
 
         // ---- Destruction ----

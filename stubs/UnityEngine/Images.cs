@@ -25,7 +25,6 @@ namespace UnityEngine
         public static byte[] EncodeToPNG(this Texture2D tex) { return Png.Encode(tex); }
         /// <summary>There is no JPEG encoder here: the image is written as PNG data (readers sniff the format).</summary>
         public static byte[] EncodeToJPG(this Texture2D tex) { return Png.Encode(tex); }
-        public static byte[] EncodeToJPG(this Texture2D tex, int quality) { return Png.Encode(tex); }
 
         static bool JpegSize(Texture2D tex, byte[] d)
         {

@@ -29,15 +29,9 @@ namespace UnityEngine
 
     public partial struct Touch
     {
-        public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 rawPosition { get; set; }
         public Vector2 deltaPosition { get; set; }
-        public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
-        public float pressure { get; set; }
-        public float radius { get; set; }
     }
 
     public partial class Gyroscope
@@ -47,32 +41,23 @@ namespace UnityEngine
         public bool enabled { get; set; }
         public Quaternion attitude { get { return m_Attitude; } }
         public Vector3 rotationRate { get { return m_RotationRate; } }
-        public Vector3 rotationRateUnbiased { get { return m_RotationRate; } }
-        public Vector3 gravity { get { return m_Attitude * new Vector3(0f, 0f, -1f); } }
-        public Vector3 userAcceleration { get { return Vector3.zero; } }
-        public float updateInterval { get; set; } = 0.0166f;
     }
 
     public partial struct LocationInfo
     {
-        internal float m_Lat, m_Lon, m_Alt, m_HAcc, m_VAcc; internal double m_Time;
+        internal float m_Lat, m_Lon, m_Alt;
         public float latitude { get { return m_Lat; } }
         public float longitude { get { return m_Lon; } }
         public float altitude { get { return m_Alt; } }
-        public float horizontalAccuracy { get { return m_HAcc; } }
-        public float verticalAccuracy { get { return m_VAcc; } }
-        public double timestamp { get { return m_Time; } }
     }
 
-    /// <summary>GPS: running at once after Start; reports what the host set with Input.SetLocation (0,0,0 by default).</summary>
+    /// <summary>GPS: running at once after Start; reports 0,0,0.</summary>
     public partial class LocationService
     {
         internal LocationInfo m_Data;
         public bool isEnabledByUser { get { return Environment.GetEnvironmentVariable("UNITY_LOCATION_DISABLED") != "1"; } }
         public LocationServiceStatus status { get; private set; } = LocationServiceStatus.Stopped;
         public LocationInfo lastData { get { return m_Data; } }
-        public void Start() { Start(10f, 10f); }
-        public void Start(float desiredAccuracyInMeters) { Start(desiredAccuracyInMeters, 10f); }
         public void Start(float desiredAccuracyInMeters, float updateDistanceInMeters) { status = isEnabledByUser ? LocationServiceStatus.Running : LocationServiceStatus.Failed; }
         public void Stop() { status = LocationServiceStatus.Stopped; }
     }
@@ -96,16 +81,7 @@ namespace UnityEngine
         public static void SetKey(KeyCode key, bool down) { if (down) s_Held.Add(key); else s_Held.Remove(key); }
         /// <summary>Moves the mouse and holds/releases button 0 (from the next frame on).</summary>
         public static void SetMouse(Vector3 position, bool buttonDown) { s_FedMouse = position; SetKey(KeyCode.Mouse0, buttonDown); }
-        /// <summary>Holds/releases a mouse button (0 left, 1 right, 2 middle).</summary>
-        public static void SetMouseButton(int button, bool down) { SetKey(KeyCode.Mouse0 + button, down); }
-        /// <summary>The touches of the next frame. Afterwards Began/Moved touches become Stationary and Ended/Canceled ones disappear, until fed again.</summary>
-        public static void SetTouches(params Touch[] touches) { s_FedTouches = touches ?? new Touch[0]; }
-        public static void SetAcceleration(Vector3 acceleration) { s_Acceleration = acceleration; }
         public static void SetGyro(Quaternion attitude, Vector3 rotationRate) { s_Gyro.m_Attitude = attitude; s_Gyro.m_RotationRate = rotationRate; }
-        public static void SetLocation(float latitude, float longitude, float altitude)
-        {
-            s_Location.m_Data = new LocationInfo { m_Lat = latitude, m_Lon = longitude, m_Alt = altitude, m_HAcc = 5f, m_VAcc = 5f, m_Time = (DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds };
-        }
 
         internal static void BeginFrame()
         {
@@ -143,51 +119,18 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) { return s_FrameHeld.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
-        public static bool GetKey(string name) { return GetKey(KeyFromName(name)); }
-        public static bool GetKeyDown(string name) { return GetKeyDown(KeyFromName(name)); }
-        public static bool GetKeyUp(string name) { return GetKeyUp(KeyFromName(name)); }
-        static KeyCode KeyFromName(string name)
-        {
-            if (string.IsNullOrEmpty(name)) return KeyCode.None;
-            if (name.Length == 1 && char.IsLetterOrDigit(name[0])) return char.IsDigit(name[0]) ? KeyCode.Alpha0 + (name[0] - '0') : (KeyCode)char.ToLowerInvariant(name[0]);
-            switch (name) { case "space": return KeyCode.Space; case "escape": return KeyCode.Escape; case "return": case "enter": return KeyCode.Return; case "up": return KeyCode.UpArrow; case "down": return KeyCode.DownArrow; case "left": return KeyCode.LeftArrow; case "right": return KeyCode.RightArrow; }
-            return Enum.TryParse(name, true, out KeyCode k) ? k : KeyCode.None;
-        }
-        public static bool anyKey { get { return s_FrameHeld.Count > 0; } }
-        public static bool anyKeyDown { get { return s_Down.Count > 0; } }
-        public static string inputString { get { return ""; } }
 
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
         public static Vector3 mousePosition { get { return s_Mouse; } }
-        public static Vector2 mouseScrollDelta { get { return Vector2.zero; } }
-        public static bool mousePresent { get { return true; } }
-
-        public static float GetAxis(string axisName)
-        {
-            if (axisName == "Mouse X") return (s_Mouse.x - s_PrevMouse.x) * 0.1f;
-            if (axisName == "Mouse Y") return (s_Mouse.y - s_PrevMouse.y) * 0.1f;
-            return 0f;
-        }
-        public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-        public static bool GetButton(string buttonName) { return buttonName == "Fire1" && GetMouseButton(0); }
-        public static bool GetButtonDown(string buttonName) { return buttonName == "Fire1" && GetMouseButtonDown(0); }
-        public static bool GetButtonUp(string buttonName) { return buttonName == "Fire1" && GetMouseButtonUp(0); }
 
         public static int touchCount { get { return s_Touches.Length; } }
         public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }
         public static Touch GetTouch(int index) { return s_Touches[index]; }
-        public static bool touchSupported { get { return true; } }
-        public static bool multiTouchEnabled { get; set; } = true;
-        public static bool simulateMouseWithTouches { get; set; } = true;
-        public static bool touchPressureSupported { get { return false; } }
 
         public static Vector3 acceleration { get { return s_Acceleration; } }
-        public static int accelerationEventCount { get { return 0; } }
         public static Gyroscope gyro { get { return s_Gyro; } }
         public static LocationService location { get { return s_Location; } }
-        public static bool compensateSensors { get; set; } = true;
-        public static void ResetInputAxes() { }
     }
 }

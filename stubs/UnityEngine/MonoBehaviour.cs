@@ -10,10 +10,6 @@ namespace UnityEngine
     {
         internal bool m_Awoken, m_Started, m_DestroyCalled;
 
-        public bool useGUILayout { get; set; } = true;
-
-        public static void print(object message) { Debug.Log(message); }
-
         // ---- lifecycle (driven by GameObject and EngineLoop) ----
         internal void OnBecameLive()
         {
@@ -72,20 +68,13 @@ namespace UnityEngine
             if (e == null) return null;
             return CoroutineRunner.Start(this, e, methodName);
         }
-        [Obsolete] public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 
         public void StopCoroutine(IEnumerator routine) { CoroutineRunner.Stop(this, c => c.m_Routine == routine); }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) CoroutineRunner.Stop(this, c => c == routine); }
-        public void StopCoroutine(string methodName) { CoroutineRunner.Stop(this, c => c.m_MethodName == methodName); }
         public void StopAllCoroutines() { CoroutineRunner.Stop(this, c => true); }
 
         // ---- Invoke ----
         public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { EngineLoop.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
-        public bool IsInvoking() { return EngineLoop.IsInvoking(this, null); }
-        public bool IsInvoking(string methodName) { return EngineLoop.IsInvoking(this, methodName); }
     }
 
     /// <summary>Finds and calls methods by name (lifecycle messages, SendMessage, Invoke); cached per type.</summary>
@@ -138,8 +127,6 @@ namespace UnityEngine
             if (mi == null || mi.GetParameters().Length != 0) return null;
             return Invoke(mb, mi, null);
         }
-
-        internal static bool HasMethod(MonoBehaviour mb, string name) { var mi = Find(mb.GetType(), name, 0); return mi != null && mi.GetParameters().Length == 0; }
 
         /// <summary>SendMessage: calls the method on every MonoBehaviour of the GameObject; returns whether any had it.</summary>
         internal static bool Send(GameObject go, string name, object value)

@@ -21,8 +21,6 @@ namespace UnityEngine
 
         public HideFlags hideFlags { get; set; }
 
-        public int GetInstanceID() { return m_InstanceID; }
-
         public override string ToString() { return IsAlive(this) ? name + " (" + GetType().FullName + ")" : "null"; }
         public override int GetHashCode() { return m_InstanceID; }
         public override bool Equals(object other)
@@ -46,15 +44,8 @@ namespace UnityEngine
 
         // ---- Instantiate ----
         public static Object Instantiate(Object original) { return CloneObject(original, null, false, null, null); }
-        public static Object Instantiate(Object original, Transform parent) { return CloneObject(original, parent, false, null, null); }
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) { return CloneObject(original, parent, instantiateInWorldSpace, null, null); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return CloneObject(original, null, true, position, rotation); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return CloneObject(original, parent, true, position, rotation); }
         public static T Instantiate<T>(T original) where T : Object { return (T)CloneObject(original, null, false, null, null); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)CloneObject(original, parent, false, null, null); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)CloneObject(original, parent, worldPositionStays, null, null); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)CloneObject(original, null, true, position, rotation); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)CloneObject(original, parent, true, position, rotation); }
 
         static Object CloneObject(Object original, Transform parent, bool worldStays, Vector3? pos, Quaternion? rot)
         {
@@ -106,14 +97,6 @@ namespace UnityEngine
             if (!IsAlive(obj)) return;
             EngineLoop.ScheduleDestroy(obj, t);
         }
-        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            if (!IsAlive(obj)) return;
-            obj.DestroyNow();
-        }
-        public static void DestroyObject(Object obj) { Destroy(obj); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
         /// <summary>Performs the destruction (OnDisable/OnDestroy for components and children).</summary>
         internal virtual void DestroyNow() { m_Destroyed = true; }
@@ -149,6 +132,5 @@ namespace UnityEngine
             for (int i = 0; i < found.Count; i++) arr.SetValue(found[i], i);
             return (Object[])arr;
         }
-        public static T[] FindObjectsOfType<T>() where T : Object { return (T[])FindObjectsOfType(typeof(T)); }
     }
 }

@@ -59,7 +59,6 @@ namespace UnityEngine
         public static void SetString(string key, string value) { lock (s_Lock) { var s = Current(); Remove(s, key); s.strings[key] = value ?? ""; Write(s); } }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { lock (s_Lock) { return Current().ints.TryGetValue(key, out int v) ? v : defaultValue; } }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
         public static float GetFloat(string key, float defaultValue) { lock (s_Lock) { return Current().floats.TryGetValue(key, out float v) ? v : defaultValue; } }
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { lock (s_Lock) { return Current().strings.TryGetValue(key, out string v) ? v : defaultValue; } }
@@ -68,7 +67,5 @@ namespace UnityEngine
             lock (s_Lock) { var s = Current(); return s.ints.ContainsKey(key) || s.floats.ContainsKey(key) || s.strings.ContainsKey(key); }
         }
         public static void DeleteKey(string key) { lock (s_Lock) { var s = Current(); Remove(s, key); Write(s); } }
-        public static void DeleteAll() { lock (s_Lock) { var s = Current(); s.ints.Clear(); s.floats.Clear(); s.strings.Clear(); Write(s); } }
-        public static void Save() { lock (s_Lock) { Write(Current()); } }
     }
 }

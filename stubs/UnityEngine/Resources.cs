@@ -65,14 +65,8 @@ namespace UnityEngine
             if (o != null) s_Cache[key] = o;
             return o;
         }
-        public static Object[] LoadAll(string path) { return new Object[0]; }
-        public static Object[] LoadAll(string path, Type systemTypeInstance) { return (Object[])Array.CreateInstance(systemTypeInstance, 0); }
-        public static T[] LoadAll<T>(string path) where T : Object { return new T[0]; }
         public static Object GetBuiltinResource(Type type, string path) { return Load("builtin:" + path, type); }
         public static T GetBuiltinResource<T>(string path) where T : Object { return (T)GetBuiltinResource(typeof(T), path); }
-        public static Object[] FindObjectsOfTypeAll(Type type) { return Object.FindObjectsOfType(type); }
-        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.FindObjectsOfType<T>(); }
-        public static void UnloadAsset(Object assetToUnload) { }
         public static AsyncOperation UnloadUnusedAssets() { return AsyncOperation.DoneNextFrame(); }
     }
 
@@ -81,24 +75,13 @@ namespace UnityEngine
         readonly byte[] m_Bytes;
         public TextAsset() : this("") { }
         public TextAsset(string text) { m_Bytes = System.Text.Encoding.UTF8.GetBytes(text ?? ""); }
-        internal TextAsset(byte[] bytes) { m_Bytes = bytes ?? new byte[0]; }
         public string text { get { return WebJob.Text(m_Bytes); } }
-        public byte[] bytes { get { return m_Bytes; } }
         public override string ToString() { return text; }
     }
 
     public partial class ScriptableObject : Object
     {
         public ScriptableObject() { }
-        public static ScriptableObject CreateInstance(string className)
-        {
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                var t = asm.GetType(className);
-                if (t != null) return CreateInstance(t);
-            }
-            return null;
-        }
         public static ScriptableObject CreateInstance(Type type)
         {
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
@@ -112,6 +95,5 @@ namespace UnityEngine
             var mi = Messages.Find(GetType(), name, 0);
             if (mi != null && mi.GetParameters().Length == 0) Messages.Invoke(this, mi, null);
         }
-        public void SetDirty() { }
     }
 }

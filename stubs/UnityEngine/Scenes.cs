@@ -73,17 +73,8 @@ namespace UnityEngine.SceneManagement
         public int handle { get { return m_Data == null ? 0 : m_Data.handle; } }
         public string name { get { return m_Data?.name; } set { if (m_Data != null) m_Data.name = value; } }
         public string path { get { return m_Data == null ? null : "Assets/Scenes/" + m_Data.name + ".unity"; } }
-        public int buildIndex { get { return m_Data == null ? -1 : m_Data.buildIndex; } }
         public bool isLoaded { get { return m_Data != null && m_Data.isLoaded; } }
-        public bool isDirty { get { return false; } }
-        public int rootCount { get { return m_Data == null ? 0 : m_Data.roots.Count; } }
         public bool IsValid() { return m_Data != null; }
-        public GameObject[] GetRootGameObjects()
-        {
-            if (m_Data == null) return new GameObject[0];
-            return m_Data.roots.FindAll(g => !g.m_Destroyed).ToArray();
-        }
-        public void GetRootGameObjects(List<GameObject> rootGameObjects) { rootGameObjects.Clear(); rootGameObjects.AddRange(GetRootGameObjects()); }
 
         public static bool operator ==(Scene a, Scene b) { return a.m_Data == b.m_Data; }
         public static bool operator !=(Scene a, Scene b) { return a.m_Data != b.m_Data; }
@@ -107,7 +98,6 @@ namespace UnityEngine.SceneManagement
         public static event UnityAction<Scene, Scene> activeSceneChanged;
 
         public static int sceneCount { get { return SceneRegistry.s_Scenes.Count; } }
-        public static int sceneCountInBuildSettings { get { return buildScenes.Count; } }
 
         public static Scene GetActiveScene() { return new Scene(SceneRegistry.Active()); }
         public static bool SetActiveScene(Scene scene)
@@ -124,16 +114,6 @@ namespace UnityEngine.SceneManagement
             foreach (var s in SceneRegistry.s_Scenes) if (s.name == name) return new Scene(s);
             return default(Scene);
         }
-        public static Scene GetSceneByPath(string scenePath)
-        {
-            foreach (var s in SceneRegistry.s_Scenes) if (new Scene(s).path == scenePath) return new Scene(s);
-            return default(Scene);
-        }
-        public static Scene GetSceneByBuildIndex(int buildIndex)
-        {
-            foreach (var s in SceneRegistry.s_Scenes) if (s.buildIndex == buildIndex) return new Scene(s);
-            return default(Scene);
-        }
 
         /// <summary>A new empty scene, loaded at once (additively).</summary>
         public static Scene CreateScene(string sceneName)
@@ -143,29 +123,6 @@ namespace UnityEngine.SceneManagement
             return new Scene(d);
         }
 
-        public static void MoveGameObjectToScene(GameObject go, Scene scene)
-        {
-            if (go == null || scene.m_Data == null || go.transform.parent != null) return;
-            go.m_Scene?.RemoveRoot(go);
-            scene.m_Data.AddRoot(go);
-        }
-
-        // ---- loading (done by the loop at the start of the next frame, as Unity does) ----
-        public static void LoadScene(string sceneName) { LoadSceneAsync(sceneName, LoadSceneMode.Single); }
-        public static void LoadScene(string sceneName, LoadSceneMode mode) { LoadSceneAsync(sceneName, mode); }
-        public static void LoadScene(int sceneBuildIndex) { LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single); }
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) { LoadSceneAsync(sceneBuildIndex, mode); }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) { return LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single); }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
-        {
-            if (sceneBuildIndex < 0 || sceneBuildIndex >= buildScenes.Count)
-            {
-                Debug.LogError("Scene with build index " + sceneBuildIndex + " couldn't be loaded because it has not been added to the build settings");
-                return null;
-            }
-            return LoadSceneAsync(buildScenes[sceneBuildIndex], mode);
-        }
-        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
             var data = new SceneData(sceneName) { buildIndex = buildScenes.IndexOf(sceneName) };
@@ -220,8 +177,6 @@ namespace UnityEngine.SceneManagement
             return null;
         }
 
-        public static AsyncOperation UnloadSceneAsync(string sceneName) { return UnloadSceneAsync(FindLoaded(sceneName)); }
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) { return UnloadSceneAsync(GetSceneByBuildIndex(sceneBuildIndex).m_Data); }
         public static AsyncOperation UnloadSceneAsync(Scene scene) { return UnloadSceneAsync(scene.m_Data); }
         static AsyncOperation UnloadSceneAsync(SceneData data)
         {
@@ -246,12 +201,5 @@ namespace UnityEngine.SceneManagement
             Unload(data);
             return true;
         }
-        [Obsolete] public static bool UnloadScene(Scene scene)
-        {
-            if (scene.m_Data == null || SceneRegistry.s_Scenes.Count <= 1) return false;
-            Unload(scene.m_Data);
-            return true;
-        }
-        [Obsolete] public static bool UnloadScene(int sceneBuildIndex) { return UnloadScene(GetSceneByBuildIndex(sceneBuildIndex)); }
     }
 }

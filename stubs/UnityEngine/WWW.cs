@@ -16,7 +16,6 @@ namespace UnityEngine
 
         public WWW(string url) : this(url, null, null) { }
         public WWW(string url, WWWForm form) : this(url, form?.data, form?.headers) { }
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             m_Url = url;
@@ -27,13 +26,9 @@ namespace UnityEngine
         public string url { get { return m_Url; } }
         public bool isDone { get { return m_Job.done; } }
         public float progress { get { return m_Job.progress; } }
-        public float uploadProgress { get { return m_Job.done || m_Job.uploaded > 0 ? 1f : 0f; } }
-        public int bytesDownloaded { get { return (int)m_Job.received; } }
         /// <summary>null on success; "404 Not Found"-style text on an HTTP error; the failure message otherwise.</summary>
         public string error { get { return m_Job.done ? m_Job.error : null; } }
-        public Dictionary<string, string> responseHeaders { get { return m_Job.done ? new Dictionary<string, string>(m_Job.responseHeaders) : new Dictionary<string, string>(); } }
         public byte[] bytes { get { return m_Job.done ? m_Job.body : new byte[0]; } }
-        public int size { get { return bytes.Length; } }
         public string text
         {
             get
@@ -54,7 +49,6 @@ namespace UnityEngine
                 return m_Texture = t;
             }
         }
-        public void LoadImageIntoTexture(Texture2D tex) { if (m_Job.done && tex != null) tex.LoadImage(m_Job.body); }
         public AssetBundle assetBundle
         {
             get
@@ -81,8 +75,6 @@ namespace UnityEngine
             }
             return sb.ToString();
         }
-        public static string UnEscapeURL(string s) { return UnEscapeURL(s, Encoding.UTF8); }
-        public static string UnEscapeURL(string s, Encoding e) { return s == null ? null : System.Net.WebUtility.UrlDecode(s); }
     }
 
     /// <summary>Form fields: url-encoded, or multipart/form-data when binary data was added.</summary>
@@ -102,9 +94,7 @@ namespace UnityEngine
         {
             m_Names.Add(fieldName); m_Values.Add(e.GetBytes(value ?? "")); m_FileNames.Add(null); m_Types.Add("text/plain; charset=\"utf-8\"");
         }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
         public void AddBinaryData(string fieldName, byte[] contents) { AddBinaryData(fieldName, contents, null, null); }
-        public void AddBinaryData(string fieldName, byte[] contents, string fileName) { AddBinaryData(fieldName, contents, fileName, null); }
         public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
         {
             m_Multipart = true;

@@ -27,7 +27,6 @@ namespace UnityEngine
         long m_Received, m_Total = -1, m_Uploaded;
         public long received { get { return Interlocked.Read(ref m_Received); } }
         public long total { get { return Interlocked.Read(ref m_Total); } }
-        public long uploaded { get { return Interlocked.Read(ref m_Uploaded); } }
         readonly CancellationTokenSource m_Cts = new CancellationTokenSource();
         volatile bool m_Aborted;
 

@@ -50,11 +50,6 @@ namespace Vuforia
             if (handler != null && !s_VideoBgHandlers.Contains(handler)) s_VideoBgHandlers.Add(handler);
         }
 
-        public bool UnregisterVideoBgEventHandler(IVideoBackgroundEventHandler handler)
-        {
-            return s_VideoBgHandlers.Remove(handler);
-        }
-
         internal static void NotifyVideoBackgroundChanged()
         {
             foreach (var h in s_VideoBgHandlers.ToArray())
@@ -64,8 +59,6 @@ namespace Vuforia
                 VuforiaDevice.SafeCall(h.OnVideoBackgroundConfigChanged);
             }
         }
-
-        internal static void ResetVideoBgHandlers() { s_VideoBgHandlers.Clear(); }
     }
 
     public abstract class DeviceTrackerAbstractBehaviour : MonoBehaviour { }

@@ -22,7 +22,6 @@ namespace Vuforia
 
         static CameraDevice s_Instance;
         public static CameraDevice Instance { get { return s_Instance ?? (s_Instance = new CameraDevice()); } }
-        internal static void ResetInstance() { s_Instance = null; }
 
         bool m_Initialized;
         bool m_Active;
@@ -132,19 +131,12 @@ namespace Vuforia
 
         public int Width { get; private set; }
         public int Height { get; private set; }
-        public int BufferWidth { get { return Width; } }
-        public int BufferHeight { get { return Height; } }
         /// <summary>Bytes per row.</summary>
         public int Stride { get; private set; }
         public PIXEL_FORMAT PixelFormat { get; private set; }
         public byte[] Pixels { get; set; }
 
         internal int FrameVersion;
-
-        public bool IsValid()
-        {
-            return Pixels != null && Width > 0 && Height > 0 && Pixels.Length >= Stride * Height;
-        }
 
         internal static int BytesPerPixel(PIXEL_FORMAT format)
         {

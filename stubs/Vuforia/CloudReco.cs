@@ -11,8 +11,6 @@ namespace Vuforia
     public interface ICloudRecoEventHandler
     {
         void OnInitialized();
-        void OnInitError(TargetFinder.InitState initError);
-        void OnUpdateError(TargetFinder.UpdateState updateError);
         void OnStateChanged(bool scanning);
         void OnNewSearchResult(TargetFinder.TargetSearchResult targetSearchResult);
     }
@@ -51,7 +49,6 @@ namespace Vuforia
             public float TargetSize;
             public string MetaData;
             public byte TrackingRating;
-            public IntPtr TargetSearchResultPtr;
         }
 
         InitState m_InitState = InitState.INIT_DEFAULT;
@@ -67,15 +64,6 @@ namespace Vuforia
             return true;
         }
 
-        public InitState GetInitState() { return m_InitState; }
-
-        public bool Deinit()
-        {
-            m_Requesting = false;
-            m_InitState = InitState.INIT_DEFAULT;
-            return true;
-        }
-
         public bool StartRecognition()
         {
             m_Requesting = true;
@@ -87,9 +75,6 @@ namespace Vuforia
             m_Requesting = false;
             return true;
         }
-
-        /// <summary>True while recognition runs (results are accepted).</summary>
-        public bool IsRequesting() { return m_Requesting; }
 
         /// <summary>Tracks a result: gives the GameObject (or a new one named after the target) an ImageTargetBehaviour for it.</summary>
         public ImageTargetAbstractBehaviour EnableTracking(TargetSearchResult result, GameObject gameObject)
@@ -115,13 +100,6 @@ namespace Vuforia
                 }
             m_Targets.Clear();
         }
-
-        public IEnumerable<ImageTarget> GetImageTargets()
-        {
-            var list = new List<ImageTarget>();
-            foreach (var t in m_Targets) list.Add(t);
-            return list;
-        }
     }
 
     /// <summary>The cloud-recognition component: starts the TargetFinder once Vuforia runs and tells its handlers.</summary>
@@ -135,8 +113,6 @@ namespace Vuforia
         readonly List<ICloudRecoEventHandler> m_Handlers = new List<ICloudRecoEventHandler>();
         bool m_Enabled = true;
         bool m_Initialized;
-
-        public bool CloudRecoInitialized { get { return m_Initialized; } }
 
         /// <summary>Recognition on or off; handlers get OnStateChanged when it changes after initialisation.</summary>
         public bool CloudRecoEnabled
@@ -159,8 +135,6 @@ namespace Vuforia
             m_Handlers.Add(handler);
             if (m_Initialized) VuforiaDevice.SafeCall(handler.OnInitialized);
         }
-
-        public bool UnregisterEventHandler(ICloudRecoEventHandler handler) { return m_Handlers.Remove(handler); }
 
         protected void Start()
         {
@@ -220,8 +194,6 @@ namespace Vuforia
                 Debug.LogWarning("VuforiaDevice: no running cloud recognition took the result '" + targetName + "'");
             return delivered;
         }
-
-        internal static void ResetAll() { s_Live.Clear(); }
     }
 
     public class CloudRecoBehaviour : CloudRecoAbstractBehaviour

@@ -42,15 +42,11 @@ namespace Vuforia
 
         static VuforiaRuntime s_Instance;
         public static VuforiaRuntime Instance { get { return s_Instance ?? (s_Instance = new VuforiaRuntime()); } }
-        internal static void ResetInstance() { s_Instance = null; }
 
         InitState m_State = InitState.NOT_INITIALIZED;
         readonly List<Action<VuforiaUnity.InitError>> m_ErrorCallbacks = new List<Action<VuforiaUnity.InitError>>();
 
         VuforiaRuntime() { }
-
-        public InitState InitializationState { get { return m_State; } }
-        public bool HasInitialized { get { return m_State == InitState.INITIALIZED; } }
 
         /// <summary>Initialises at once (no-op when already done), then starts the camera and the
         /// ObjectTracker; the initialised and started callbacks run now.</summary>
@@ -67,17 +63,6 @@ namespace Vuforia
             var tracker = TrackerManager.Instance.GetTracker<ObjectTracker>();
             if (tracker != null) tracker.Start();
             VuforiaARController.Instance.NotifyStarted();
-        }
-
-        public void Deinit()
-        {
-            if (m_State == InitState.NOT_INITIALIZED) return;
-            var tracker = TrackerManager.Instance.GetTracker<ObjectTracker>();
-            if (tracker != null) tracker.Stop();
-            CameraDevice.Instance.Stop();
-            CameraDevice.Instance.Deinit();
-            m_State = InitState.NOT_INITIALIZED;
-            VuforiaARController.Instance.NotifyDeinit();
         }
 
         /// <summary>Init errors never happen on the stand-in; the callback is only kept.</summary>
@@ -97,7 +82,6 @@ namespace Vuforia
     {
         static VuforiaARController s_Instance;
         public static VuforiaARController Instance { get { return s_Instance ?? (s_Instance = new VuforiaARController()); } }
-        internal static void ResetInstance() { s_Instance = null; }
 
         readonly List<Action> m_Initialized = new List<Action>();
         readonly List<Action> m_Started = new List<Action>();
@@ -106,16 +90,12 @@ namespace Vuforia
 
         VuforiaARController() { }
 
-        public bool HasStarted { get { return m_HasStarted; } }
-
         public void RegisterVuforiaInitializedCallback(Action callback)
         {
             if (callback == null) return;
             m_Initialized.Add(callback);
             if (m_HasInitialized) VuforiaDevice.SafeCall(callback);
         }
-
-        public void UnregisterVuforiaInitializedCallback(Action callback) { m_Initialized.Remove(callback); }
 
         public void RegisterVuforiaStartedCallback(Action callback)
         {
@@ -131,8 +111,6 @@ namespace Vuforia
             if (callback != null) m_Pause.Add(callback);
         }
 
-        public void UnregisterOnPauseCallback(Action<bool> callback) { m_Pause.Remove(callback); }
-
         internal void NotifyInitialized()
         {
             m_HasInitialized = true;
@@ -143,17 +121,6 @@ namespace Vuforia
         {
             m_HasStarted = true;
             foreach (var cb in m_Started.ToArray()) VuforiaDevice.SafeCall(cb);
-        }
-
-        internal void NotifyDeinit()
-        {
-            m_HasInitialized = false;
-            m_HasStarted = false;
-        }
-
-        internal void NotifyPause(bool paused)
-        {
-            foreach (var cb in m_Pause.ToArray()) VuforiaDevice.SafeCall(() => cb(paused));
         }
     }
 

@@ -83,7 +83,6 @@ namespace Vuforia
 
     public abstract class ImageTargetAbstractBehaviour : DataSetTrackableBehaviour
     {
-        public ImageTarget ImageTarget { get { return Trackable as ImageTarget; } }
     }
 
     /// <summary>The image-target component (made by ActivateDataSet and by cloud reco's EnableTracking).</summary>

@@ -14,7 +14,6 @@ namespace Vuforia
     public interface Trackable
     {
         string Name { get; }
-        int ID { get; }
     }
 
     /// <summary>A flat image target of a data set.</summary>
@@ -116,10 +115,6 @@ namespace Vuforia
             return true;
         }
 
-        public IEnumerable<DataSet> GetDataSets() { return m_DataSets.ToArray(); }
-
-        public IEnumerable<DataSet> GetActiveDataSets() { return m_DataSets.FindAll(d => d.IsActive).ToArray(); }
-
         public void DestroyAllDataSets(bool destroyGameObject)
         {
             foreach (var ds in m_DataSets.ToArray()) DestroyDataSet(ds, destroyGameObject);
@@ -181,18 +176,6 @@ namespace Vuforia
             return true;
         }
 
-        public IEnumerable<Trackable> GetTrackables()
-        {
-            var list = new List<Trackable>();
-            foreach (var t in m_Targets) list.Add(t);
-            return list;
-        }
-
-        public bool Contains(Trackable trackable)
-        {
-            return trackable is DeviceTrackable d && m_Targets.Contains(d);
-        }
-
         /// <summary>Drops every target; with destroyGameObject their GameObjects are destroyed, else only their behaviours leave the device.</summary>
         public void DestroyAllTrackables(bool destroyGameObject)
         {
@@ -236,7 +219,6 @@ namespace Vuforia
     {
         static TrackerManager s_Instance;
         public static TrackerManager Instance { get { return s_Instance ?? (s_Instance = new TrackerManager()); } }
-        internal static void ResetAll() { s_Instance = null; }
 
         ObjectTracker m_ObjectTracker = new ObjectTracker();
         readonly StateManager m_StateManager = new StateManager();
@@ -247,21 +229,6 @@ namespace Vuforia
         public T GetTracker<T>() where T : Tracker
         {
             return m_ObjectTracker as T;
-        }
-
-        public T InitTracker<T>() where T : Tracker
-        {
-            if (m_ObjectTracker == null && typeof(T) == typeof(ObjectTracker)) m_ObjectTracker = new ObjectTracker();
-            return GetTracker<T>();
-        }
-
-        public bool DeinitTracker<T>() where T : Tracker
-        {
-            if (typeof(T) != typeof(ObjectTracker) || m_ObjectTracker == null) return false;
-            m_ObjectTracker.Stop();
-            m_ObjectTracker.DestroyAllDataSets(false);
-            m_ObjectTracker = null;
-            return true;
         }
 
         public StateManager GetStateManager() { return m_StateManager; }
@@ -276,12 +243,6 @@ namespace Vuforia
         public IEnumerable<TrackableBehaviour> GetTrackableBehaviours()
         {
             return VuforiaDevice.LiveTrackables();
-        }
-
-        /// <summary>Those now DETECTED, TRACKED or EXTENDED_TRACKED.</summary>
-        public IEnumerable<TrackableBehaviour> GetActiveTrackableBehaviours()
-        {
-            return VuforiaDevice.LiveTrackables().FindAll(tb => TrackableBehaviour.IsFoundStatus(tb.CurrentStatus));
         }
 
         /// <summary>Removes the behaviours of a trackable; with destroyGameObjects their GameObjects, else the components.</summary>

@@ -74,8 +74,6 @@ namespace Vuforia
             }
         }
 
-        public static bool HasCameraFrame { get { lock (s_FrameLock) return s_Frame != null; } }
-
         internal static bool TryGetFrame(out Color32[] pixels, out int width, out int height, out int version)
         {
             lock (s_FrameLock)
@@ -119,14 +117,6 @@ namespace Vuforia
             return any;
         }
 
-        /// <summary>Names of the image targets that exist now (loaded and activated, or from cloud reco).</summary>
-        public static string[] GetTargetNames()
-        {
-            var names = new List<string>();
-            foreach (var tb in LiveTrackables()) if (!names.Contains(tb.TrackableName)) names.Add(tb.TrackableName);
-            return names.ToArray();
-        }
-
         /// <summary>
         /// A cloud-recognition answer: every ICloudRecoEventHandler registered on a CloudRecoBehaviour
         /// whose recognition runs gets OnNewSearchResult. Returns true when one was called.
@@ -134,27 +124,6 @@ namespace Vuforia
         public static bool ReportCloudResult(string targetName, string metadata)
         {
             return CloudRecoAbstractBehaviour.DeliverResult(targetName, metadata);
-        }
-
-        /// <summary>The app is paused (true) or resumed (false): runs the VuforiaARController pause callbacks.</summary>
-        public static void SetPaused(bool paused)
-        {
-            VuforiaARController.Instance.NotifyPause(paused);
-        }
-
-        /// <summary>Puts the device back as at power-on: not initialised, no frame, no data sets, no callbacks.</summary>
-        public static void Reset()
-        {
-            ClearCameraFrame();
-            foreach (var tb in s_Trackables.ToArray())
-                if (tb != null) UnityEngine.Object.Destroy(tb.gameObject);
-            s_Trackables.Clear();
-            TrackerManager.ResetAll();
-            CameraDevice.ResetInstance();
-            VuforiaARController.ResetInstance();
-            VuforiaRuntime.ResetInstance();
-            CloudRecoAbstractBehaviour.ResetAll();
-            VuforiaAbstractBehaviour.ResetVideoBgHandlers();
         }
 
         // ---------------- internals ----------------

@@ -23,11 +23,6 @@ namespace XLua
         {
             this.flag = flag;
         }
-
-        public GenFlag Flag
-        {
-            get { return flag; }
-        }
     }
 
     /// <summary>Marks a delegate (or a static list of delegate types) that Lua functions are turned into.</summary>

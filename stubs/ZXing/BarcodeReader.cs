@@ -25,13 +25,6 @@ namespace ZXing
             if (rawColor32 == null) throw new ArgumentNullException(nameof(rawColor32));
             return Decode(new Color32LuminanceSource(rawColor32, width, height));
         }
-
-        /// <summary>As Decode, for every barcode in the picture; null when none is found.</summary>
-        public Result[] DecodeMultiple(Color32[] rawColor32, int width, int height)
-        {
-            if (rawColor32 == null) throw new ArgumentNullException(nameof(rawColor32));
-            return DecodeMultiple(new Color32LuminanceSource(rawColor32, width, height));
-        }
     }
 
     /// <summary>
