@@ -1,5 +1,5 @@
 /// <summary>
-/// Callback types with zero to four typed arguments.
+/// Callback types with zero to six typed arguments.
 /// </summary>
 public delegate void Callback();
 public delegate void Callback < T > (T arg1);

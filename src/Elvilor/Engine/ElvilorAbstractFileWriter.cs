@@ -1,13 +1,9 @@
 namespace Elvilor.Engine
 {
     /// <summary>
-    /// A writer of one local file; Wait writes the data set before.
+    /// A writer of one local file; the callbacks receive the writer itself.
     /// </summary>
     public interface ElvilorAbstractFileWriter
     {
-        void SetData(byte[] data);
-        void SetOnSuccess(OnFileWriter success);
-        void SetOnError(OnFileWriterError error);
-        void Wait();
     }
 }

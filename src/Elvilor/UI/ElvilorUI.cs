@@ -1,12 +1,10 @@
 namespace Elvilor.UI
 {
     /// <summary>
-    /// A UI piece built from a prefab; TestPrefab returns null when the prefab has every part it
-    /// needs, otherwise a message naming what is missing.
+    /// A UI piece built from a prefab.
     /// </summary>
     public interface ElvilorUI
     {
-        string TestPrefab();
     }
 
     /// <summary>
