@@ -11,13 +11,17 @@ using Xunit;
 public static class TestEngine
 {
     /// <summary>
-    /// What a fresh start of a program has: no objects and an empty message table (the listeners
-    /// that earlier programs of this test run left behind are dropped with their objects).
+    /// What a fresh start of a program has: no objects, an empty message table (the listeners
+    /// that earlier programs of this test run left behind are dropped with their objects), no
+    /// debug commands (DebugConfig.start adds them once per process) and no server address from
+    /// the native app.
     /// </summary>
     public static void FreshStart()
     {
         EngineLoop.Reset();
         ((System.Collections.IDictionary)typeof(Messenger).GetField("s_eventTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+        DebugConfig.command.Clear();
+        FileConfig.SERVER_URL = string.Empty;
     }
 }
 

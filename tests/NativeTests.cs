@@ -44,19 +44,6 @@ public class NativeTests : System.IDisposable
         AndroidJavaObject.nativeCall = null;
         PlayerPrefs.DeleteKey("GUIED2");
         PlayerPrefs.DeleteKey("UPLOAD2");
-        FreshStatics();
-    }
-
-    /// <summary>
-    /// The statics a fresh process starts with that a ConfigManager and the native app fill: the
-    /// debug commands (DebugConfig.start adds them once per process, so a second ConfigManager's
-    /// Awake throws before it subscribes the controllers) and the server's address (so a URL
-    /// message that reaches no controller is not hidden by an earlier test's address).
-    /// </summary>
-    static void FreshStatics()
-    {
-        DebugConfig.command.Clear();
-        FileConfig.SERVER_URL = string.Empty;
     }
 
     /// <summary>The panels' animator controller: "AnimatorInt" 3 plays the close state.</summary>
@@ -84,7 +71,6 @@ public class NativeTests : System.IDisposable
         PlayerPrefs.SetInt("GUIED2", guided);
         PlayerPrefs.SetInt("UPLOAD2", uploaded);
         TestEngine.FreshStart();
-        FreshStatics();
         lock (Calls) Calls.Clear();
         AndroidJavaObject.nativeCall = (cls, method, args) =>
         {

@@ -30,23 +30,13 @@ public class RestTests
         using (StandInServer server = new StandInServer(www))
         {
             TestEngine.FreshStart();
-            // The commands stay registered for the process once a ConfigManager has woken.
-            if (!DebugConfig.command.ContainsKey("U"))
-                HostExample.CreateStartObject("ConfigManager", new Dictionary<string, string>());
+            HostExample.CreateStartObject("ConfigManager", new Dictionary<string, string>());
             HostExample.CreateStartObject("HTTPManager", new Dictionary<string, string>());
-            string serverUrl = FileConfig.SERVER_URL;
             FileConfig.SERVER_URL = "127.0.0.1:" + server.Port;
             string debugFile = FileConfig.GetPath() + "/Debug.txt";
             File.WriteAllText(debugFile, "log lines");
-            try
-            {
-                MSDebug.InputCommand("#U");
-                Assert.True(EngineLoop.RunUntil(() => !File.Exists(debugFile), 3000));
-            }
-            finally
-            {
-                FileConfig.SERVER_URL = serverUrl;
-            }
+            MSDebug.InputCommand("#U");
+            Assert.True(EngineLoop.RunUntil(() => !File.Exists(debugFile), 3000));
         }
     }
 }

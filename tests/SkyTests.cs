@@ -48,7 +48,6 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
     {
         this.server = server;
         TestEngine.FreshStart();
-        EndStatics();
         AndroidJavaObject.nativeCall = (cls, method, args) =>
         {
             native.Add(method + " " + string.Join(" ", args));
@@ -72,17 +71,6 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
     {
         Application.logMessageReceived -= OnLog;
         AndroidJavaObject.nativeCall = null;
-        EndStatics();
-    }
-
-    /// <summary>The controllers and debug commands a ConfigManager registers stay in statics: a
-    /// scene started afresh (here or in another test class) registers its own.</summary>
-    static void EndStatics()
-    {
-        if (UIEventConfig.uiEventConfig != null)
-            foreach (ControllerAbstract controller in UIEventConfig.uiEventConfig.Values)
-                controller.End();
-        DebugConfig.command.Clear();
     }
 
     void OnLog(string condition, string stack, LogType type)
