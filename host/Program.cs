@@ -58,17 +58,50 @@ public static class HostExample
 
     /// <summary>
     /// One native message: "&lt;object&gt; &lt;method&gt; &lt;text&gt;"; or the camera device's input:
-    /// "@frame &lt;image file&gt;" (a camera frame) and "@target &lt;name&gt; found|lost" (an image target).
+    /// "@frame &lt;image file&gt;" (a camera frame) and "@target &lt;name&gt; found|lost" (an image target);
+    /// or "@tree", which prints what the screen holds.
     /// </summary>
     public static void Deliver(string line)
     {
         string[] parts = line.Trim().Split(new[] { ' ' }, 3);
-        if (parts[0] == "@frame" && parts.Length >= 2)
+        if (parts[0] == "@tree")
+        {
+            foreach (Transform root in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
+                if (root.parent == null)
+                    PrintTree(root, "");
+        }
+        else if (parts[0] == "@frame" && parts.Length >= 2)
             Vuforia.VuforiaDevice.SetCameraFrame(line.Trim().Substring(7));
         else if (parts[0] == "@target" && parts.Length == 3)
             Vuforia.VuforiaDevice.ReportTarget(parts[1], parts[2] == "found");
         else if (parts.Length >= 2)
             EngineLoop.SendMessage(parts[0], parts[1], parts.Length > 2 ? parts[2] : "");
+    }
+
+    /// <summary>
+    /// An object and its children, with their components and what a person would see of them:
+    /// texts, images, colours, places.
+    /// </summary>
+    static void PrintTree(Transform t, string indent)
+    {
+        string line = indent + t.name + (t.gameObject.activeSelf ? "" : " (inactive)") + " [";
+        string seen = "";
+        foreach (Component c in t.gameObject.GetComponents<Component>())
+        {
+            line += c.GetType().Name + " ";
+            UnityEngine.UI.Text text = c as UnityEngine.UI.Text;
+            if (text != null)
+                seen += " text \"" + text.text + "\" " + text.fontStyle + " " + text.fontSize + " " + text.color + " " + text.alignment;
+            UnityEngine.UI.Image image = c as UnityEngine.UI.Image;
+            if (image != null)
+                seen += " image " + (image.sprite != null ? "sprite" : "none") + " " + image.color;
+        }
+        RectTransform rect = t as RectTransform;
+        line = line.TrimEnd() + "]" + (rect != null ? " pos " + rect.anchoredPosition + " size " + rect.sizeDelta
+            : " pos " + t.localPosition + " rot " + t.localEulerAngles + " scale " + t.localScale);
+        Console.WriteLine(line + seen);
+        foreach (Transform child in t)
+            PrintTree(child, indent + "  ");
     }
 
     public static int Main(string[] args)
