@@ -58,8 +58,9 @@ public static class HostExample
 
     /// <summary>
     /// One native message: "&lt;object&gt; &lt;method&gt; &lt;text&gt;"; or the camera device's input:
-    /// "@frame &lt;image file&gt;" (a camera frame) and "@target &lt;name&gt; found|lost" (an image target);
-    /// or "@tree", which prints what the screen holds.
+    /// "@frame &lt;image file&gt;" (a camera frame), "@target &lt;name&gt; found|lost" (an image target) and
+    /// "@cloud &lt;name&gt; [metadata]" (a cloud recognition result); or "@tree", which prints what the
+    /// screen holds.
     /// </summary>
     public static void Deliver(string line)
     {
@@ -74,6 +75,8 @@ public static class HostExample
             Vuforia.VuforiaDevice.SetCameraFrame(line.Trim().Substring(7));
         else if (parts[0] == "@target" && parts.Length == 3)
             Vuforia.VuforiaDevice.ReportTarget(parts[1], parts[2] == "found");
+        else if (parts[0] == "@cloud" && parts.Length >= 2)
+            Vuforia.VuforiaDevice.ReportCloudResult(parts[1], parts.Length > 2 ? parts[2] : "");
         else if (parts.Length >= 2)
             EngineLoop.SendMessage(parts[0], parts[1], parts.Length > 2 ? parts[2] : "");
     }
