@@ -3,7 +3,7 @@
 // loop, and hands each line typed on stdin ("<object> <method> <text>") to that object, as the
 // native app's UnitySendMessage does. What the engine logs goes to the console.
 //
-//   dotnet run --project host -- [AppMain|ElviLorStartup|<scene-held classes>...] [--serve PORT] [--frames N] [field=value ...]
+//   dotnet run --project host -- [AppMain|ElviLorStartup|<scene-held classes>...] [--serve PORT] [--frames N] [--send LINE] [field=value ...]
 // Several class names start several objects, as a scene holds them; field=value pairs go to the first.
 using System;
 using System.Collections.Concurrent;
@@ -110,6 +110,8 @@ public static class HostExample
     public static int Main(string[] args)
     {
         List<string> starts = new List<string>();
+        // What the native app tells the scene as it starts, before the first frame.
+        List<string> sends = new List<string>();
         int frames = -1;
         int port = 0;
         Dictionary<string, string> fields = new Dictionary<string, string>();
@@ -117,6 +119,7 @@ public static class HostExample
         {
             if (args[i] == "--frames") frames = int.Parse(args[++i]);
             else if (args[i] == "--serve") port = int.Parse(args[++i]);
+            else if (args[i] == "--send") sends.Add(args[++i]);
             else if (args[i].Contains("=")) fields[args[i].Substring(0, args[i].IndexOf('='))] = args[i].Substring(args[i].IndexOf('=') + 1);
             else starts.Add(args[i]);
         }
@@ -148,6 +151,9 @@ public static class HostExample
         for (int i = 0; i < starts.Count; i++)
             CreateStartObject(starts[i], i == 0 ? fields : new Dictionary<string, string>());
         SkyScene.Hold();
+        GuideScene.Hold();
+        foreach (string send in sends)
+            Deliver(send);
         for (int frame = 0; frames < 0 ? stdinOpen || !lines.IsEmpty : frame < frames; frame++)
         {
             EngineLoop.Tick();

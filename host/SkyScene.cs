@@ -2,8 +2,9 @@
 // start of SkySceneManager: its prefabs as far as the Sky classes read them (the Resources
 // placeholders are blank: a card needs its faces, their renderers and the frame's two materials,
 // the grid its cell prefabs and tuning, the upload its path's waypoints), and the references the
-// scene's objects hold (set in Unity's inspector): the GPS of SKY_gps, the hint panel of UIMainPlanManager,
-// the guide canvas, the UI camera and the elf of Distributemessages.
+// scene's objects hold (set in Unity's inspector): the GPS of SKY_gps, the TempCamera of
+// SkySceneManager, the hint panel of UIMainPlanManager and the UI camera of Distributemessages.
+// The guide (its canvas, panels and NPC) is in GuideScene.cs.
 using UnityEngine;
 
 public static class SkyScene
@@ -108,13 +109,10 @@ public static class SkyScene
         SKY_gps gps = SkySceneManager.Instance.GetComponent<SKY_gps>();
         if (gps != null)
             gps.loca = gps.GetComponent<EvteTia.SkyLocaController>();
-        if (SkySceneManager.Instance.GuideCanvas == null)
-            SkySceneManager.Instance.GuideCanvas = new GameObject("Canvas");
+        // The camera object that Camera_Open switches on and off against the AR camera.
+        SkySceneManager.Instance.TempCamera = new GameObject("TempCamera");
         if (Distributemessages.Instance != null)
-        {
             Child(Distributemessages.Instance.gameObject, "Camera").AddComponent<Camera>();
-            Distributemessages.Instance.jingling = Child(Distributemessages.Instance.gameObject, "jingling");
-        }
         if (UIMainPlanManager.Instance != null)
         {
             // The hint panel: each child plays its own animations.

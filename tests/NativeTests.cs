@@ -7,10 +7,10 @@ using Xunit;
 /// <summary>
 /// The native messages and the guide as the Sky scene holds them: ConfigManager and
 /// SkyNativeManager (the native app's Java side is a hook that records each call), the message
-/// centre, the guide's canvas with its panels and buttons, SkySceneManager (with UpdateHttp and
-/// SKY_gps) and the main UI plan, the guide switch (Distributemessages), the NPC (ElvetManager,
-/// ElvetMessaging, with the "jingling" model the switch shows) and the panels' owners
-/// (GuideMessaging, OptionsUiComponent). The stand-in server answers the guide switch request.
+/// centre, SkySceneManager (with UpdateHttp and SKY_gps), the main UI plan and the guide switch
+/// (Distributemessages), with what the host builds of the scene (host/SkyScene.cs and
+/// host/GuideScene.cs: the guide's canvas with its panels and buttons, the NPC with the "jingling"
+/// model the switch shows, and the panels' owners). The stand-in server answers the guide switch request.
 /// Each test builds the scene afresh, and leaves no native app and no guide settings behind.
 /// </summary>
 public class NativeTests : System.IDisposable
@@ -22,12 +22,6 @@ public class NativeTests : System.IDisposable
     static readonly List<string> Calls = new List<string>();
     /// <summary>What getImageByte answers.</summary>
     static byte[] imageBytes;
-
-    /// <summary>The guide's panels under "Canvas" and their buttons: UIBehaviour registers each as parent name + name.</summary>
-    static readonly string[] Panels = { "ignore", "Gyro", "Startdialogue", "Search", "Search01", "Back", "Timeout", "Erect", "Erect01",
-        "Right", "Left", "Find", "Gather", "Shate", "Photo", "Take", "Wait", "Say", "PhotoOK", "Back01" };
-    static readonly string[] Buttons = { "Gyro/Button", "Startdialogue/Button", "Timeout/Button", "Find/Button", "Gather/Button",
-        "Shate/Button", "Photo/Button", "Say/Button", "Say/DialogButton01", "Say/DialogButton02", "Say/DialogButton03", "PhotoOK/Button" };
 
     static NativeTests()
     {
@@ -44,16 +38,6 @@ public class NativeTests : System.IDisposable
         AndroidJavaObject.nativeCall = null;
         PlayerPrefs.DeleteKey("GUIED2");
         PlayerPrefs.DeleteKey("UPLOAD2");
-    }
-
-    /// <summary>The panels' animator controller: "AnimatorInt" 3 plays the close state.</summary>
-    class PanelAnimatorController : MonoBehaviour
-    {
-        void Update()
-        {
-            Animator a = GetComponent<Animator>();
-            if (a.GetInteger("AnimatorInt") == 3) { a.SetInteger("AnimatorInt", 0); a.Play("UIClose"); }
-        }
     }
 
     /// <summary>Records the messages a manager hands it.</summary>
@@ -87,49 +71,11 @@ public class NativeTests : System.IDisposable
         Native("Scene_SendURL", "{\"value\":\"" + url + "\"}");
         Assert.Equal(url, FileConfig.SERVER_URL);
 
-        GameObject canvas = new GameObject("Canvas");
-        foreach (string name in Panels)
-            UI(name, canvas.transform).AddComponent<Animator>().gameObject.AddComponent<PanelAnimatorController>();
-        canvas.transform.Find("ignore").gameObject.AddComponent<UnityEngine.UI.Button>();
-        foreach (string path in Buttons)
-            UI(path.Split('/')[1], canvas.transform.Find(path.Split('/')[0])).AddComponent<UnityEngine.UI.Button>();
-
-        GameObject sky = new GameObject("SkySceneManager");
-        sky.SetActive(false);
-        sky.AddComponent<UpdateHttp>();
-        sky.AddComponent<SKY_gps>();
-        sky.AddComponent<SkySceneManager>().TempCamera = new GameObject("TempCamera");
-        sky.SetActive(true);
-        GameObject plan = new GameObject("UIMainPlan");
-        plan.SetActive(false);
-        UIMainPlanManager ui = plan.AddComponent<UIMainPlanManager>();
-        ui.UItishi = new GameObject("UItishi");
-        new GameObject("ButtonGameObject").AddComponent<Animator>().transform.SetParent(ui.UItishi.transform);
-        ui.ButtonGameObject = new GameObject("ButtonGameObject");
-        ui.ButtonGameObject.SetActive(false);
-        plan.SetActive(true);
-
-        new GameObject("Guide").AddComponent<GuideMessaging>().gameObject.AddComponent<OptionsUiComponent>();
-        GameObject elvet = new GameObject("Elvet");
-        elvet.SetActive(false);
-        elvet.AddComponent<Animation>();
-        ElvetManager npc = elvet.AddComponent<ElvetManager>();
-        npc.gameobject = new[] { new GameObject("Left"), new GameObject("Right"), new GameObject("Tongue") };
-        npc.LoadRfeshObj = new GameObject("LoadRefresh");
-        elvet.AddComponent<ElvetMessaging>();
-        elvet.SetActive(true);
-        GameObject jingling = new GameObject("jingling");
-        jingling.transform.SetParent(elvet.transform);
-        jingling.SetActive(false);
-        new GameObject("Distributemessages").AddComponent<Distributemessages>().jingling = jingling;
-    }
-
-    static GameObject UI(string name, Transform parent)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent);
-        go.AddComponent<UIBehaviour>();
-        return go;
+        // The rest of the scene as the host holds it (host/SkyScene.cs, host/GuideScene.cs).
+        foreach (string start in new[] { "SkySceneManager+UpdateHttp+SKY_gps", "UIMainPlanManager", "Distributemessages" })
+            HostExample.CreateStartObject(start, new Dictionary<string, string>());
+        SkyScene.Hold();
+        GuideScene.Hold();
     }
 
     /// <summary>A native message as the native app sends it.</summary>
@@ -217,6 +163,7 @@ public class NativeTests : System.IDisposable
             UpdatePhotoRefresh refresh = SkySceneManager.Instance.GetComponent<UpdatePhotoRefresh>();
             Native("Scene_NativeButtonID", "{\"ButtonID\":\"3\"}");
             Assert.False(refresh.IsOk);
+            UIMainPlanManager.Instance.ButtonGameObject.SetActive(false);
             Native("Scene_FlyOnePhoto", "{}");
             Assert.True(refresh.IsOk);
             Assert.True(UIMainPlanManager.Instance.ButtonGameObject.activeSelf);

@@ -62,6 +62,7 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         foreach (string start in new[] { "MsgCenter", "Distributemessages", "ConfigManager", "EvteTia.SkyNativeManager", "HTTPManager", "SkyDataManager", "ImageManager", "UIMainPlanManager", "SkySceneManager+UpdateHttp+SKY_gps+EvteTia.SkyLocaController" })
             HostExample.CreateStartObject(start, new Dictionary<string, string>());
         SkyScene.Hold();
+        GuideScene.Hold();
         Native("Scene_SendURL", "{\"value\":\"127.0.0.1:" + server.Server.Port + "\"}");
         Native("Scene_GetGPSback", Gps(N, E));
         Assert.True(EngineLoop.RunUntil(() => Loaded(1)));
