@@ -36,6 +36,9 @@ public static class HostExample
     /// </summary>
     public static Component CreateStartObject(string typeName, IDictionary<string, string> fields)
     {
+        // The AR camera prefabs of the programs carry the "MainCamera" tag (Camera.main).
+        foreach (string camera in new[] { "VuforiaARCamera", "ARCamera", "Scene/ARCamera" })
+            ((GameObject)Resources.Load(camera)).tag = "MainCamera";
         string[] names = typeName.Split('+');
         Type type = typeof(AppMain).Assembly.GetType(names[0], true);
         GameObject go = new GameObject(type.Name);
