@@ -209,8 +209,7 @@ public class ScenePageManager
 		try {
 			jd = JsonMapper.ToObject (text);
 		} catch (Exception exp) {
-			// On failure the loader returns to lastUrl. Note that m_lastUrl is never assigned
-			// here.
+			// On failure the loader returns to lastUrl, the page that is showing.
 			UIManager.alert.Show ("路径中资源 ‘" + url + "’ 不是标准的json格式。","返回",()=>{
                 ElvilorDebug.Debug("关闭了 弹出等待页面4");
                 UIManager.waitting.Hide ();
@@ -288,6 +287,7 @@ public class ScenePageManager
 		m_currentScenePage = Activator.CreateInstance (_type) as ScenePage;
 
 		m_currentScenePage.url = url;
+		m_lastUrl = url;
 		m_currentScenePage.name = name;
 		m_currentScenePage.json = jd;
 		m_currentScenePage.Init ();

@@ -30,11 +30,15 @@ public class StartTests : IClassFixture<AppRun>
     }
 
     [Fact]
-    public void APageThatIsNotJsonShowsTheAlert()
+    public void APageThatIsNotJsonShowsTheAlertWhoseButtonBringsThePageBack()
     {
         File.WriteAllText(Path.Combine(AppRun.Www, "notjson.json"), "<html>not json</html>");
+        Assert.True(AppRun.Open(AppRun.HomeUrl));
+        ScenePage home = ScenePageManager.GetCurrentScenePage();
         ScenePageManager.RequestScenePage(AppRun.Server.BaseUrl + "notjson.json");
         Assert.True(AppRun.AlertShows("不是标准的json格式"));
+        AppRun.ClickAlert("enter");
+        Assert.True(EngineLoop.RunUntil(() => ScenePageManager.GetCurrentScenePage() != home && AppRun.IsCurrent(AppRun.HomeUrl)));
     }
 
     [Fact]
