@@ -20,7 +20,8 @@ public class ConnectionManager : MonoBehaviour
 
     /// <summary>
     /// Http: GET HttpConnection.SERVER_URL + path; the reply is broadcast as
-    /// Messenger&lt;JsonData&gt;(name), or {"error": text} when the request fails.
+    /// Messenger&lt;JsonData&gt;(name), or {"error": text, ret_code: "-1", err_msg: text} when the
+    /// request fails.
     /// </summary>
     public void SendMessage(ConnectionType type, string name, string path)
     {
@@ -34,6 +35,8 @@ public class ConnectionManager : MonoBehaviour
                     {
                         reply = new JsonData();
                         reply["error"] = error;
+                        reply["ret_code"] = "-1";
+                        reply["err_msg"] = error;
                     }
                     Messenger.Broadcast<JsonData>(name, reply);
                 }));

@@ -338,15 +338,20 @@ public class ElvilorTests : IClassFixture<ElvilorRun>
     [Fact]
     public void R2_ErrorRepliesChangeNothing()
     {
-        // A gift list with an error code fetches nothing.
+        // A gift list with an error code, or a reply that is not JSON, fetches nothing; the
+        // listeners after the program's own still hear it.
         string cat = Path.Combine(LocalCache.instance.LOCAL_RES_PATH, "VIRTUAL_ANDROID_CAT_1");
         File.Delete(cat);
-        run.Reply("v1/game/gift/entity_list.json", "{\"ret_code\":\"1\",\"err_msg\":\"busy\",\"result\":[]}");
         bool replied = false;
         Callback<JsonData> heard = jd => replied = true;
         Messenger.AddListener<JsonData>("gift_list", heard);
-        ConnectionManager.instance.SendMessage(ConnectionType.Http, "gift_list", "/v1/game/gift/entity_list.json");
-        Assert.True(EngineLoop.RunUntil(() => replied, 300));
+        foreach (string reply in new[] { "{\"ret_code\":\"1\",\"err_msg\":\"busy\",\"result\":[]}", "<html>busy</html>" })
+        {
+            run.Reply("v1/game/gift/entity_list.json", reply);
+            replied = false;
+            ConnectionManager.instance.SendMessage(ConnectionType.Http, "gift_list", "/v1/game/gift/entity_list.json");
+            Assert.True(EngineLoop.RunUntil(() => replied, 300));
+        }
         Messenger.RemoveListener<JsonData>("gift_list", heard);
         Assert.False(EngineLoop.RunUntil(() => File.Exists(cat), 200));
 
