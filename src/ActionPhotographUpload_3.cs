@@ -1,10 +1,11 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
 /// The upload of a photo just taken (the ItemData version of ActionPhotographUpload). ItemManager
-/// adds it to PhotoScene and hands it the photo waiting under the camera; a slide upwards sends
-/// the photo flying (IS_PotoUpMove) to its place among the first ring's photos, and the manager
-/// goes back to waiting.
+/// adds it to PhotoScene and hands it each photo waiting under the camera; a slide upwards sends
+/// the oldest flying (IS_PotoUpMove) to its place among the first ring's photos, and once none is
+/// left the manager goes back to waiting.
 /// </summary>
 public class ActionPhotographUpload_3 : MonoBehaviour
 {
@@ -13,12 +14,12 @@ public class ActionPhotographUpload_3 : MonoBehaviour
     /// </summary>
     private readonly float SPEED_SCALE = 0.1f;
 
-    private ItemData m_itemData;
+    private Queue<ItemData> m_itemDatas = new Queue<ItemData>();
     private Vector2 m_speed;
 
     public void StartPhotographUpload(ItemData tmpItemData)
     {
-        m_itemData = tmpItemData;
+        m_itemDatas.Enqueue(tmpItemData);
         m_speed = Vector2.zero;
     }
 
@@ -27,7 +28,7 @@ public class ActionPhotographUpload_3 : MonoBehaviour
     /// </summary>
     public void ActionOnDrag(Vector2 speed, ElviLorInputEvent.DragState tmpDragState)
     {
-        if (m_itemData == null)
+        if (m_itemDatas.Count == 0)
         {
             return;
         }
@@ -41,8 +42,7 @@ public class ActionPhotographUpload_3 : MonoBehaviour
             return;
         }
 
-        ItemData tmpItemData = m_itemData;
-        m_itemData = null;
+        ItemData tmpItemData = m_itemDatas.Dequeue();
         ItemManager itemManager = PhotoScene.Instance.itemManager;
         // The place is in PhotoScene's space; the flight goes in world space.
         Vector3 targetPoint = transform.TransformPoint(itemManager.GetPhotoVector(tmpItemData));
@@ -52,7 +52,10 @@ public class ActionPhotographUpload_3 : MonoBehaviour
         potoUpMove.startState(tmpItemData);
         potoUpMove.SetStartRun(m_speed.magnitude * SPEED_SCALE, ElviLorManager.instance.camera.transform.forward, targetPoint, Quaternion.identity);
 
-        itemManager.SetItemManagerState(ItemManagerState.MANAGER_WAIT);
-        ElviLorManager.instance.ShowNativeUi(true);
+        if (m_itemDatas.Count == 0)
+        {
+            itemManager.SetItemManagerState(ItemManagerState.MANAGER_WAIT);
+            ElviLorManager.instance.ShowNativeUi(true);
+        }
     }
 }

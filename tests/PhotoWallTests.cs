@@ -286,6 +286,9 @@ public class PhotoWallTests : IDisposable
         Assert.Equal(new Vector3(0, -9, 6.5f), photo.ItemGameObject.transform.localPosition);
         Assert.True(EngineLoop.RunUntil(() => photo.ItemGameObject.GetComponent<Renderer>().material.mainTexture != null
             && photo.ItemGameObject.GetComponent<Renderer>().material.mainTexture.width == 8, 120));
+        // A second upload before the slide waits behind the first.
+        Native("Scene_Photograph_up", "{\"storyJson\":" + Photo("501", "up1", 39.9064, 116.4281, 1600, 1200) + "}");
+        ItemData second = Manager.GetItemObjectDict().Values.Single(d => d.isPhoto && d != photo);
 
         // The slide of the finger (the input's own "EventSlide"), upwards.
         for (int y = 200; y <= 600; y += 50)
@@ -297,11 +300,23 @@ public class PhotoWallTests : IDisposable
         EngineLoop.Tick();
         IS_PotoUpMove flight;
         Assert.True(photo.ItemGameObject.TryGetComponent(out flight));
-        Assert.Equal(ItemManagerState.MANAGER_WAIT, Manager.GetItemManagerState());
+        Assert.Equal(ItemManagerState.MANAGET_PHOTOGRAPH, Manager.GetItemManagerState());
+        Assert.Equal(new Vector3(0, -9, 6.5f), second.ItemGameObject.transform.localPosition);
         Assert.True(EngineLoop.RunUntil(() => photo.GetItemSate() == ItemState.ITEM_WAIT, 600));
         Assert.False(photo.isPhoto);
         Assert.True(Near(SlotsA[3], photo.ObjectPosition));
         Assert.True(Near(PhotoScene.Instance.transform.TransformPoint(SlotsA[3]), photo.ItemGameObject.transform.position));
         Assert.True(EngineLoop.RunUntil(() => !photo.ItemGameObject.TryGetComponent(out flight), 2));
+
+        // The next slide sends the second, and the manager waits again.
+        for (int y = 200; y <= 600; y += 50)
+        {
+            Input.SetMouse(new Vector3(500, y, 0), true);
+            EngineLoop.Tick();
+        }
+        Input.SetMouse(new Vector3(500, 600, 0), false);
+        EngineLoop.Tick();
+        Assert.True(second.ItemGameObject.TryGetComponent(out flight));
+        Assert.Equal(ItemManagerState.MANAGER_WAIT, Manager.GetItemManagerState());
     }
 }
