@@ -8,8 +8,8 @@ namespace UnityEngine
     /// <summary>
     /// Drives the stand-in engine: one call to <see cref="Tick"/> is one frame. Main-thread only.
     /// Order in a frame: time and input advance; finished async operations (scene loads...) complete; Start for
-    /// behaviours that have not started; FixedUpdate; WaitForFixedUpdate coroutines; Update; coroutines; Invoke
-    /// timers; LateUpdate; WaitForEndOfFrame coroutines; due Destroys.
+    /// behaviours that have not started; FixedUpdate; WaitForFixedUpdate coroutines; the mouse messages; Update;
+    /// coroutines; Invoke timers; LateUpdate; WaitForEndOfFrame coroutines; due Destroys.
     /// </summary>
     public static partial class EngineLoop
     {
@@ -53,12 +53,36 @@ namespace UnityEngine
             ForEachLive("FixedUpdate");
             CoroutineRunner.Run(CoroutineRunner.Phase.FixedUpdate);
             Time.s_InFixed = false;
+            SendMouseEvents();
             ForEachLive("Update");
             CoroutineRunner.Run(CoroutineRunner.Phase.Normal);
             RunInvokes();
             ForEachLive("LateUpdate");
             CoroutineRunner.Run(CoroutineRunner.Phase.EndOfFrame);
             RunDestroys();
+        }
+
+        static GameObject s_MouseDownHit;
+
+        /// <summary>As Unity does: when button 0 goes down, OnMouseDown to the object whose collider is under the
+        /// mouse (a ray of Camera.main); then OnMouseDrag to it each frame while held and OnMouseUp when released.</summary>
+        static void SendMouseEvents()
+        {
+            GameObject pressed = s_MouseDownHit;
+            if (Input.GetMouseButtonDown(0))
+            {
+                Camera camera = Camera.main;
+                RaycastHit hit;
+                s_MouseDownHit = camera != null && Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out hit, camera.farClipPlane) ? hit.collider.gameObject : null;
+                if (s_MouseDownHit != null) s_MouseDownHit.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+            }
+            else if (pressed != null && !Input.GetMouseButton(0))
+            {
+                s_MouseDownHit = null;
+                pressed.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+            }
+            else if (pressed != null)
+                pressed.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
         }
 
         /// <summary>Runs <paramref name="n"/> frames.</summary>
@@ -112,6 +136,7 @@ namespace UnityEngine
             SceneRegistry.Reset();
             Time.Reset();
             Input.Reset();
+            s_MouseDownHit = null;
             Resources.ClearCache();
             AssetBundle.ResetAll();
             frameTime = 1f / 30f;

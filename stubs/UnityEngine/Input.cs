@@ -81,6 +81,20 @@ namespace UnityEngine
         public static void SetKey(KeyCode key, bool down) { if (down) s_Held.Add(key); else s_Held.Remove(key); }
         /// <summary>Moves the mouse and holds/releases button 0 (from the next frame on).</summary>
         public static void SetMouse(Vector3 position, bool buttonDown) { s_FedMouse = position; SetKey(KeyCode.Mouse0, buttonDown); }
+        /// <summary>The fingers on the screen from the next frame on (none: all lifted): each one Began, Moved or Stationary
+        /// against the frame's touch of the same index, and those lifted Ended for one frame.</summary>
+        public static void SetTouches(params Vector2[] points)
+        {
+            var next = new List<Touch>();
+            for (int i = 0; i < Math.Max(points.Length, s_Touches.Length); i++)
+            {
+                bool held = i < s_Touches.Length && s_Touches[i].phase != TouchPhase.Ended && s_Touches[i].phase != TouchPhase.Canceled;
+                if (i >= points.Length) { if (held) next.Add(new Touch { position = s_Touches[i].position, phase = TouchPhase.Ended }); continue; }
+                Vector2 delta = held ? points[i] - s_Touches[i].position : Vector2.zero;
+                next.Add(new Touch { position = points[i], deltaPosition = delta, phase = !held ? TouchPhase.Began : delta == Vector2.zero ? TouchPhase.Stationary : TouchPhase.Moved });
+            }
+            s_FedTouches = next.ToArray();
+        }
         public static void SetGyro(Quaternion attitude, Vector3 rotationRate) { s_Gyro.m_Attitude = attitude; s_Gyro.m_RotationRate = rotationRate; }
 
         internal static void BeginFrame()

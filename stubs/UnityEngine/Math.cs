@@ -454,7 +454,7 @@ namespace UnityEngine
 
     public partial struct Ray
     {
-        Vector3 m_Origin, m_Direction;
+        internal Vector3 m_Origin, m_Direction;
         public Ray(Vector3 origin, Vector3 direction) { m_Origin = origin; m_Direction = direction.normalized; }
         public override string ToString() { return "Origin: " + m_Origin + ", Dir: " + m_Direction; }
     }
