@@ -1,7 +1,8 @@
 // What the ElviLor photo wall's prefabs hold, as far as its classes read them (the Resources
-// placeholders are blank): a photo item (Photo/item/LeftNew1_4 and DownNew1_4) has a renderer and
-// the parts its ItemObject holds (set in Unity's inspector), the frame two materials, and the
-// textures to pick from; the grid editors (Photo/GridEditor/Find_configA and B) have their places.
+// placeholders are blank): a photo item (Photo/item/LeftNew1_4 and DownNew1_4) has a renderer, a
+// collider the shape of its 4:3 or 3:4 face, and the parts its ItemObject holds (set in Unity's
+// inspector), the frame two materials, and the textures to pick from; the grid editors
+// (Photo/GridEditor/Find_configA and B) have their places.
 using UnityEngine;
 
 public static class PhotoWallScene
@@ -12,6 +13,7 @@ public static class PhotoWallScene
         {
             GameObject prefab = (GameObject)Resources.Load(path);
             prefab.AddComponent<MeshRenderer>();
+            prefab.AddComponent<BoxCollider>().size = path.Contains("Left") ? new Vector3(4, 3, 0.1f) : new Vector3(3, 4, 0.1f);
             ItemObject parts = prefab.GetComponent<ItemObject>();
             parts.boderGlow = Part(prefab, "BoderGlow");
             parts.Buff = Part(prefab, "Buff");

@@ -1,9 +1,10 @@
 // What the Sky scene holds besides its scene-held classes (which the host starts by name), for a
 // start of SkySceneManager: its prefabs as far as the Sky classes read them (the Resources
-// placeholders are blank: a card needs its faces, their renderers and the frame's two materials,
-// the grid its cell prefabs and tuning, the upload its path's waypoints), and the references the
-// scene's objects hold (set in Unity's inspector): the GPS of SKY_gps, the TempCamera of
-// SkySceneManager, the hint panel of UIMainPlanManager and the UI camera of Distributemessages.
+// placeholders are blank: a card needs its faces, their renderers, colliders and the frame's two
+// materials, the grid its cell prefabs and tuning, the upload its path's waypoints, the gestures
+// their recognizers), and the references the scene's objects hold (set in Unity's inspector): the
+// GPS of SKY_gps, the TempCamera of SkySceneManager, the hint panel of UIMainPlanManager and the
+// UI camera of Distributemessages.
 // The guide (its canvas, panels and NPC) is in GuideScene.cs.
 using UnityEngine;
 
@@ -17,8 +18,9 @@ public static class SkyScene
     public static void Prefabs()
     {
         // A card (Scene/Photo): its animations and turning, the "MagicWand" point, and two faces
-        // "Left" and "Down": a photo with a frame of two materials (the second one coloured), the
-        // download sign, the flash, the glow, and the textures to pick from.
+        // "Left" and "Down" (4:3 and 3:4, each with its collider): a photo with a frame of two
+        // materials (the second one coloured), the download sign, the flash, the glow, and the
+        // textures to pick from.
         GameObject photo = Prefab("Scene/Photo");
         photo.AddComponent<Animator>();
         photo.AddComponent<ItemAnimation>();
@@ -28,6 +30,7 @@ public static class SkyScene
         {
             GameObject face = photo.transform.Find(name).gameObject;
             face.AddComponent<MeshRenderer>();
+            face.AddComponent<BoxCollider>().size = name == "Left" ? new Vector3(4, 3, 0.1f) : new Vector3(3, 4, 0.1f);
             Textures(face.AddComponent<photoFrameTextrue>());
             GameObject frame = face.transform.Find("PhotoFrame").gameObject;
             frame.AddComponent<MeshRenderer>().sharedMaterials = new[] { new Material(Shader.Find("Standard")), new Material(Shader.Find("Standard")) };
@@ -59,6 +62,13 @@ public static class SkyScene
         grid.clickWaitTime = 0.5f;
         grid.uiTextOffTime = 2;
         gridObject.SetPrefabComplete();
+        // The gestures (Gestures/Gestures): the swipe, drag and pinch recognizers send to PhotoSwipe.
+        GameObject gestures = Prefab("Gestures/Gestures");
+        gestures.AddComponent<PhotoSwipe>();
+        gestures.AddComponent<SwipeRecognizer>();
+        gestures.AddComponent<DragRecognizer>();
+        gestures.AddComponent<PinchRecognizer>();
+        gestures.SetPrefabComplete();
         // The upload's carrier (Scene/PotoControllerA): it moves along the path and, at its end,
         // hands the photo over (ItemEndMoveB.EndMoveEvents is its spline's end event, which the
         // stand-in's UnityEvent does not keep in a copy: whoever makes the carrier must add it).

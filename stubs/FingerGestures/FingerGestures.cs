@@ -1,6 +1,7 @@
-// Stand-in for the FingerGestures plug-in: the gesture event objects that its recognizers hand to
-// handler methods (OnSwipe, OnDrag, OnPinch) by message. No touch input is recognised here; a host
-// or test builds a gesture and sends it, e.g. go.SendMessage("OnSwipe", new SwipeGesture { ... }).
+// Stand-in for the FingerGestures plug-in: its swipe, drag and pinch recognizers, which read the
+// fingers from Input (the touches, or else the mouse while its button is held) and hand the gesture
+// event objects to the handler methods of their object (OnSwipe, OnDrag, OnPinch) by message.
+using System.Collections.Generic;
 using UnityEngine;
 
 public enum ContinuousGesturePhase
@@ -50,6 +51,18 @@ public class FingerGestures : MonoBehaviour
     {
         if (s_Instance == null)
             s_Instance = this;
+    }
+
+    /// <summary>The fingers on the screen this frame: the touches not lifted, or else the mouse while button 0 is held.</summary>
+    internal static List<Vector2> Fingers()
+    {
+        List<Vector2> fingers = new List<Vector2>();
+        foreach (Touch touch in Input.touches)
+            if (touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled)
+                fingers.Add(touch.position);
+        if (Input.touchCount == 0 && Input.GetMouseButton(0))
+            fingers.Add(Input.mousePosition);
+        return fingers;
     }
 
     /// <summary>The one of the eight directions closest to a move on screen (y up).</summary>
@@ -144,3 +157,89 @@ public class PinchGesture : ContinuousGesture
     public float Delta { get; set; }
 }
 
+
+/// <summary>
+/// Base of the recognizers: each frame it follows the fingers (where and when the first one went
+/// down) and sends its gesture, by message, to the handler methods of its own object.
+/// </summary>
+public abstract class GestureRecognizer : MonoBehaviour
+{
+    protected List<Vector2> m_Last = new List<Vector2>();
+    protected Vector2 m_Start;
+    protected float m_StartTime;
+
+    void Update()
+    {
+        List<Vector2> fingers = FingerGestures.Fingers();
+        if (fingers.Count > 0 && m_Last.Count == 0)
+        {
+            m_Start = fingers[0];
+            m_StartTime = Time.time;
+        }
+        Recognize(fingers);
+        m_Last = fingers;
+    }
+
+    protected abstract void Recognize(List<Vector2> fingers);
+
+    protected void Send(string message, Gesture gesture)
+    {
+        gameObject.SendMessage(message, gesture, SendMessageOptions.DontRequireReceiver);
+    }
+}
+
+/// <summary>One finger that moves at least 50 pixels and is lifted: OnSwipe.</summary>
+public class SwipeRecognizer : GestureRecognizer
+{
+    protected override void Recognize(List<Vector2> fingers)
+    {
+        Vector2 move = m_Last.Count == 1 ? m_Last[0] - m_Start : Vector2.zero;
+        if (fingers.Count == 0 && move.magnitude >= 50f)
+            Send("OnSwipe", new SwipeGesture { Move = move, Velocity = move.magnitude / Mathf.Max(Time.time - m_StartTime, Time.deltaTime), State = GestureRecognitionState.Recognized });
+    }
+}
+
+/// <summary>One finger that moves more than 10 pixels: OnDrag started, updated as it moves, ended when lifted.</summary>
+public class DragRecognizer : GestureRecognizer
+{
+    bool m_Dragging;
+
+    protected override void Recognize(List<Vector2> fingers)
+    {
+        if (fingers.Count == 1 && m_Last.Count == 1 && (m_Dragging ? fingers[0] != m_Last[0] : Vector2.Distance(fingers[0], m_Start) > 10f))
+        {
+            Send("OnDrag", new DragGesture { DeltaMove = fingers[0] - m_Last[0], TotalMove = fingers[0] - m_Start, Phase = m_Dragging ? ContinuousGesturePhase.Updated : ContinuousGesturePhase.Started });
+            m_Dragging = true;
+        }
+        else if (fingers.Count != 1 && m_Dragging)
+        {
+            m_Dragging = false;
+            Send("OnDrag", new DragGesture { TotalMove = m_Last[0] - m_Start, Phase = ContinuousGesturePhase.Ended });
+        }
+    }
+}
+
+/// <summary>Two fingers whose gap changes by more than 10 pixels: OnPinch started, updated as the gap changes, ended when one is lifted.</summary>
+public class PinchRecognizer : GestureRecognizer
+{
+    float m_StartGap;
+    bool m_Pinching;
+
+    protected override void Recognize(List<Vector2> fingers)
+    {
+        float gap = fingers.Count == 2 ? Vector2.Distance(fingers[0], fingers[1]) : 0f;
+        float last = m_Last.Count == 2 ? Vector2.Distance(m_Last[0], m_Last[1]) : 0f;
+        if (fingers.Count == 2 && m_Last.Count != 2)
+            m_StartGap = gap;
+        else if (fingers.Count == 2 && (m_Pinching ? gap != last : Mathf.Abs(gap - m_StartGap) > 10f))
+        {
+            Send("OnPinch", new PinchGesture { Gap = gap, Delta = m_Pinching ? gap - last : gap - m_StartGap, Phase = m_Pinching ? ContinuousGesturePhase.Updated : ContinuousGesturePhase.Started });
+            m_Pinching = true;
+        }
+        else if (fingers.Count != 2 && m_Pinching)
+        {
+            m_Pinching = false;
+            Send("OnPinch", new PinchGesture { Gap = last, Phase = ContinuousGesturePhase.Ended });
+        }
+    }
+}
