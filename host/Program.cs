@@ -8,6 +8,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -36,9 +37,11 @@ public static class HostExample
     /// </summary>
     public static Component CreateStartObject(string typeName, IDictionary<string, string> fields)
     {
-        // The AR camera prefabs of the programs carry the "MainCamera" tag (Camera.main).
-        foreach (string camera in new[] { "VuforiaARCamera", "ARCamera", "Scene/ARCamera" })
+        // The AR camera prefabs of the programs carry the "MainCamera" tag (Camera.main); the Sky
+        // one (Scene/ARCamera) on its child "Camera", which holds its camera.
+        foreach (string camera in new[] { "VuforiaARCamera", "ARCamera" })
             ((GameObject)Resources.Load(camera)).tag = "MainCamera";
+        ((GameObject)Resources.Load("Scene/ARCamera")).transform.Find("Camera").gameObject.tag = "MainCamera";
         string[] names = typeName.Split('+');
         Type type = typeof(AppMain).Assembly.GetType(names[0], true);
         GameObject go = new GameObject(type.Name);
@@ -64,6 +67,8 @@ public static class HostExample
     /// "@frame &lt;image file&gt;" (a camera frame), "@target &lt;name&gt; found|lost" (an image target) and
     /// "@cloud &lt;name&gt; [metadata]" (a cloud recognition result); or "@tree", which prints what the
     /// screen holds.
+    /// The finger: "@mouse &lt;x&gt; &lt;y&gt; down|move|up" (the mouse at a screen point, its button held or
+    /// released) and "@touches [&lt;x1&gt; &lt;y1&gt; [&lt;x2&gt; &lt;y2&gt;]]" (the fingers on the screen; none: all lifted).
     /// </summary>
     public static void Deliver(string line)
     {
@@ -73,6 +78,17 @@ public static class HostExample
             foreach (Transform root in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
                 if (root.parent == null)
                     PrintTree(root, "");
+        }
+        else if (parts[0] == "@mouse" || parts[0] == "@touches")
+        {
+            string[] p = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            Vector2[] points = new Vector2[(p.Length - 1) / 2];
+            for (int i = 0; i < points.Length; i++)
+                points[i] = new Vector2(float.Parse(p[1 + 2 * i], CultureInfo.InvariantCulture), float.Parse(p[2 + 2 * i], CultureInfo.InvariantCulture));
+            if (p[0] == "@mouse")
+                Input.SetMouse(points[0], p[3] != "up");
+            else
+                Input.SetTouches(points);
         }
         else if (parts[0] == "@frame" && parts.Length >= 2)
             Vuforia.VuforiaDevice.SetCameraFrame(line.Trim().Substring(7));
@@ -161,8 +177,13 @@ public static class HostExample
         {
             EngineLoop.Tick();
             string line;
+            // A finger's line is seen by a frame before the next line comes.
             while (lines.TryDequeue(out line))
+            {
                 Deliver(line);
+                if (line.StartsWith("@mouse") || line.StartsWith("@touches"))
+                    break;
+            }
             Thread.Sleep((int)(EngineLoop.frameTime * 1000));
         }
         if (server != null)
