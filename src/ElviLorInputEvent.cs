@@ -205,7 +205,7 @@ public class ElviLorInputEvent : MonoBehaviour
             m_target = HitObject(center);
             state = DragState.Begin;
         }
-        Messenger.Broadcast<GameObject, DragState, Vector2[], Vector2, float, float>("EventDoubleDrag", m_target, state, new Vector2[] { p0, p1 }, center - m_doubleLastCenter, dir.magnitude / m_doubleStartDistance, angle - m_doubleStartAngle);
+        Messenger.Broadcast<GameObject, DragState, Vector2[], Vector2, float, float>("EventDoubleDrag", m_target, state, new Vector2[] { p0, p1 }, center - m_doubleLastCenter, dir.magnitude / m_doubleStartDistance - 1, angle - m_doubleStartAngle);
         m_doubleLastCenter = center;
     }
 
