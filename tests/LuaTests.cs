@@ -24,7 +24,7 @@ public class LuaTests : IClassFixture<AppRun>
         File.WriteAllText(Path.Combine(AppRun.Www, "lua/bad.lua"), "function update() error('boom') end");
         File.WriteAllText(Path.Combine(AppRun.Www, "lua/reply.txt"), "HELLO-REPLY");
         AppRun.WritePage("lua/p1.json", "P1", @"{ ""lua_init"": ""/init.lua"",
-            ""node_a"": { ""id"": ""a"", ""lua"": ""/obj.lua"" }, ""node_bad"": { ""lua"": ""/bad.lua"" },
+            ""node_a"": { ""id"": ""a"", ""lua"": ""/obj.lua"", ""node_t"": { ""transform"": ""lp:0,0,10"", ""trigger"": { ""shape"": ""box"", ""size"": [2, 2, 2] } } }, ""node_bad"": { ""lua"": ""/bad.lua"" },
             ""canvas_c"": { ""uibutton_b"": { ""id"": ""b"", ""onclick"": ""n = (n or 0) + 1 print('button', n)"" } } }");
         AppRun.WritePage("lua/p2.json", "P2", @"{ ""lua_init"": ""print('p2 inline') function scriptloaded() print('p2 loaded') end"" }");
     }
@@ -65,15 +65,22 @@ public class LuaTests : IClassFixture<AppRun>
     public void InputEventsReachTheNearestLuaBehaviour()
     {
         Assert.True(AppRun.Open(Base + "p1.json"));
-        GameObject child = new GameObject("child");
-        child.transform.SetParent(IDManager.GetObj("a").transform);
+        EngineLoop.RunFrames(5);
         int mark = AppRun.Log.Count;
-        // The events ElviLorInputEvent sends for a press, a long press and a drag on the child.
-        Messenger.Broadcast<GameObject, ElviLorInputEvent.ClickState, Vector2>("EventClick", child, ElviLorInputEvent.ClickState.Down, Vector2.one);
-        Messenger.Broadcast<GameObject, ElviLorInputEvent.ClickState, Vector2>("EventClick", child, ElviLorInputEvent.ClickState.Up, Vector2.one);
-        Messenger.Broadcast<GameObject, Vector2>("EventLongClick", child, Vector2.one);
-        Messenger.Broadcast<GameObject, ElviLorInputEvent.DragState, Vector2, Vector2, Vector3>("EventDrag", child, ElviLorInputEvent.DragState.Begin, Vector2.one, Vector2.zero, Vector3.one);
-        Assert.Equal(new[] { "onclick", "longclick", "drag\tstart" }, Lua(mark));
+        // A press, a long press and a drag of the finger on the trigger of node_a's child, in
+        // front of the camera.
+        Mouse("540 960 down", 40);
+        Mouse("540 960 up", 1);
+        Mouse("540 960 down", 1);
+        Mouse("600 960 move", 1);
+        Assert.Equal(new[] { "onclick", "longclick", "onclick", "drag\tstart" }, Lua(mark));
+        Mouse("600 960 up", 1);
+    }
+
+    static void Mouse(string line, int frames)
+    {
+        HostExample.Deliver("@mouse " + line);
+        EngineLoop.RunFrames(frames);
     }
 
     [Fact]

@@ -95,6 +95,21 @@ public class PhotoWallTests : IDisposable
 
     static bool Near(Vector3 a, Vector3 b) { return Vector3.Distance(a, b) < 0.01f; }
 
+    /// <summary>A line of the finger, as the host delivers it, and the frame that sees it.</summary>
+    static void Deliver(string line)
+    {
+        HostExample.Deliver(line);
+        EngineLoop.Tick();
+    }
+
+    /// <summary>The finger pressed on the photo where the camera shows it, and lifted.</summary>
+    static void Tap(ItemData photo)
+    {
+        Vector3 at = Camera.main.WorldToScreenPoint(photo.ItemGameObject.transform.position);
+        Deliver("@mouse " + at.x + " " + at.y + " down");
+        Deliver("@mouse " + at.x + " " + at.y + " up");
+    }
+
     static void BuildPrefabs()
     {
         // The host's places, which the assertions below compare with.
@@ -204,9 +219,9 @@ public class PhotoWallTests : IDisposable
     public void Job2_AClickedPhotoComesToTheCameraAndGoesBackOnTheNativeReply()
     {
         Assert.True(EngineLoop.RunUntil(() => AllWaiting(3), 3000));
-        ItemData photo = Item("102");
-        Messenger.Broadcast<GameObject, Vector2>("EventClick", photo.ItemGameObject, new Vector2(540, 960));
-        Assert.True(EngineLoop.RunUntil(() => Log("U2N {\"fun\":\"Scene_FlyOnePhoto\",\"data\":{\"storyInfo\":{\"nid\":\"102\"").Count == 1, 300));
+        ItemData photo = Item("101");
+        Tap(photo);
+        Assert.True(EngineLoop.RunUntil(() => Log("U2N {\"fun\":\"Scene_FlyOnePhoto\",\"data\":{\"storyInfo\":{\"nid\":\"101\"").Count == 1, 300));
         Assert.Equal(ItemManagerState.MANAGER_CLICK, Manager.GetItemManagerState());
         Assert.Equal(ItemState.ITEM_CLICK, photo.GetItemSate());
         Assert.Same(ElviLorManager.instance.transform, photo.ItemGameObject.transform.parent);
@@ -219,7 +234,7 @@ public class PhotoWallTests : IDisposable
 
         // Photos of the third ring do not open.
         Item("101").Ring = 3;
-        Messenger.Broadcast<GameObject, Vector2>("EventClick", Item("101").ItemGameObject, new Vector2(540, 960));
+        Tap(Item("101"));
         EngineLoop.RunFrames(60);
         Assert.Equal(ItemManagerState.MANAGER_WAIT, Manager.GetItemManagerState());
         Assert.Single(Log("U2N {\"fun\":\"Scene_FlyOnePhoto\""));
@@ -248,30 +263,42 @@ public class PhotoWallTests : IDisposable
     public void Job4_APhotoIsDraggedAndPinchedAndALongPressOnEmptySpaceReloads()
     {
         Assert.True(EngineLoop.RunUntil(() => AllWaiting(3), 3000));
-        ItemData photo = Item("103");
+        ItemData photo = Item("101");
         GameObject go = photo.ItemGameObject;
-        Messenger.Broadcast("EventDrag", go, ElviLorInputEvent.DragState.Begin, Vector2.zero, Vector2.zero, Vector3.zero);
-        Messenger.Broadcast("EventDrag", go, ElviLorInputEvent.DragState.OnDrag, Vector2.zero, Vector2.zero, new Vector3(4, 5, 6));
-        Assert.Equal(new Vector3(4, 5, 6), go.transform.position);
+        Camera camera = Camera.main;
+        Vector3 at = camera.WorldToScreenPoint(go.transform.position);
+        Deliver("@mouse " + at.x + " " + at.y + " down");
+        Deliver("@mouse " + (at.x + 100) + " " + at.y + " move");
+        Deliver("@mouse " + (at.x + 200) + " " + at.y + " move");
+        Assert.Equal(at.x + 200, camera.WorldToScreenPoint(go.transform.position).x, 1);
         Assert.True(photo.itemObject.Buff.activeSelf && photo.itemObject.boderGlow.activeSelf);
-        Messenger.Broadcast("EventDrag", go, ElviLorInputEvent.DragState.End, Vector2.zero, Vector2.zero, new Vector3(4, 5, 6));
+        Deliver("@mouse " + (at.x + 200) + " " + at.y + " up");
         Assert.False(photo.itemObject.Buff.activeSelf);
 
-        // A pinch inwards pushes it one step further along the view.
-        Messenger.Broadcast("EventDoubleDrag", go, ElviLorInputEvent.DragState.Begin, new Vector2[0], Vector2.zero, 1f, 0f);
+        // Two fingers pinching in push it further along the view; spreading out pulls it nearer.
+        float distance = Vector3.Distance(camera.transform.position, go.transform.position);
+        at = camera.WorldToScreenPoint(go.transform.position);
+        Deliver("@touches " + (at.x - 100) + " " + at.y + " " + (at.x + 100) + " " + at.y);
         Assert.Same(ElviLorManager.instance.transform, go.transform.parent);
-        Messenger.Broadcast("EventDoubleDrag", go, ElviLorInputEvent.DragState.OnDrag, new Vector2[0], Vector2.zero, -0.5f, 0f);
-        Messenger.Broadcast("EventDoubleDrag", go, ElviLorInputEvent.DragState.End, new Vector2[0], Vector2.zero, 1f, 0f);
+        Deliver("@touches " + (at.x - 50) + " " + at.y + " " + (at.x + 50) + " " + at.y);
+        Deliver("@touches");
+        Deliver("@touches");
         Assert.Same(PhotoScene.Instance.transform, go.transform.parent);
-        Assert.Equal(7f, go.transform.position.z, 3);
+        Assert.True(Vector3.Distance(camera.transform.position, go.transform.position) > distance);
+        distance = Vector3.Distance(camera.transform.position, go.transform.position);
+        Deliver("@touches " + (at.x - 50) + " " + at.y + " " + (at.x + 50) + " " + at.y);
+        Deliver("@touches " + (at.x - 100) + " " + at.y + " " + (at.x + 100) + " " + at.y);
+        Deliver("@touches");
+        Deliver("@touches");
+        Assert.True(Vector3.Distance(camera.transform.position, go.transform.position) < distance);
 
         // A long press, on nothing, shows the refresh marker and reloads half a second later.
         int loads = Requests("?ring=1&").Count;
-        Input.SetMouse(new Vector3(300, 400, 0), true);
+        HostExample.Deliver("@mouse 300 400 down");
         Assert.True(EngineLoop.RunUntil(() => GameObject.Find("UpdatePhotoRefreshObject") != null, 60));
         Assert.Equal(loads, Requests("?ring=1&").Count);
         Assert.True(EngineLoop.RunUntil(() => Requests("?ring=1&").Count == loads + 1, 30));
-        Input.SetMouse(new Vector3(300, 400, 0), false);
+        HostExample.Deliver("@mouse 300 400 up");
     }
 
     [Fact]
@@ -289,12 +316,8 @@ public class PhotoWallTests : IDisposable
 
         // The slide of the finger (the input's own "EventSlide"), upwards.
         for (int y = 200; y <= 600; y += 50)
-        {
-            Input.SetMouse(new Vector3(500, y, 0), true);
-            EngineLoop.Tick();
-        }
-        Input.SetMouse(new Vector3(500, 600, 0), false);
-        EngineLoop.Tick();
+            Deliver("@mouse 500 " + y + (y == 200 ? " down" : " move"));
+        Deliver("@mouse 500 600 up");
         IS_PotoUpMove flight;
         Assert.True(photo.ItemGameObject.TryGetComponent(out flight));
         Assert.Equal(ItemManagerState.MANAGER_WAIT, Manager.GetItemManagerState());

@@ -140,6 +140,13 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         return card;
     }
 
+    /// <summary>A line of the finger, as the host delivers it, and the frames that see it.</summary>
+    static void Mouse(Vector3 at, string what, int frames)
+    {
+        HostExample.Deliver("@mouse " + at.x + " " + at.y + " " + what);
+        EngineLoop.RunFrames(frames);
+    }
+
     bool Told(string fun, string value)
     {
         return native.Any(c => c.StartsWith("Unity_CallBack") && c.Contains("\"fun\":\"" + fun + "\"") && c.Contains(value));
@@ -224,29 +231,27 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
     [Fact]
     public void ACardIsDraggedFlownToTheCameraAndBackAndManyAreGatheredAndReturned()
     {
-        // The engine sends OnMouseDown/OnMouseUp to the card face pressed (its collider); the
-        // stand-in's physics hits nothing, so the test does the engine's part.
+        // The phone held upright (the gyro's attitude) turns the camera to the cards; the finger
+        // pressed on a card's face and moved drags it.
+        Input.SetGyro(Quaternion.Euler(90, 0, 0), Vector3.zero);
+        EngineLoop.RunFrames(60);
         ItemStory card = RestingCard("20161001");
         Camera camera = SkySceneManager.Instance.MainCamera;
         Vector3 press = camera.WorldToScreenPoint(card.transform.position);
-        Input.SetMouse(press, true);
-        EngineLoop.RunFrames(1);
-        card.cg.SendMessage("OnMouseDown");
-        EngineLoop.RunFrames(3);
-        Input.SetMouse(press + new Vector3(300, 0, 0), true);
-        EngineLoop.RunFrames(3);
+        Mouse(press, "down", 3);
+        Mouse(press + new Vector3(300, 0, 0), "move", 3);
         Assert.True(card.cg.GetComponent<ItemDrag>().ISdragMove);
         Assert.False(UpdatePhotoRefresh.Instance.IsOk);
         Assert.InRange(camera.WorldToScreenPoint(card.transform.position).x - press.x, 299, 301);
-        Input.SetMouse(press + new Vector3(300, 0, 0), false);
-        card.cg.SendMessage("OnMouseUp");
+        Mouse(press + new Vector3(300, 0, 0), "up", 1);
         Assert.True(card.IsState<IS_Stay>() && ItemStoryManager.Instance.IsState<IMS_Stay>() && UpdatePhotoRefresh.Instance.IsOk);
         EngineLoop.RunFrames(3);
 
-        // A tap flies the card to the camera's "Photo" point (FlyOneEventClick finds the face by a
-        // raycast: the step after it); the button under it brings it back.
+        // A tap flies the card to the camera's "Photo" point; the button under it brings it back.
         Vector3 home = card.transform.position;
-        ItemStoryManager.Instance.SetState<IMS_FlyOne>().AddItem(card.cg);
+        press = camera.WorldToScreenPoint(card.transform.position);
+        Mouse(press, "down", 1);
+        Mouse(press, "up", 1);
         Assert.True(Told("Scene_Controlui", "\"value\":\"0\""));
         GameObject button = UIMainPlanManager.Instance.ButtonGameObject;
         Assert.True(EngineLoop.RunUntil(() => button.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("temp2")));
@@ -303,7 +308,10 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         Assert.True(UIMainPlanManager.Instance.UItishi.GetComponent<Uploadtheprompt>().UItishiOBj[4].activeSelf);
         carrier.GetComponent<SWS.splineMove>().movementEnd.AddListener(carrier.GetComponent<ItemEndMoveB>().EndMoveEvents);
 
-        ItemStoryManager.Instance.Gestures.SendMessage("OnSwipe", new SwipeGesture { Move = new Vector2(0, 500), Velocity = 1000 });
+        // The finger slides up the screen.
+        Mouse(new Vector3(540, 400, 0), "down", 1);
+        Mouse(new Vector3(540, 900, 0), "move", 1);
+        Mouse(new Vector3(540, 900, 0), "up", 1);
         Assert.True(photo.IsState<IS_PotoMove>());
         Assert.Null(carrier.parent);
         Assert.True(EngineLoop.RunUntil(() => photo.name == "photo"));
