@@ -318,9 +318,13 @@ public class PhotoWallTests : IDisposable
         ItemData second = Manager.GetItemObjectDict().Values.Single(d => d.isPhoto && d != photo);
 
         // The slide of the finger (the input's own "EventSlide"), upwards.
-        for (int y = 200; y <= 600; y += 50)
-            Deliver("@mouse 500 " + y + (y == 200 ? " down" : " move"));
-        Deliver("@mouse 500 600 up");
+        Action slide = () =>
+        {
+            for (int y = 200; y <= 600; y += 50)
+                Deliver("@mouse 500 " + y + (y == 200 ? " down" : " move"));
+            Deliver("@mouse 500 600 up");
+        };
+        slide();
         IS_PotoUpMove flight;
         Assert.True(photo.ItemGameObject.TryGetComponent(out flight));
         Assert.Equal(ItemManagerState.MANAGET_PHOTOGRAPH, Manager.GetItemManagerState());
@@ -332,13 +336,7 @@ public class PhotoWallTests : IDisposable
         Assert.True(EngineLoop.RunUntil(() => !photo.ItemGameObject.TryGetComponent(out flight), 2));
 
         // The next slide sends the second, and the manager waits again.
-        for (int y = 200; y <= 600; y += 50)
-        {
-            Input.SetMouse(new Vector3(500, y, 0), true);
-            EngineLoop.Tick();
-        }
-        Input.SetMouse(new Vector3(500, 600, 0), false);
-        EngineLoop.Tick();
+        slide();
         Assert.True(second.ItemGameObject.TryGetComponent(out flight));
         Assert.Equal(ItemManagerState.MANAGER_WAIT, Manager.GetItemManagerState());
     }
