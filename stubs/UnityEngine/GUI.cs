@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin) — called only from OnGUI, which the loop never calls; returns defaults.
+// Stand-in for UnityEngine (Unity engine): immediate-mode GUI (GUI, GUILayout, GUIStyle, GUISkin) — called only from OnGUI, which the loop calls each frame; draws nothing, returns defaults.
 using System;
 
 namespace UnityEngine
