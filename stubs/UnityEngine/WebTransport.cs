@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): the transport under WWW and UnityWebRequest — file:// (and plain paths) read from disk, http(s):// through one shared HttpClient, on a background task.
+// Stand-in for UnityEngine (Unity engine): the transport under WWW and UnityWebRequest — file:// (and plain paths) read from disk, Android's jar:file://…!/assets/… from the StreamingAssets folder, http(s):// through one shared HttpClient, on a background task.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -56,9 +56,12 @@ namespace UnityEngine
             try { m_Cts.Cancel(); } catch { }
         }
 
-        /// <summary>The local path a file:// URL (or a plain path) names; null for other schemes.</summary>
+        /// <summary>The local path a file:// or jar: URL (or a plain path) names; null for other schemes.</summary>
         internal static string LocalPath(string url)
         {
+            // Android's streaming assets, inside the apk: jar:file://<apk>!/assets/<file>.
+            int assets = url.StartsWith("jar:", StringComparison.OrdinalIgnoreCase) ? url.IndexOf("!/assets/", StringComparison.Ordinal) : -1;
+            if (assets >= 0) return Application.streamingAssetsPath + "/" + url.Substring(assets + 9);
             if (url.StartsWith("file:", StringComparison.OrdinalIgnoreCase))
             {
                 string p = url.Substring(5);
