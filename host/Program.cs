@@ -70,9 +70,8 @@ public static class HostExample
         string[] parts = line.Trim().Split(new[] { ' ' }, 3);
         if (parts[0] == "@tree")
         {
-            foreach (Transform root in UnityEngine.Object.FindObjectsOfType(typeof(Transform)))
-                if (root.parent == null)
-                    PrintTree(root, "");
+            foreach (GameObject root in EngineLoop.Roots())
+                PrintTree(root.transform, "");
         }
         else if (parts[0] == "@frame" && parts.Length >= 2)
             Vuforia.VuforiaDevice.SetCameraFrame(line.Trim().Substring(7));

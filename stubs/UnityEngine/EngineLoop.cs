@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): the frame loop that Unity runs (stand-in only API: EngineLoop.Tick/RunFrames/RunUntil/Reset/SendMessage).
+// Stand-in for UnityEngine (Unity engine): the frame loop that Unity runs (stand-in only API: EngineLoop.Tick/RunFrames/RunUntil/Reset/SendMessage/Roots).
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -94,6 +94,14 @@ namespace UnityEngine
                 return false;
             }
             return true;
+        }
+
+        /// <summary>The root objects of every scene, active or not, the DontDestroyOnLoad scene's last (as Unity's Hierarchy window lists them).</summary>
+        public static List<GameObject> Roots()
+        {
+            var roots = new List<GameObject>();
+            foreach (var s in SceneRegistry.AllScenes()) roots.AddRange(s.roots);
+            return roots;
         }
 
         /// <summary>For tests: destroys every object and clears scenes, coroutines, timers, time and input.</summary>
