@@ -5,6 +5,7 @@
 // scene's objects hold (set in Unity's inspector): the GPS of SKY_gps, the TempCamera of
 // SkySceneManager, the hint panel of UIMainPlanManager and the UI camera of Distributemessages.
 // The guide (its canvas, panels and NPC) is in GuideScene.cs.
+using UnityEditor.Events;
 using UnityEngine;
 
 public static class SkyScene
@@ -60,11 +61,9 @@ public static class SkyScene
         grid.uiTextOffTime = 2;
         gridObject.SetPrefabComplete();
         // The upload's carrier (Scene/PotoControllerA): it moves along the path and, at its end,
-        // hands the photo over (ItemEndMoveB.EndMoveEvents is its spline's end event, which the
-        // stand-in's UnityEvent does not keep in a copy: whoever makes the carrier must add it).
+        // hands the photo over (ItemEndMoveB.EndMoveEvents is its spline's end event).
         GameObject carrier = Prefab("Scene/PotoControllerA");
-        carrier.AddComponent<SWS.splineMove>();
-        carrier.AddComponent<ItemEndMoveB>();
+        UnityEventTools.AddPersistentListener(carrier.AddComponent<SWS.splineMove>().movementEnd, carrier.AddComponent<ItemEndMoveB>().EndMoveEvents);
         carrier.SetPrefabComplete();
         // The upload's path (Scene/PathA, child PathA1): three waypoints rising away.
         GameObject pathObject = Prefab("Scene/PathA");

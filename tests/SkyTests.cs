@@ -291,8 +291,7 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
     [Fact]
     public void AnUploadedPhotoWaitsUnderTheCameraAndASwipeUpSendsItIntoCellA()
     {
-        // On the PC the photo's story is the first near card's; the carrier's spline end event is
-        // the prefab's, which the stand-in's UnityEvent does not copy.
+        // On the PC the photo's story is the first near card's.
         Native("Scene_Photograph_up", "{}");
         Assert.True(ItemStoryManager.Instance.IsState<IMS_Photo>());
         ItemStory photo = ItemStoryManager.Instance.PhotoItemQueue.Peek();
@@ -301,7 +300,6 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         Transform carrier = photo.transform.parent;
         Assert.Same(SkySceneManager.Instance.Camera.transform, carrier.parent);
         Assert.True(UIMainPlanManager.Instance.UItishi.GetComponent<Uploadtheprompt>().UItishiOBj[4].activeSelf);
-        carrier.GetComponent<SWS.splineMove>().movementEnd.AddListener(carrier.GetComponent<ItemEndMoveB>().EndMoveEvents);
 
         ItemStoryManager.Instance.Gestures.SendMessage("OnSwipe", new SwipeGesture { Move = new Vector2(0, 500), Velocity = 1000 });
         Assert.True(photo.IsState<IS_PotoMove>());

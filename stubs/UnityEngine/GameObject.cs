@@ -357,7 +357,7 @@ namespace UnityEngine
             if (v == null || v is string || v.GetType().IsPrimitive || v.GetType().IsEnum) return true;
             if (v is Object uo) { if (map.TryGetValue(uo, out var mapped)) result = mapped; return true; }
             if (v is Delegate) return false;
-            if (v is UnityEngine.Events.UnityEventBase) { result = Activator.CreateInstance(v.GetType(), true); return true; }
+            if (v is UnityEngine.Events.UnityEventBase ue) { result = ue.CloneFor(map); return true; }
             Type type = v.GetType();
             if (type.IsValueType) return true;
             if (depth > 8) return false;
