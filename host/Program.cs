@@ -127,13 +127,8 @@ public static class HostExample
         }
         SetDefaultPath("UNITY_DATA_PATH", "src/Assets");
         SetDefaultPath("UNITY_PERSISTENT_DATA_PATH", ".run/persistent");
-        // The native app's Java side (SkyNativeManager): each call is printed; its handles are
-        // named by what was asked for, its replies come typed on stdin.
-        AndroidJavaObject.nativeCall = (cls, method, callArgs) =>
-        {
-            Console.WriteLine("Android " + cls + "." + method + " " + string.Join(" ", callArgs));
-            return method == "getInstance" ? cls : method.StartsWith("get:") ? method.Substring(4) : null;
-        };
+        SetDefaultPath("PHONE_PICTURES", ".run/pictures");
+        AndroidJavaObject.nativeCall = NativeCall;
 
         StandInServer server = port > 0 ? new StandInServer("stubs/www", port) : null;
         ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
@@ -167,6 +162,24 @@ public static class HostExample
         if (server != null)
             server.Dispose();
         return 0;
+    }
+
+    /// <summary>
+    /// The native app's Java side (SkyNativeManager): each call is printed; its handles are named by
+    /// what was asked for; a picture's bytes are the file named by its id in the phone's pictures
+    /// (the folder PHONE_PICTURES); its other replies come typed on stdin.
+    /// </summary>
+    public static object NativeCall(string cls, string method, object[] args)
+    {
+        Console.WriteLine("Android " + cls + "." + method + " " + string.Join(" ", args));
+        if (method == "getImageByte")
+        {
+            string pictures = Environment.GetEnvironmentVariable("PHONE_PICTURES");
+            string[] files = Directory.Exists(pictures) ? Directory.GetFiles(pictures, args[0] + ".*") : new string[0];
+            Console.WriteLine("Android answers " + (files.Length > 0 ? files[0] : "null"));
+            return files.Length > 0 ? File.ReadAllBytes(files[0]) : null;
+        }
+        return method == "getInstance" ? cls : method.StartsWith("get:") ? method.Substring(4) : null;
     }
 
     private static void SetDefaultPath(string name, string path)

@@ -21,7 +21,14 @@ public static class SkyScene
         // "Left" and "Down": a photo with a frame of two materials (the second one coloured), the
         // download sign, the flash, the glow, and the textures to pick from.
         GameObject photo = Prefab("Scene/Photo");
-        photo.AddComponent<Animator>();
+        // Its animator's clips carry ItemAnimation's events, each clip's last at its end (1 s), the
+        // others at its start: the frame shows and asks for its picture, the download sign turns
+        // until the picture is in, the card turns and rests; a "C" card spins.
+        photo.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController
+        {
+            animationClips = new[] { Clip("1.FrameShow01", false, "OpenItem", "xiazaitupian", "SetStateInfo"), Clip("Down_DownLoad", true, "Load", "SetStateInfo"),
+                Clip("2.RotateLoad", false, "SetStateInfo"), Clip("3.RotateLoad", true, "SetStateInfo") }
+        };
         photo.AddComponent<ItemAnimation>();
         photo.AddComponent<ItemRotation>();
         photo.transform.Find("MagicWand");
@@ -89,6 +96,13 @@ public static class SkyScene
         cell.AddComponent<T>();
         cell.SetPrefabComplete();
         return cell;
+    }
+
+    static AnimationClip Clip(string name, bool loop, params string[] events)
+    {
+        AnimationClip clip = new AnimationClip { name = name, wrapMode = loop ? WrapMode.Loop : WrapMode.Once };
+        clip.events = System.Array.ConvertAll(events, e => new AnimationEvent { functionName = e, time = e == events[events.Length - 1] ? 1 : 0 });
+        return clip;
     }
 
     static void Textures(photoFrameTextrue textures)

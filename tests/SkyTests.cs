@@ -51,7 +51,7 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         AndroidJavaObject.nativeCall = (cls, method, args) =>
         {
             native.Add(method + " " + string.Join(" ", args));
-            return method == "getInstance" ? cls : method.StartsWith("get:") ? method.Substring(4) : method == "getImageByte" ? new Texture2D(8, 6).EncodeToPNG() : null;
+            return HostExample.NativeCall(cls, method, args);
         };
         Application.logMessageReceived += OnLog;
         Write("v1/sys/get_sys_parameter.json", "{\"ret_code\":\"0\",\"parameter\":{\"newbie_guide\":{\"sprite_switch\":\"disable\",\"sprite_click_uri\":\"\"}}}");
@@ -317,13 +317,17 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
     {
         string platform = Environment.GetEnvironmentVariable("UNITY_PLATFORM");
         Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
+        string pictures = server.Www + "-phone";
+        Directory.CreateDirectory(pictures);
+        File.WriteAllBytes(Path.Combine(pictures, "p20161004.png"), new Texture2D(8, 6).EncodeToPNG());
+        Environment.SetEnvironmentVariable("PHONE_PICTURES", pictures);
         try
         {
-            // The card's download animation event asks for its picture.
-            ItemStory card = Cards["20161001"];
-            card.GetComponent<ItemAnimation>().xiazaitupian();
+            // A new card's animation asks for its picture, which the phone holds.
+            rings[1] = Reply(0, 1, Story("20161004", 39.907, 116.428));
+            WalkTo(N + 0.001, E);
+            ItemStory card = Cards["20161004"];
             string id = card.Story.pic.id;
-            Assert.Equal("p20161001", id);
             Assert.True(EngineLoop.RunUntil(() => native.Contains("getImage " + id + " 2")));
             HostExample.Deliver("SkyNativeManager Native_GetImageCallBack " + id + "|2");
             Assert.True(EngineLoop.RunUntil(() => native.Contains("getImageByte " + id + " 2")));

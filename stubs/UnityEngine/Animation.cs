@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): animation — Animation/AnimationState, Animator (states finish at once: normalizedTime 1), clips, curves, ParticleSystem. Nothing moves.
+// Stand-in for UnityEngine (Unity engine): animation — Animation/AnimationState, Animator (states finish at once: normalizedTime 1; a state's clip fires its events as its time passes), clips and their events, curves, ParticleSystem. Nothing moves.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,6 +13,16 @@ namespace UnityEngine
     public sealed partial class AnimationClip : Motion
     {
         public AnimationClip() { name = ""; }
+        /// <summary>The events, given in the order of their times; the clip (having no curves here) ends at the last one.</summary>
+        public AnimationEvent[] events { get; set; } = new AnimationEvent[0];
+        public WrapMode wrapMode { get; set; }
+    }
+
+    /// <summary>Calls functionName (SendMessage on the animated object) when the clip's time reaches time.</summary>
+    public sealed partial class AnimationEvent
+    {
+        public string functionName { get; set; }
+        public float time { get; set; }
     }
 
     public sealed partial class AnimationState
@@ -61,8 +71,10 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() { return new List<AnimationState>(m_States.Values).GetEnumerator(); }
     }
 
+    /// <summary>Its states play the clips of their names (the host gives the clips, as the asset holds them).</summary>
     public partial class RuntimeAnimatorController : Object
     {
+        public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
     }
 
     public partial struct AnimatorStateInfo
@@ -75,11 +87,16 @@ namespace UnityEngine
         public float normalizedTime { get { return m_NormalizedTime; } }
     }
 
-    /// <summary>Keeps parameters and the last state played; every state counts as finished (normalizedTime 1).</summary>
+    /// <summary>Keeps parameters and the last state played; every state counts as finished (normalizedTime 1), while the
+    /// state's clip runs on in time (after Update each frame), firing its events, from its start again when it loops.</summary>
     public partial class Animator : Behaviour
     {
+        static readonly List<Animator> s_Playing = new List<Animator>();
         readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();
         int m_State, m_StatePath, m_StateAny;
+        [NonSerialized] AnimationClip m_Clip;
+        [NonSerialized] float m_Time;
+        [NonSerialized] int m_Plays;
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
         public float speed { get; set; } = 1f;
@@ -99,11 +116,49 @@ namespace UnityEngine
         public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
         public void Play(string stateName, int layer, float normalizedTime)
         {
+            // One layer, "Base Layer": the name is the state's own ("1.FrameShow01") or comes after the layer's.
             string n = stateName ?? "";
-            int dot = n.LastIndexOf('.');
-            m_State = StringToHash(dot >= 0 ? n.Substring(dot + 1) : n);
-            m_StatePath = StringToHash(dot >= 0 ? n : "Base Layer." + n);
+            string state = n.StartsWith("Base Layer.") ? n.Substring(11) : n;
+            m_State = StringToHash(state);
+            m_StatePath = StringToHash("Base Layer." + state);
             m_StateAny = StringToHash(n);
+            m_Plays++;
+            m_Time = 0f;
+            m_Clip = runtimeAnimatorController == null ? null : Array.Find(runtimeAnimatorController.animationClips, c => c.name == state);
+            if (m_Clip != null && !s_Playing.Contains(this)) s_Playing.Add(this);
+        }
+
+        /// <summary>Runs after Update each frame: the playing clips' time passes, and each event passed is sent.</summary>
+        internal static void Advance(float deltaTime)
+        {
+            foreach (var a in s_Playing.ToArray())
+            {
+                if (a.m_Destroyed || a.m_Clip == null) s_Playing.Remove(a);
+                else if (a.isActiveAndEnabled) a.Step(deltaTime * a.speed);
+            }
+        }
+
+        void Step(float dt)
+        {
+            AnimationClip clip = m_Clip;
+            int plays = m_Plays;
+            float length = clip.events.Length > 0 ? clip.events[clip.events.Length - 1].time : 0f;
+            float from = m_Time, to = m_Time + dt;
+            for (;;)
+            {
+                bool wraps = clip.wrapMode == WrapMode.Loop && length > 0f && to > length;
+                foreach (var e in clip.events)
+                {
+                    if (e.time < from || (e.time >= to && !wraps)) continue;
+                    gameObject.SendMessage(e.functionName);
+                    if (m_Plays != plays) return; // the event played another state
+                }
+                if (!wraps) break;
+                from = 0f;
+                to -= length;
+            }
+            m_Time = to;
+            if (to > length && clip.wrapMode != WrapMode.Loop) s_Playing.Remove(this);
         }
         public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
         public void Play(int stateNameHash, int layer, float normalizedTime) { m_State = m_StatePath = m_StateAny = stateNameHash; }

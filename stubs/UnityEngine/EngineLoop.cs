@@ -9,7 +9,7 @@ namespace UnityEngine
     /// Drives the stand-in engine: one call to <see cref="Tick"/> is one frame. Main-thread only.
     /// Order in a frame: time and input advance; finished async operations (scene loads...) complete; Start for
     /// behaviours that have not started; FixedUpdate; WaitForFixedUpdate coroutines; Update; coroutines; Invoke
-    /// timers; LateUpdate; OnGUI; WaitForEndOfFrame coroutines; due Destroys.
+    /// timers; animation (Animator events); LateUpdate; OnGUI; WaitForEndOfFrame coroutines; due Destroys.
     /// </summary>
     public static partial class EngineLoop
     {
@@ -56,6 +56,7 @@ namespace UnityEngine
             ForEachLive("Update");
             CoroutineRunner.Run(CoroutineRunner.Phase.Normal);
             RunInvokes();
+            Animator.Advance(Time.deltaTime);
             ForEachLive("LateUpdate");
             ForEachLive("OnGUI");
             CoroutineRunner.Run(CoroutineRunner.Phase.EndOfFrame);
