@@ -6,6 +6,7 @@
 // GPS of SKY_gps, the TempCamera of SkySceneManager, the hint panel of UIMainPlanManager and the
 // UI camera of Distributemessages.
 // The guide (its canvas, panels and NPC) is in GuideScene.cs.
+using UnityEditor.Events;
 using UnityEngine;
 
 public static class SkyScene
@@ -22,7 +23,14 @@ public static class SkyScene
         // materials (the second one coloured), the download sign, the flash, the glow, and the
         // textures to pick from.
         GameObject photo = Prefab("Scene/Photo");
-        photo.AddComponent<Animator>();
+        // Its animator's clips carry ItemAnimation's events, each clip's last at its end (1 s), the
+        // others at its start: the frame shows and asks for its picture, the download sign turns
+        // until the picture is in, the card turns and rests; a "C" card spins.
+        photo.AddComponent<Animator>().runtimeAnimatorController = new RuntimeAnimatorController
+        {
+            animationClips = new[] { Clip("1.FrameShow01", false, "OpenItem", "xiazaitupian", "SetStateInfo"), Clip("Down_DownLoad", true, "Load", "SetStateInfo"),
+                Clip("2.RotateLoad", false, "SetStateInfo"), Clip("3.RotateLoad", true, "SetStateInfo") }
+        };
         photo.AddComponent<ItemAnimation>();
         photo.AddComponent<ItemRotation>();
         photo.transform.Find("MagicWand");
@@ -70,11 +78,9 @@ public static class SkyScene
         gestures.AddComponent<PinchRecognizer>();
         gestures.SetPrefabComplete();
         // The upload's carrier (Scene/PotoControllerA): it moves along the path and, at its end,
-        // hands the photo over (ItemEndMoveB.EndMoveEvents is its spline's end event, which the
-        // stand-in's UnityEvent does not keep in a copy: whoever makes the carrier must add it).
+        // hands the photo over (ItemEndMoveB.EndMoveEvents is its spline's end event).
         GameObject carrier = Prefab("Scene/PotoControllerA");
-        carrier.AddComponent<SWS.splineMove>();
-        carrier.AddComponent<ItemEndMoveB>();
+        UnityEventTools.AddPersistentListener(carrier.AddComponent<SWS.splineMove>().movementEnd, carrier.AddComponent<ItemEndMoveB>().EndMoveEvents);
         carrier.SetPrefabComplete();
         // The upload's path (Scene/PathA, child PathA1): three waypoints rising away.
         GameObject pathObject = Prefab("Scene/PathA");
@@ -100,6 +106,13 @@ public static class SkyScene
         cell.AddComponent<T>();
         cell.SetPrefabComplete();
         return cell;
+    }
+
+    static AnimationClip Clip(string name, bool loop, params string[] events)
+    {
+        AnimationClip clip = new AnimationClip { name = name, wrapMode = loop ? WrapMode.Loop : WrapMode.Once };
+        clip.events = System.Array.ConvertAll(events, e => new AnimationEvent { functionName = e, time = e == events[events.Length - 1] ? 1 : 0 });
+        return clip;
     }
 
     static void Textures(photoFrameTextrue textures)

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): the frame loop that Unity runs (stand-in only API: EngineLoop.Tick/RunFrames/RunUntil/Reset/SendMessage).
+// Stand-in for UnityEngine (Unity engine): the frame loop that Unity runs (stand-in only API: EngineLoop.Tick/RunFrames/RunUntil/Reset/SendMessage/Roots).
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -9,7 +9,7 @@ namespace UnityEngine
     /// Drives the stand-in engine: one call to <see cref="Tick"/> is one frame. Main-thread only.
     /// Order in a frame: time and input advance; finished async operations (scene loads...) complete; Start for
     /// behaviours that have not started; FixedUpdate; WaitForFixedUpdate coroutines; the mouse messages; Update;
-    /// coroutines; Invoke timers; LateUpdate; WaitForEndOfFrame coroutines; due Destroys.
+    /// coroutines; Invoke timers; animation (Animator events); LateUpdate; OnGUI; WaitForEndOfFrame coroutines; due Destroys.
     /// </summary>
     public static partial class EngineLoop
     {
@@ -57,7 +57,9 @@ namespace UnityEngine
             ForEachLive("Update");
             CoroutineRunner.Run(CoroutineRunner.Phase.Normal);
             RunInvokes();
+            Animator.Advance(Time.deltaTime);
             ForEachLive("LateUpdate");
+            ForEachLive("OnGUI");
             CoroutineRunner.Run(CoroutineRunner.Phase.EndOfFrame);
             RunDestroys();
         }
@@ -117,6 +119,14 @@ namespace UnityEngine
                 return false;
             }
             return true;
+        }
+
+        /// <summary>The root objects of every scene, active or not, the DontDestroyOnLoad scene's last (as Unity's Hierarchy window lists them).</summary>
+        public static List<GameObject> Roots()
+        {
+            var roots = new List<GameObject>();
+            foreach (var s in SceneRegistry.AllScenes()) roots.AddRange(s.roots);
+            return roots;
         }
 
         /// <summary>For tests: destroys every object and clears scenes, coroutines, timers, time and input.</summary>
