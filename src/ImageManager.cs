@@ -228,8 +228,9 @@ public class ImageManager : MonoBehaviour
     public void DestroyTexture(string _TextureID, TextureSize_state _TextureSize)
     {
         // One reference of that size is given back; when no size is referenced any more, the
-        // texture is freed and the id leaves the cache (a later request loads it again).
-        if (!ManageDictonay.ContainsKey(_TextureID))
+        // texture is freed and the id leaves the cache (a later request loads it again). A card
+        // without a picture (a C story has no id) gives nothing back.
+        if (_TextureID == null || !ManageDictonay.ContainsKey(_TextureID))
         {
             return;
         }

@@ -195,6 +195,14 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         Assert.Equal("Down", Cards["20162001"].cg.name);
         Assert.NotNull(Cards["20162001"].cg.GetComponent<ItemDrag>());
         Assert.True(EngineLoop.RunUntil(() => Cards["20163001"].IsState<IS_Stay>()));
+
+        // A later reply without the C story retires its card (it has no picture to give back) and
+        // the refresh goes on with the new one.
+        ItemStory card = Cards["20163001"];
+        rings[3] = Reply(0, 1, "{\"nid\":\"20163002\",\"geo\":{\"latitude\":" + (N + 0.01) + ",\"longitude\":" + (E + 0.01) + "}}");
+        WalkTo(N, E);
+        Assert.Equal(new[] { "10000001", "20162001", "20163002" }, Cards.Keys.OrderBy(k => k));
+        Assert.Equal(Itemstoy_state.ITEMSTOY_DIE, card.itemobjstate);
     }
 
     [Fact]
