@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using LitJson;
 using EvteTia;
 
@@ -374,6 +375,8 @@ public class ItemStoryManager :MonoBehaviour
 
         //当数据请求完成的时候然后根据物体状态删除已经被消灭的物体
         DeleteItemList();
+        // 发现物体列表: the cards found round the user (at most FIND_ITEM_LIST_NUM), which a gather takes.
+        SkySceneManager.Instance.Find_item_list = StoryObject.Values.Take(FIND_ITEM_LIST_NUM).ToList();
         SkyDataManager.Instance.DeleteABCitemDate();
         
         Gridobj.GetComponent<DsposeData>().SetItem();

@@ -266,12 +266,11 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         Assert.Equal(0, Vector3.Distance(home, card.transform.position), 3);
         Assert.Equal("A", card.transform.parent.name);
 
-        // Gathering takes the found cards (nothing in the code fills that list) along the wand; the
-        // phone's return brings them home.
+        // Gathering takes the cards the load found along the wand; the phone's return brings them
+        // home.
         List<ItemStory> found = Cards.Values.ToList();
         Assert.All(found, c => Assert.True(EngineLoop.RunUntil(() => c.IsState<IS_Stay>())));
         Vector3[] places = found.Select(c => c.transform.position).ToArray();
-        SkySceneManager.Instance.Find_item_list.AddRange(found);
         Native("Scene_FlyManyPhoto", "{\"state\":\"0\"}");
         Assert.True(ItemStoryManager.Instance.IsState<IMS_FlyMany>());
         Assert.True(Told("Scene_Controlui", "\"value\":\"5\""));
