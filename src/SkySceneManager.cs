@@ -131,7 +131,9 @@ public partial class SkySceneManager : MonoBehaviour
                 }
 
                 SkySceneManager.Instance.GetComponent<UpdatePhotoRefresh>().IsOk = true;
-                itemManager.GetComponent<ActionFlyOnePhoto>().enabled = true;
+                // The fly-one action is there only while IMS_FlyOne holds it.
+                if (itemManager.GetComponent<ActionFlyOnePhoto>() != null)
+                    itemManager.GetComponent<ActionFlyOnePhoto>().enabled = true;
                 GetComponent<SKY_gps>().setGPSSwitch(true);
                 // Browsing modes select camera id 2 before switching.
                 ElviLor_photo.Instance.SwitchCameraID = 2;

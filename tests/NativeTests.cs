@@ -149,8 +149,13 @@ public class NativeTests : System.IDisposable
 
             Native("Scene_getState", "{\"state\":\"3\"}");
             Assert.True(ItemStoryManager.Instance.IsState<IMS_Init>());
-            Native("Scene_getState", "{\"state\":\"2\"}");
+            Native("Scene_getState", "{\"state\":\"0\"}");
             Assert.True(ItemStoryManager.Instance.IsState<IMS_Stay>());
+            Assert.False(Vuforia.CameraDevice.Instance.IsActive());
+            // Find mode brings the back camera up again.
+            Native("Scene_getState", "{\"state\":\"1\"}");
+            Assert.True(Vuforia.CameraDevice.Instance.IsActive());
+            Assert.Equal(Vuforia.CameraDevice.CameraDirection.CAMERA_BACK, Vuforia.CameraDevice.Instance.GetCameraDirection());
 
             Native("Scene_SetFlash", "{\"state\":\"1\"}");
             Assert.True(ActionPhotograph.Instance.flashlight_Switch);
@@ -174,7 +179,7 @@ public class NativeTests : System.IDisposable
 
             Native("Scene_Photograph_up", "{\"storyJson\":{}}");
             Assert.True(ItemStoryManager.Instance.IsState<IMS_Photo>());
-            Assert.Equal(new[] { "3", "2", "3", "send photo" }, heard);
+            Assert.Equal(new[] { "3", "0", "1", "3", "send photo" }, heard);
         }
         finally
         {
