@@ -332,8 +332,8 @@ public class OptionsUiComponent : DistributBase
         {
             if (tmpPalyFinish != null)
             {
-                tmpPalyFinish();
                 tmpUIobject.SetActive(false);
+                tmpPalyFinish();
             }
         }
 

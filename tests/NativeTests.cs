@@ -222,6 +222,10 @@ public class NativeTests : System.IDisposable
         Assert.True(GuideIs(Globalstate.GUIED));
         Assert.True(ControlUi("4"));
         Assert.True(Shows("CanvasStartdialogue"));
+        // The native app has the NPC speak: its bubble shows, then the panel comes back.
+        Native("Scene_Controlui", "{\"value\":\"1\"}");
+        Assert.True(Shows("CanvasWait"));
+        Assert.True(Shows("CanvasStartdialogue"));
         Assert.True(Click("StartdialogueButton", "CanvasSearch"));
         Assert.True(Called("Unity_CallBack", "{\"fun\":\"Scene_UMENG\",\"value\":\"Unity_Guide_01\"}"));
 
