@@ -293,8 +293,9 @@ public class ImageManager : MonoBehaviour
     public static string idToUrl(string id)
     {
         // The result maps back to the same id through urlToId, as long as the id contains no '/'
-        // or '.'. The images are on the program's server (the native app's "native_baseURL").
-        string _url = HttpConnection.instance.GetUrl("/");
+        // or '.'. The images are on the program's server: the Sky scene's (the native app's
+        // Scene_SendURL, in FileConfig) or else the ElviLor program's ("native_baseURL").
+        string _url = FileConfig.SERVER_URL != string.Empty ? "http://" + FileConfig.SERVER_URL + "/" : HttpConnection.instance.GetUrl("/");
         return _url + id + ".jpg";
     }
     #endregion

@@ -158,6 +158,8 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
 
         rings[1] = Reply(0, 2, Story("20161001", 39.90652, 116.42823), Story("20161002", 39.90811, 116.43105));
         ItemStory gone = Cards["20161003"];
+        foreach (string width in new[] { "360", "180", "40" })
+            File.WriteAllBytes(Path.Combine(server.Www, "p20161001.jpg@!lanmezo-style-adaptiveh-" + width + "w-90q"), new Texture2D(8, 6).EncodeToPNG());
         WalkTo(N + 0.001, E);
         Assert.Equal(new[] { "20161001", "20161002" }, Cards.Keys.OrderBy(k => k));
         Assert.Equal(Itemstoy_state.ITEMSTOY_DIE, gone.itemobjstate);
@@ -165,6 +167,8 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         Assert.Contains(gone, ItemStoryManager.Instance.QueueItemDie);
         Assert.False(SkyDataManager.Instance.ABCitemDate.ContainsKey("20161003"));
         Assert.Equal(Itemstoy_state.ITEMSTOY_HAVE, Cards["20161001"].itemobjstate);
+        // The kept card takes its picture again, from the server the native app named.
+        Assert.True(EngineLoop.RunUntil(() => Cards["20161001"].cg.GetComponent<Renderer>().material.mainTexture?.width == 8));
 
         rings[1] = Reply(0, 3, Story("20161001", 39.90652, 116.42823), Story("20161002", 39.90811, 116.43105), Story("20161004", 39.907, 116.428));
         WalkTo(N, E);
