@@ -165,6 +165,8 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
 
         rings[1] = Reply(0, 2, Story("20161001", 39.90652, 116.42823), Story("20161002", 39.90811, 116.43105));
         ItemStory gone = Cards["20161003"];
+        foreach (string width in new[] { "360", "180", "40" })
+            File.WriteAllBytes(Path.Combine(server.Www, "p20161001.jpg@!lanmezo-style-adaptiveh-" + width + "w-90q"), new Texture2D(8, 6).EncodeToPNG());
         WalkTo(N + 0.001, E);
         Assert.Equal(new[] { "20161001", "20161002" }, Cards.Keys.OrderBy(k => k));
         Assert.Equal(Itemstoy_state.ITEMSTOY_DIE, gone.itemobjstate);
@@ -172,6 +174,8 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         Assert.Contains(gone, ItemStoryManager.Instance.QueueItemDie);
         Assert.False(SkyDataManager.Instance.ABCitemDate.ContainsKey("20161003"));
         Assert.Equal(Itemstoy_state.ITEMSTOY_HAVE, Cards["20161001"].itemobjstate);
+        // The kept card takes its picture again, from the server the native app named.
+        Assert.True(EngineLoop.RunUntil(() => Cards["20161001"].cg.GetComponent<Renderer>().material.mainTexture?.width == 8));
 
         rings[1] = Reply(0, 3, Story("20161001", 39.90652, 116.42823), Story("20161002", 39.90811, 116.43105), Story("20161004", 39.907, 116.428));
         WalkTo(N, E);
@@ -202,6 +206,14 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         Assert.Equal("Down", Cards["20162001"].cg.name);
         Assert.NotNull(Cards["20162001"].cg.GetComponent<ItemDrag>());
         Assert.True(EngineLoop.RunUntil(() => Cards["20163001"].IsState<IS_Stay>()));
+
+        // A later reply without the C story retires its card (it has no picture to give back) and
+        // the refresh goes on with the new one.
+        ItemStory card = Cards["20163001"];
+        rings[3] = Reply(0, 1, "{\"nid\":\"20163002\",\"geo\":{\"latitude\":" + (N + 0.01) + ",\"longitude\":" + (E + 0.01) + "}}");
+        WalkTo(N, E);
+        Assert.Equal(new[] { "10000001", "20162001", "20163002" }, Cards.Keys.OrderBy(k => k));
+        Assert.Equal(Itemstoy_state.ITEMSTOY_DIE, card.itemobjstate);
     }
 
     [Fact]
@@ -263,12 +275,11 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         Assert.Equal(0, Vector3.Distance(home, card.transform.position), 3);
         Assert.Equal("A", card.transform.parent.name);
 
-        // Gathering takes the found cards (nothing in the code fills that list) along the wand; the
-        // phone's return brings them home.
+        // Gathering takes the cards the load found along the wand; the phone's return brings them
+        // home.
         List<ItemStory> found = Cards.Values.ToList();
         Assert.All(found, c => Assert.True(EngineLoop.RunUntil(() => c.IsState<IS_Stay>())));
         Vector3[] places = found.Select(c => c.transform.position).ToArray();
-        SkySceneManager.Instance.Find_item_list.AddRange(found);
         Native("Scene_FlyManyPhoto", "{\"state\":\"0\"}");
         Assert.True(ItemStoryManager.Instance.IsState<IMS_FlyMany>());
         Assert.True(Told("Scene_Controlui", "\"value\":\"5\""));
