@@ -27,6 +27,8 @@ public static class HostExample
         SceneManager.sceneBuilders["photo"] = () => new GameObject("photo").AddComponent<PhotoScene>();
         SceneManager.sceneBuilders["Goldball"] = () => new GameObject("Goldball").AddComponent<GoldballScene>();
         SceneManager.sceneBuilders["Sao"] = () => new GameObject("Sao").AddComponent<SaoScene>();
+        // The egg of the "Egg" bundle is drawn by a renderer on its root, where GoldballObject hears it come into view.
+        AssetBundle.prefabs["Egg"] = egg => egg.AddComponent<MeshRenderer>();
     }
 
     /// <summary>
@@ -36,9 +38,11 @@ public static class HostExample
     /// </summary>
     public static Component CreateStartObject(string typeName, IDictionary<string, string> fields)
     {
-        // The AR camera prefabs of the programs carry the "MainCamera" tag (Camera.main).
-        foreach (string camera in new[] { "VuforiaARCamera", "ARCamera", "Scene/ARCamera" })
+        // The AR camera prefabs of the programs carry the "MainCamera" tag (Camera.main) where their
+        // camera is: on the root, or on the child "Camera" of the Sky's.
+        foreach (string camera in new[] { "VuforiaARCamera", "ARCamera" })
             ((GameObject)Resources.Load(camera)).tag = "MainCamera";
+        ((GameObject)Resources.Load("Scene/ARCamera")).transform.Find("Camera").gameObject.tag = "MainCamera";
         string[] names = typeName.Split('+');
         Type type = typeof(AppMain).Assembly.GetType(names[0], true);
         GameObject go = new GameObject(type.Name);
@@ -63,7 +67,10 @@ public static class HostExample
     /// One native message: "&lt;object&gt; &lt;method&gt; &lt;text&gt;"; or the camera device's input:
     /// "@frame &lt;image file&gt;" (a camera frame), "@target &lt;name&gt; found|lost" (an image target) and
     /// "@cloud &lt;name&gt; [metadata]" (a cloud recognition result); or "@tree", which prints what the
-    /// screen holds.
+    /// screen holds; or the user's input: "@tap &lt;object name or path&gt;" (a finger on a UI object),
+    /// "@gyro &lt;x&gt; &lt;y&gt; &lt;z&gt; [&lt;ax&gt; &lt;ay&gt; &lt;az&gt;]" (the gyro's rotation rate, rad/s, and its
+    /// attitude as Euler angles in degrees), "@pause on|off" (the app paused and resumed) and
+    /// "@debug &lt;command&gt;" (a command typed into MSDebug). "@target" also takes a status name.
     /// </summary>
     public static void Deliver(string line)
     {
@@ -77,9 +84,24 @@ public static class HostExample
         else if (parts[0] == "@frame" && parts.Length >= 2)
             Vuforia.VuforiaDevice.SetCameraFrame(line.Trim().Substring(7));
         else if (parts[0] == "@target" && parts.Length == 3)
-            Vuforia.VuforiaDevice.ReportTarget(parts[1], parts[2] == "found");
+            Vuforia.VuforiaDevice.ReportTarget(parts[1], parts[2] == "found" ? Vuforia.TrackableBehaviour.Status.TRACKED
+                : parts[2] == "lost" ? Vuforia.TrackableBehaviour.Status.NOT_FOUND : Enum.Parse<Vuforia.TrackableBehaviour.Status>(parts[2]));
         else if (parts[0] == "@cloud" && parts.Length >= 2)
             Vuforia.VuforiaDevice.ReportCloudResult(parts[1], parts.Length > 2 ? parts[2] : "");
+        else if (parts[0] == "@tap" && parts.Length >= 2)
+        {
+            if (!UnityEngine.EventSystems.EventSystem.Click(GameObject.Find(line.Trim().Substring(5))))
+                Debug.LogWarning("@tap: no active object " + line.Trim().Substring(5) + " takes the click");
+        }
+        else if (parts[0] == "@gyro" && parts.Length == 3)
+        {
+            float[] v = Array.ConvertAll(line.Trim().Substring(6).Split(' ', StringSplitOptions.RemoveEmptyEntries), n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture));
+            Input.SetGyro(v.Length == 6 ? Quaternion.Euler(v[3], v[4], v[5]) : Input.gyro.attitude, new Vector3(v[0], v[1], v[2]));
+        }
+        else if (parts[0] == "@pause" && parts.Length == 2)
+            EngineLoop.SendApplicationPause(parts[1] == "on");
+        else if (parts[0] == "@debug" && parts.Length >= 2)
+            MSDebug.InputCommand(line.Trim().Substring(7));
         else if (parts.Length >= 2)
             EngineLoop.SendMessage(parts[0], parts[1], parts.Length > 2 ? parts[2] : "");
     }

@@ -3,7 +3,8 @@
 // placeholders are blank: a card needs its faces, their renderers and the frame's two materials,
 // the grid its cell prefabs and tuning, the upload its path's waypoints), and the references the
 // scene's objects hold (set in Unity's inspector): the GPS of SKY_gps, the TempCamera of
-// SkySceneManager, the hint panel of UIMainPlanManager and the UI camera of Distributemessages.
+// SkySceneManager, the hint panel of UIMainPlanManager (with test001's buttons) and the UI camera
+// of Distributemessages.
 // The guide (its canvas, panels and NPC) is in GuideScene.cs.
 using UnityEngine;
 
@@ -120,7 +121,11 @@ public static class SkyScene
             foreach (string name in new[] { "ButtonGameObject", "Text", "ButtonPhotoUP", "gaotongtishi", "TextUI", "Uphint", "NewGuide" })
                 Child(panel, name).AddComponent<Animator>();
             GameObject button = panel.transform.Find("ButtonGameObject").gameObject;
-            button.AddComponent<test001>();
+            test001 buttons = button.AddComponent<test001>();
+            // Its buttons: send the flown photo(s) to the native app, bring the flown photo back, bring the gathered ones back.
+            Child(button, "Send").AddComponent<UnityEngine.UI.Button>().onClick.AddListener(buttons.sss);
+            Child(button, "Return").AddComponent<UnityEngine.UI.Button>().onClick.AddListener(buttons.rrr);
+            Child(button, "ReturnAll").AddComponent<UnityEngine.UI.Button>().onClick.AddListener(buttons.ShoujiFanhui);
             Child(button, "Image").AddComponent<RectTransform>();
             Uploadtheprompt prompt = panel.AddComponent<Uploadtheprompt>();
             prompt.UItishiOBj = new GameObject[5];

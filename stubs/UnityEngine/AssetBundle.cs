@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): AssetBundle — any bytes load as a bundle whose assets are blank placeholders.
+// Stand-in for UnityEngine (Unity engine): AssetBundle — any bytes load as a bundle whose assets are blank placeholders (stand-in only API: AssetBundle.prefabs, what the host fills in).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +14,9 @@ namespace UnityEngine
     public sealed partial class AssetBundle : Object
     {
         static readonly List<AssetBundle> s_Loaded = new List<AssetBundle>();
+        /// <summary>Stand-in only: what the host puts into a bundle's blank prefab of this name as it is made
+        /// (what the real prefab holds that the code needs).</summary>
+        public static readonly Dictionary<string, Action<GameObject>> prefabs = new Dictionary<string, Action<GameObject>>();
         List<string> m_Names;
         readonly Dictionary<string, Object> m_Assets = new Dictionary<string, Object>();
 
@@ -49,6 +52,7 @@ namespace UnityEngine
             string key = name.ToLowerInvariant() + "|" + (type ?? typeof(Object)).FullName;
             if (m_Assets.TryGetValue(key, out Object o) && o != null) return o;
             o = Placeholders.Make(name, type);
+            if (o is GameObject go && prefabs.TryGetValue(name, out Action<GameObject> fill)) fill(go);
             if (o != null) m_Assets[key] = o;
             return o;
         }

@@ -9,7 +9,7 @@ namespace UnityEngine
     /// Drives the stand-in engine: one call to <see cref="Tick"/> is one frame. Main-thread only.
     /// Order in a frame: time and input advance; finished async operations (scene loads...) complete; Start for
     /// behaviours that have not started; FixedUpdate; WaitForFixedUpdate coroutines; Update; coroutines; Invoke
-    /// timers; LateUpdate; WaitForEndOfFrame coroutines; due Destroys.
+    /// timers; LateUpdate; the renderers' visibility calls (Renderer.RenderFrame); WaitForEndOfFrame coroutines; due Destroys.
     /// </summary>
     public static partial class EngineLoop
     {
@@ -57,6 +57,7 @@ namespace UnityEngine
             CoroutineRunner.Run(CoroutineRunner.Phase.Normal);
             RunInvokes();
             ForEachLive("LateUpdate");
+            Renderer.RenderFrame();
             CoroutineRunner.Run(CoroutineRunner.Phase.EndOfFrame);
             RunDestroys();
         }

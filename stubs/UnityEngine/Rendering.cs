@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine (Unity engine): rendering types — Texture/Texture2D/RenderTexture/WebCamTexture, Sprite, Font, Material, Shader, Camera, Renderers, Mesh, Canvas, Light. Nothing is drawn.
+// Stand-in for UnityEngine (Unity engine): rendering types — Texture/Texture2D/RenderTexture/WebCamTexture, Sprite, Font, Material, Shader, Camera, Renderers, Mesh, Canvas, Light. Nothing is drawn; each frame the renderers in view of the main camera get the calls drawing makes.
 using System;
 using System.Collections.Generic;
 
@@ -253,6 +253,33 @@ namespace UnityEngine
             for (int i = 0; i < m_Materials.Length; i++)
                 m_Materials[i] = m_Materials[i] == null ? new Material(Shader.Find("Standard")) : new Material(m_Materials[i]) { name = m_Materials[i].name + " (Instance)" };
             m_MaterialsInstanced = true;
+        }
+
+        static List<Renderer> s_Seen = new List<Renderer>();
+
+        /// <summary>What drawing a frame calls on the scripts of the renderers (nothing is drawn): an active,
+        /// enabled renderer whose place is in front of the main camera within its field of view is seen; one seen
+        /// now and not the frame before gets OnBecameVisible, one seen before and not now OnBecameInvisible, and
+        /// each one seen OnWillRenderObject.</summary>
+        internal static void RenderFrame()
+        {
+            Camera camera = Camera.main;
+            var seen = new List<Renderer>();
+            if (camera != null)
+                foreach (var go in GameObject.AllLiveObjects())
+                    foreach (var r in go.GetComponents<Renderer>())
+                    {
+                        Vector3 v = camera.WorldToViewportPoint(r.transform.position);
+                        if (r.enabled && v.z > camera.nearClipPlane && v.z < camera.farClipPlane && v.x >= 0f && v.x <= 1f && v.y >= 0f && v.y <= 1f) seen.Add(r);
+                    }
+            foreach (var r in s_Seen)
+                if (!r.m_Destroyed && !seen.Contains(r)) Messages.Send(r.gameObject, "OnBecameInvisible", null);
+            foreach (var r in seen)
+            {
+                if (!s_Seen.Contains(r)) Messages.Send(r.gameObject, "OnBecameVisible", null);
+                Messages.Send(r.gameObject, "OnWillRenderObject", null);
+            }
+            s_Seen = seen;
         }
     }
 
