@@ -122,7 +122,7 @@ public class AppRun
     /// <summary>Clicks one of the alert's buttons (enter, cancel, exit) as a person would.</summary>
     public static void ClickAlert(string button)
     {
-        UnityEngine.EventSystems.EventSystem.Click(UIManager.alert.transform.Find("background/" + button).gameObject);
+        HostExample.Deliver("@tap ui_Alert(Clone)/background/" + button);
     }
 
     /// <summary>Requests a page as the app's "go home" and page-jump paths do, and runs frames until it starts.</summary>

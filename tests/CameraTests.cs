@@ -160,7 +160,7 @@ public class CameraTests : IClassFixture<AppRun>
     static List<string> Report(string target, TrackableBehaviour.Status status, int lines)
     {
         int mark = AppRun.Log.Count;
-        Assert.True(VuforiaDevice.ReportTarget(target, status));
+        HostExample.Deliver("@target " + target + " " + status);
         EngineLoop.RunUntil(() => Lua(mark).Count >= lines, 3000);
         EngineLoop.RunFrames(3);
         return Lua(mark);

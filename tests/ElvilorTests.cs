@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using LitJson;
 using StandIn;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Vuforia;
 using Xunit;
@@ -54,7 +53,7 @@ public class ElvilorRun : IDisposable
         PlayerPrefs.SetString("native_baseURL", Server.BaseUrl);
         PlayerPrefs.SetInt("GUIED2", 1);
         PlayerPrefs.SetString("lastGoldBallCreateTime", Day(0));
-        HostExample.CreateStartObject("ElviLorStartup", new Dictionary<string, string>());
+        HostExample.CreateStartObject("ElviLorStartup+ElviLorGyroController", new Dictionary<string, string>());
         Booted = EngineLoop.RunUntil(() => Eggs != null && Eggs.m_goldball.Count == 1 && Eggs.m_awlObj != null);
     }
 
@@ -149,13 +148,15 @@ public class ElvilorTests : IClassFixture<ElvilorRun>
     static Scene Opened(string name) { return ScenesManager.instance.curScenes.FirstOrDefault(s => s != null && s.sceneName == name); }
     static void Native(string fun, string data) { HostExample.Deliver("ElviLorStartup Native_CallBack {\"fun\":\"" + fun + "\",\"data\":" + data + "}"); }
     static bool Shows(string text) { return UIManager.instance.g.GetComponentsInChildren<Text>(true).Any(t => t.text != null && t.text.Contains(text)); }
-    static GameObject AlertButton() { return UIManager.instance.g.transform.Find("Alert(Clone)/Button3").gameObject; }
 
-    /// <summary>The engine draws nothing: the egg is reported in view as the renderer would, frame by frame.</summary>
+    /// <summary>The phone turned until its camera looks at the egg: the gyro's attitude whose turn to
+    /// the left-handed camera (the gyro control's) is the look at the egg, typed as the host takes it.</summary>
     static bool InView(GoldballObject egg, Func<bool> until)
     {
-        egg.gameObject.SendMessage("OnBecameVisible");
-        return EngineLoop.RunUntil(() => { egg.gameObject.SendMessage("OnWillRenderObject"); return until(); }, 300);
+        Quaternion look = Quaternion.LookRotation(egg.transform.position - ElviLorManager.instance.camera.transform.position);
+        Vector3 a = (Quaternion.Euler(90, 0, 0) * new Quaternion(look.x, look.y, -look.z, -look.w)).eulerAngles;
+        HostExample.Deliver(FormattableString.Invariant($"@gyro 0 0 0 {a.x} {a.y} {a.z}"));
+        return EngineLoop.RunUntil(until, 300);
     }
 
     [Fact]
@@ -204,10 +205,10 @@ public class ElvilorTests : IClassFixture<ElvilorRun>
 
         // Back from the background on a new day: yesterday's egg expires and the day's egg is given.
         run.Reply("v1/game/gift/give.json", ElvilorRun.Ok(ElvilorRun.Result("gift", run.Gift(146094706630745002L, "VIRTUAL_ANDROID_CAT", 1, 1, ElvilorRun.Day(0)), ElvilorRun.Counter(0, 0, 0))));
-        EngineLoop.SendApplicationPause(true);
+        HostExample.Deliver("@pause on");
         Assert.Equal(1, Application.targetFrameRate);
         Assert.True(ScenesManager.instance.curScenes.All(s => s.curState == Scene.State.Pause));
-        EngineLoop.SendApplicationPause(false);
+        HostExample.Deliver("@pause off");
         Assert.Equal(60, Application.targetFrameRate);
         Assert.True(EngineLoop.RunUntil(() => Eggs.m_goldball.Count == 1 && Eggs.m_goldball[0].gift_id == "146094706630745002", 300));
         Assert.True(run.Logged("v1/game/gift/give.json count=1&scene_id_human=BREAK_EGG&give_type=1"));
@@ -235,9 +236,9 @@ public class ElvilorTests : IClassFixture<ElvilorRun>
             Assert.True(Shows("发现宝物，用锤子砸开有惊喜哦"));
             run.Reply("v1/game/gift/receive.json", ElvilorRun.Ok(ElvilorRun.Counter(1, 3, 0)));
             run.Reply("v1/game/gift/give.json", ElvilorRun.Ok(ElvilorRun.Result("gift", run.Gift(146094706630745004L, "VIRTUAL_ANDROID_CAT", 1, 3, ElvilorRun.Day(0)), ElvilorRun.Counter(1, 3, 0))));
-            Input.SetGyro(Quaternion.identity, new Vector3(0, 0, 10));
+            HostExample.Deliver("@gyro 0 0 10");
             Assert.True(EngineLoop.RunUntil(() => egg.isOpen, 100));
-            Input.SetGyro(Quaternion.identity, Vector3.zero);
+            HostExample.Deliver("@gyro 0 0 0");
             Assert.True(egg.gif.gameObject.activeSelf);
             Assert.True(Shows("恭喜您！砸到了一个小精灵"));
 
@@ -281,7 +282,7 @@ public class ElvilorTests : IClassFixture<ElvilorRun>
         Assert.True(VuforiaDevice.ReportTarget("poster", true));
 
         // Before the first gift the login alert asks; its button goes on to the server.
-        Assert.True(EventSystem.Click(AlertButton()));
+        HostExample.Deliver("@tap Alert(Clone)/Button3");
         Assert.True(EngineLoop.RunUntil(() => SaoScene.instance.allGifts.ContainsKey("poster"), 300));
         SaoGift gift = SaoScene.instance.allGifts["poster"];
         Assert.Equal(GameObject.Find("poster").transform, gift.transform.parent);
@@ -368,7 +369,7 @@ public class ElvilorTests : IClassFixture<ElvilorRun>
         GodballStructure empty = Eggs.m_goldball.Last();
         Assert.Equal(0, empty.type);
         Assert.True(InView(empty.goldball, () => Shows("发现宝物，登录后砸开有惊喜")));
-        Assert.True(EventSystem.Click(AlertButton()));
+        HostExample.Deliver("@tap Alert(Clone)/Button3");
         Assert.True(EngineLoop.RunUntil(() => !Eggs.m_goldball.Contains(empty), 300));
     }
 }

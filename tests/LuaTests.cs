@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 public class LuaTests : IClassFixture<AppRun>
@@ -56,8 +55,8 @@ public class LuaTests : IClassFixture<AppRun>
     {
         Assert.True(AppRun.Open(Base + "p1.json"));
         int mark = AppRun.Log.Count;
-        EventSystem.Click(IDManager.GetObj("b"));
-        EventSystem.Click(IDManager.GetObj("b"));
+        HostExample.Deliver("@tap uibutton_b");
+        HostExample.Deliver("@tap uibutton_b");
         Assert.Equal(new[] { "button\t1", "button\t2" }, Lua(mark));
     }
 

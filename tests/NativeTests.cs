@@ -7,10 +7,11 @@ using Xunit;
 /// <summary>
 /// The native messages and the guide as the Sky scene holds them: ConfigManager and
 /// SkyNativeManager (the native app's Java side is a hook that records each call), the message
-/// centre, SkySceneManager (with UpdateHttp and SKY_gps), the main UI plan and the guide switch
-/// (Distributemessages), with what the host builds of the scene (host/SkyScene.cs and
-/// host/GuideScene.cs: the guide's canvas with its panels and buttons, the NPC with the "jingling"
-/// model the switch shows, and the panels' owners). The stand-in server answers the guide switch request.
+/// centre, the story loading (HTTPManager, SkyDataManager), SkySceneManager (with UpdateHttp and
+/// SKY_gps), the main UI plan and the guide switch (Distributemessages), with what the host builds
+/// of the scene (host/SkyScene.cs and host/GuideScene.cs: the prefabs, the guide's canvas with its
+/// panels and buttons, the NPC with the "jingling" model the switch shows, and the panels' owners).
+/// The stand-in server answers the guide switch request (and the stories, once a test writes them).
 /// Each test builds the scene afresh, and leaves no native app and no guide settings behind.
 /// </summary>
 public class NativeTests : System.IDisposable
@@ -72,7 +73,8 @@ public class NativeTests : System.IDisposable
         Assert.Equal(url, FileConfig.SERVER_URL);
 
         // The rest of the scene as the host holds it (host/SkyScene.cs, host/GuideScene.cs).
-        foreach (string start in new[] { "SkySceneManager+UpdateHttp+SKY_gps", "UIMainPlanManager", "Distributemessages" })
+        SkyScene.Prefabs();
+        foreach (string start in new[] { "HTTPManager", "SkyDataManager", "SkySceneManager+UpdateHttp+SKY_gps", "UIMainPlanManager", "Distributemessages" })
             HostExample.CreateStartObject(start, new Dictionary<string, string>());
         SkyScene.Hold();
         GuideScene.Hold();
@@ -105,10 +107,10 @@ public class NativeTests : System.IDisposable
         return EngineLoop.RunUntil(() => Panel(key).activeSelf && !ElvetManager.Instance.isMove, 3000);
     }
 
-    /// <summary>Clicks a guide button and waits for the next panel.</summary>
+    /// <summary>Taps a guide button ("StartdialogueButton": Canvas/Startdialogue/Button) and waits for the next panel.</summary>
     static bool Click(string button, string next)
     {
-        Assert.True(UnityEngine.EventSystems.EventSystem.Click(Panel(button)));
+        HostExample.Deliver("@tap Canvas/" + button.Replace("Button", "/Button"));
         return Shows(next);
     }
 
@@ -205,7 +207,7 @@ public class NativeTests : System.IDisposable
         Assert.True(ControlUi("4"));
         Assert.True(NpcAt(-18f, -3.6f, 0));
         lock (Calls) Calls.Clear();
-        Assert.True(UnityEngine.EventSystems.EventSystem.Click(Panel("SayButton")));
+        HostExample.Deliver("@tap Canvas/Say/Button");
         Assert.True(EngineLoop.RunUntil(() => ControlUi("5"), 2000));
         Assert.True(NpcAt(26.9f, 49f, 0));
     }
@@ -224,8 +226,12 @@ public class NativeTests : System.IDisposable
         Assert.True(Shows("CanvasTimeout"));
         Assert.True(Click("TimeoutButton", "CanvasSearch"));
 
-        // An item comes to the screen's centre.
-        MsgCenter.Instance.SendToMsg(new MsgBase(UIMsg.DISTRIBUT_GUIDE_FIND));
+        // A GPS fix loads a story card; the phone held upright faces it: an item in the screen's centre.
+        Directory.CreateDirectory(Path.Combine(Www, "v1/node"));
+        File.WriteAllText(Path.Combine(Www, "v1/node/circle_geo_list.json"), "{\"ret_code\":0,\"err_msg\":\"ok\",\"expect_rows\":1,\"data\":[{\"nid\":\"1\",\"created_at\":\"1475280000\",\"title\":\"t\","
+            + "\"content\":\"\",\"comments_count\":0,\"geo\":{\"latitude\":39.9065,\"longitude\":116.4282},\"pic_ids\":[{\"uri\":\"/p.jpg\",\"size\":1,\"width\":4,\"height\":3}]}]}");
+        Native("Scene_GetGPSback", "{\"x\":\"39.9073\",\"y\":\"116.4281\",\"z\":\"0\",\"LAccuracy\":\"10\",\"HAccuracy\":\"10\"}");
+        HostExample.Deliver("@gyro 0 0 0 90 0 0");
         Assert.True(Shows("CanvasFind"));
         Assert.True(Click("FindButton", "CanvasGather"));
         Assert.True(NpcAt(-20, -34, 0));

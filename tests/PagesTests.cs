@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -68,12 +67,12 @@ public class PagesTests : IClassFixture<AppRun>
     {
         Assert.True(AppRun.Open(Base + "page.json"));
         GameObject oldTitle = IDManager.GetObj("title");
-        EventSystem.Click(Object.FindObjectOfType<AButton>().gameObject);
+        HostExample.Deliver("@tap uirollingads_ads/Viewport/Content/New Game Object");
         Assert.True(EngineLoop.RunUntil(() => AppRun.IsCurrent(Base + "second.json")));
         Assert.True(oldTitle == null);
         Assert.Equal("Second page", Component<Text>("second").text);
 
-        EventSystem.Click(Object.FindObjectOfType<AButton>().gameObject);
+        HostExample.Deliver("@tap uirollingads_ads/Viewport/Content/New Game Object");
         Assert.True(EngineLoop.RunUntil(() => AppRun.IsCurrent(Base + "page.json")));
 
         // "./" and ".." are resolved against the current page.

@@ -35,7 +35,7 @@ public class RestTests
             FileConfig.SERVER_URL = "127.0.0.1:" + server.Port;
             string debugFile = FileConfig.GetPath() + "/Debug.txt";
             File.WriteAllText(debugFile, "log lines");
-            MSDebug.InputCommand("#U");
+            HostExample.Deliver("@debug #U");
             Assert.True(EngineLoop.RunUntil(() => !File.Exists(debugFile), 3000));
         }
     }

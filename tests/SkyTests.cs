@@ -251,15 +251,15 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         GameObject button = UIMainPlanManager.Instance.ButtonGameObject;
         Assert.True(EngineLoop.RunUntil(() => button.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("temp2")));
         Assert.Equal(0, Vector3.Distance(camera.transform.Find("Photo").position, card.transform.position), 3);
-        test001.Instance.sss();
+        HostExample.Deliver("@tap ButtonGameObject/Send");
         Assert.True(native.Any(c => c.Contains("Scene_FlyOnePhoto") && c.Contains("\"storyInfo\":{\"nid\":\"20161001\"")));
-        test001.Instance.rrr();
+        HostExample.Deliver("@tap ButtonGameObject/Return");
         Assert.True(EngineLoop.RunUntil(() => ItemStoryManager.Instance.IsState<IMS_Stay>()));
         Assert.Equal(0, Vector3.Distance(home, card.transform.position), 3);
         Assert.Equal("A", card.transform.parent.name);
 
         // Gathering takes the found cards (nothing in the code fills that list) along the wand; the
-        // phone's return brings them home.
+        // native app's state 1 shows the buttons again, and the phone's return brings them home.
         List<ItemStory> found = Cards.Values.ToList();
         Assert.All(found, c => Assert.True(EngineLoop.RunUntil(() => c.IsState<IS_Stay>())));
         Vector3[] places = found.Select(c => c.transform.position).ToArray();
@@ -270,7 +270,8 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         GameObject wand = ItemStoryManager.Instance.GetComponent<MoveToMagicWand>().Wand;
         Assert.True(EngineLoop.RunUntil(() => UIMainPlanManager.Instance.UItishi.transform.Find("Text").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("temp2")));
         Assert.All(found, c => Assert.Equal(0, Vector3.Distance(wand.transform.position, c.transform.position), 1));
-        test001.Instance.ShoujiFanhui();
+        Native("Scene_FlyManyPhoto", "{\"state\":\"1\"}");
+        HostExample.Deliver("@tap ButtonGameObject/ReturnAll");
         Assert.True(EngineLoop.RunUntil(() => ItemStoryManager.Instance.IsState<IMS_Stay>()));
         for (int i = 0; i < found.Count; i++)
             Assert.Equal(0, Vector3.Distance(places[i], found[i].transform.position), 3);
