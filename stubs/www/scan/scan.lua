@@ -1,0 +1,1 @@
+function scriptloaded() GetSScanningManager():StartTrack() end
