@@ -9,7 +9,8 @@ namespace UnityEngine
     /// Drives the stand-in engine: one call to <see cref="Tick"/> is one frame. Main-thread only.
     /// Order in a frame: time and input advance; finished async operations (scene loads...) complete; Start for
     /// behaviours that have not started; FixedUpdate; WaitForFixedUpdate coroutines; the mouse messages; Update;
-    /// coroutines; Invoke timers; animation (Animator events); LateUpdate; OnGUI; WaitForEndOfFrame coroutines; due Destroys.
+    /// coroutines; Invoke timers; animation (Animator events); LateUpdate; the renderers' visibility calls
+    /// (Renderer.RenderFrame); OnGUI; WaitForEndOfFrame coroutines; due Destroys.
     /// </summary>
     public static partial class EngineLoop
     {
@@ -59,6 +60,7 @@ namespace UnityEngine
             RunInvokes();
             Animator.Advance(Time.deltaTime);
             ForEachLive("LateUpdate");
+            Renderer.RenderFrame();
             ForEachLive("OnGUI");
             CoroutineRunner.Run(CoroutineRunner.Phase.EndOfFrame);
             RunDestroys();
