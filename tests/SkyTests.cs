@@ -245,7 +245,7 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
     {
         // The phone held upright (the gyro's attitude) turns the camera to the cards; the finger
         // pressed on a card's face and moved drags it.
-        Input.SetGyro(Quaternion.Euler(90, 0, 0), Vector3.zero);
+        HostExample.Deliver("@gyro 0 0 0 90 0 0");
         EngineLoop.RunFrames(60);
         ItemStory card = RestingCard("20161001");
         Camera camera = SkySceneManager.Instance.MainCamera;
