@@ -2,7 +2,7 @@
 // placeholders are blank): a photo item (Photo/item/LeftNew1_4 and DownNew1_4) has a renderer, a
 // collider the shape of its 4:3 or 3:4 face, and the parts its ItemObject holds (set in Unity's
 // inspector), the frame two materials, and the textures to pick from; the grid editors
-// (Photo/GridEditor/Find_configA and B) have their places.
+// (Photo/GridEditor/Find_configA and B) have their places. An item holds nothing else.
 using UnityEngine;
 
 public static class PhotoWallScene
@@ -27,6 +27,7 @@ public static class PhotoWallScene
             parts.FeametextuteArry = new[] { new Texture2D(4, 4), new Texture2D(4, 4) };
             foreach (GameObject part in new[] { parts.boderGlow, parts.Buff, parts.LoadFlash, parts.DownLoad, parts.PhotoFrame, parts.Image1_4 })
                 part.SetActive(false);
+            prefab.SetPrefabComplete();
         }
         // 20 places of the first ring on a circle round the viewer, 5 beside a GPS point.
         Vector3[] a = new Vector3[20];
