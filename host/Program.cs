@@ -18,6 +18,9 @@ using UnityEngine.SceneManagement;
 
 public static class HostExample
 {
+    /// <summary>The lines of the phone and its user, each seen by a frame before the next.</summary>
+    static readonly string[] PhoneLines = { "@tap", "@mouse", "@touches", "@gyro", "@gps", "@pause", "@debug" };
+
     /// <summary>
     /// What the Unity scenes of the build hold, for the scene loading: each ElviLor scene is a root
     /// object named like the scene, with its Scene component.
@@ -70,12 +73,26 @@ public static class HostExample
     /// "@cloud &lt;name&gt; [metadata]" (a cloud recognition result); or "@tree", which prints what the
     /// screen holds; or the user's input: "@tap &lt;object name or path&gt;" (a finger on a UI object),
     /// "@gyro &lt;x&gt; &lt;y&gt; &lt;z&gt; [&lt;ax&gt; &lt;ay&gt; &lt;az&gt;]" (the gyro's rotation rate, rad/s, and its
-    /// attitude as Euler angles in degrees), "@pause on|off" (the app paused and resumed) and
+    /// attitude as Euler angles in degrees), "@gps &lt;latitude&gt; &lt;longitude&gt; [&lt;altitude&gt;]" (the
+    /// location device's fix), "@pause on|off" (the app paused and resumed) and
     /// "@debug &lt;command&gt;" (a command typed into MSDebug). "@target" also takes a status name.
     /// The finger: "@mouse &lt;x&gt; &lt;y&gt; down|move|up" (the mouse at a screen point, its button held or
     /// released) and "@touches [&lt;x1&gt; &lt;y1&gt; [&lt;x2&gt; &lt;y2&gt;]]" (the fingers on the screen; none: all lifted).
     /// </summary>
     public static void Deliver(string line)
+    {
+        // As Unity does with the code it calls, an exception is logged and the next line is read.
+        try
+        {
+            DeliverLine(line);
+        }
+        catch (Exception e)
+        {
+            Debug.LogException(e);
+        }
+    }
+
+    static void DeliverLine(string line)
     {
         string[] parts = line.Trim().Split(new[] { ' ' }, 3);
         if (parts[0] == "@tree")
@@ -111,6 +128,11 @@ public static class HostExample
             float[] v = Array.ConvertAll(line.Trim().Substring(6).Split(' ', StringSplitOptions.RemoveEmptyEntries), n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture));
             Input.SetGyro(v.Length == 6 ? Quaternion.Euler(v[3], v[4], v[5]) : Input.gyro.attitude, new Vector3(v[0], v[1], v[2]));
         }
+        else if (parts[0] == "@gps" && parts.Length >= 3)
+        {
+            float[] v = Array.ConvertAll(line.Trim().Substring(5).Split(' ', StringSplitOptions.RemoveEmptyEntries), n => float.Parse(n, CultureInfo.InvariantCulture));
+            Input.SetLocation(v[0], v[1], v.Length > 2 ? v[2] : 0f);
+        }
         else if (parts[0] == "@pause" && parts.Length == 2)
             EngineLoop.SendApplicationPause(parts[1] == "on");
         else if (parts[0] == "@debug" && parts.Length >= 2)
@@ -136,6 +158,12 @@ public static class HostExample
             UnityEngine.UI.Image image = c as UnityEngine.UI.Image;
             if (image != null)
                 seen += " image " + (image.sprite != null ? "sprite" : "none") + " " + image.color;
+            Renderer renderer = c as Renderer;
+            if (renderer != null)
+            {
+                Texture texture = renderer.sharedMaterial != null ? renderer.sharedMaterial.mainTexture : null;
+                seen += " texture " + (texture != null ? texture.width + "x" + texture.height : "none");
+            }
         }
         RectTransform rect = t as RectTransform;
         line = line.TrimEnd() + "]" + (rect != null ? " pos " + rect.anchoredPosition + " size " + rect.sizeDelta
@@ -191,11 +219,11 @@ public static class HostExample
         {
             EngineLoop.Tick();
             string line;
-            // A finger's line is seen by a frame before the next line comes.
+            // A phone line is seen by a frame before the next line comes.
             while (lines.TryDequeue(out line))
             {
                 Deliver(line);
-                if (line.StartsWith("@mouse") || line.StartsWith("@touches"))
+                if (Array.IndexOf(PhoneLines, line.Trim().Split(' ')[0]) >= 0)
                     break;
             }
             Thread.Sleep((int)(EngineLoop.frameTime * 1000));

@@ -74,8 +74,13 @@ public class ImageManager : MonoBehaviour
     /// <returns>贴图信息</returns>
     public Texture2D GetTexture2D(string _textID, int _w, int _h, TextureSize_state _textureState, Callback<Texture2D> callBack, bool isEnd = false)
     {
-        // A repeat request for a known id returns the cached texture at once to this call's
-        // callback; the picture shows in it when it arrives.
+        // A card without a picture (a C story has no id) gets none. A repeat request for a known
+        // id returns the cached texture at once to this call's callback; the picture shows in it
+        // when it arrives.
+        if (_textID == null)
+        {
+            return null;
+        }
         if (ManageDictonay.ContainsKey(_textID))
         {
             this.ContrastState(ManageDictonay[_textID], _textureState);

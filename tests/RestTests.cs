@@ -35,6 +35,8 @@ public class RestTests
             FileConfig.SERVER_URL = "127.0.0.1:" + server.Port;
             string debugFile = FileConfig.GetPath() + "/Debug.txt";
             File.WriteAllText(debugFile, "log lines");
+            // A command that fails is logged, and the next one still runs.
+            HostExample.Deliver("@debug #T abc");
             HostExample.Deliver("@debug #U");
             Assert.True(EngineLoop.RunUntil(() => !File.Exists(debugFile), 3000));
         }

@@ -42,6 +42,7 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
     readonly List<string> urls = new List<string>();
     /// <summary>What the server answers for each ring (the stand-in picks the file by path only).</summary>
     readonly Dictionary<int, string> rings = new Dictionary<int, string>();
+    readonly List<string> exceptions = new List<string>();
     int loads;
 
     public SkyTests(SkyServer server)
@@ -78,6 +79,8 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
     {
         if (condition.StartsWith("GameDataDictionary"))
             loads++;
+        if (type == LogType.Exception)
+            exceptions.Add(condition);
         if (!condition.StartsWith("url  :"))
             return;
         urls.Add(condition.Substring(6));
@@ -214,6 +217,8 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         WalkTo(N, E);
         Assert.Equal(new[] { "10000001", "20162001", "20163002" }, Cards.Keys.OrderBy(k => k));
         Assert.Equal(Itemstoy_state.ITEMSTOY_DIE, card.itemobjstate);
+        // A C card has no picture to ask for, at its first load or kept across a refresh.
+        Assert.Empty(exceptions);
     }
 
     [Fact]
@@ -303,6 +308,15 @@ public class SkyTests : IClassFixture<SkyServer>, IDisposable
         Assert.StartsWith(FileConfig.GetPath("/paizhao") + "/sky_", path);
         Assert.True(new FileInfo(path).Length > 0);
         Assert.True(SkySceneManager.Instance.Camera.GetComponent<EvteTia.SkyGyroController>().enabled);
+    }
+
+    [Fact]
+    public void TheGpsTimerAsksForTheRingsWhereTheLocationDeviceIs()
+    {
+        HostExample.Deliver("@gps 39.9071 116.429");
+        Native("Scene_getState", "{\"state\":\"0\"}");
+        Native("Scene_getState", "{\"state\":\"1\"}");
+        Assert.True(EngineLoop.RunUntil(() => urls.Any(u => u.Contains("ring=1&geo_lng=116.429&geo_lat=39.9071"))));
     }
 
     [Fact]

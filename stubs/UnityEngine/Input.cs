@@ -51,7 +51,7 @@ namespace UnityEngine
         public float altitude { get { return m_Alt; } }
     }
 
-    /// <summary>GPS: running at once after Start; reports 0,0,0.</summary>
+    /// <summary>GPS: running at once after Start; reports the fix fed by Input.SetLocation (0,0,0 until then).</summary>
     public partial class LocationService
     {
         internal LocationInfo m_Data;
@@ -96,6 +96,8 @@ namespace UnityEngine
             s_FedTouches = next.ToArray();
         }
         public static void SetGyro(Quaternion attitude, Vector3 rotationRate) { s_Gyro.m_Attitude = attitude; s_Gyro.m_RotationRate = rotationRate; }
+        /// <summary>The location fix that lastData reports.</summary>
+        public static void SetLocation(float latitude, float longitude, float altitude) { s_Location.m_Data = new LocationInfo { m_Lat = latitude, m_Lon = longitude, m_Alt = altitude }; }
 
         internal static void BeginFrame()
         {
