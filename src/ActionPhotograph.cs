@@ -65,7 +65,7 @@ public class ActionPhotograph : MonoBehaviour
         int width = 0;
         int height = 0;
         //等待一桢
-        yield return new WaitForSeconds(0);
+        yield return new WaitForEndOfFrame();
 
         width = Screen.width;
         height = Screen.height;
@@ -97,6 +97,8 @@ public class ActionPhotograph : MonoBehaviour
                 Texture2D_form_right(texture, width, height);
                 break;
         }
+        if (screen_Anyway != "Home_down")
+            Destroy(texture);
          
     }
 
@@ -133,6 +135,7 @@ public class ActionPhotograph : MonoBehaviour
             }
         }
         Texture2D_form_right1(temp_Texture, width, height);
+        Destroy(temp_Texture);
     }
     void Texture2D_form_right(Texture2D texture, int width, int height)
     {
@@ -149,6 +152,7 @@ public class ActionPhotograph : MonoBehaviour
             }
         }
         Texture2D_form_right1(temp_Texture, width, height);
+        Destroy(temp_Texture);
     }
     /// <summary>
     /// Vertical flip only, sizes unchanged. With height 1920, row 0 goes to row 1919.
@@ -195,6 +199,7 @@ public class ActionPhotograph : MonoBehaviour
     IEnumerator BaocunJPG(Texture2D t)
     {
         byte[] Byte = t.EncodeToJPG();
+        Destroy(t);
         String PhotographTime = DateTime.Now.ToString();
         string filename = FileConfig.GetPath("/paizhao") + "/sky_" + DateTime.Now.ToUniversalTime().Ticks + ".jpg";
         File.WriteAllBytes(filename, Byte);
