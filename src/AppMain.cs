@@ -66,8 +66,13 @@ public class AppMain : MonoBehaviour
         ScenePageManager.HomePage = m_strURLCached;
     }
 
+    private bool m_inited = false;
+
     void Init()
     {
+        if (m_inited)
+            return;
+        m_inited = true;
         s_instance = this;
 
 
