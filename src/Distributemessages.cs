@@ -665,9 +665,10 @@ using UnityEngine.UI;
                 //发送开启检测步骤
                 if (tmpNpc_Guide_State != Npc_Guide_State.NPC_GUIDE_ERECT)
                 {
-                    // The guide branch never sets tmpNpc_Guide_State to ERECT, so this prompt and
-                    // the save repeat every frame while the angle stays wrong.
+                    // The state becomes ERECT here, so this prompt and the save happen once
+                    // while the angle stays wrong.
                     tmpNpc_Guide_StateTow = tmpNpc_Guide_State;
+                    tmpNpc_Guide_State = Npc_Guide_State.NPC_GUIDE_ERECT;
                     MsgBase _msgBase_7 = new MsgBase(UIMsg.UI_GUIDE_ERECT);
                     SendMsg(_msgBase_7);
                 }
@@ -704,6 +705,7 @@ using UnityEngine.UI;
                 }
                 // The recovery replays the saved guide state by casting the Npc_Guide_State value
                 // straight to a message id. The enum values must match UIMsg ids.
+                tmpNpc_Guide_State = tmpNpc_Guide_StateTow;
                 MsgBase _msgBase_1 = new MsgBase((ushort)tmpNpc_Guide_StateTow);
                 SendMsg(_msgBase_1);
 
@@ -743,14 +745,14 @@ using UnityEngine.UI;
         {
             Debug.Log("DetectItemFeatures   false");
             isAboutFeatures = true;
+            // Losing the centred item clears both one-shot latches, so FindMesges sends once
+            // each time an item becomes centred.
+            IsFind = false;
+            IsBack = false;
             return isDetect;
         }
         Debug.Log("DetectItemFeatures   true");
         FindMesges();
-        // Finding an item clears both one-shot latches, so FindMesges sends again on every frame
-        // the item stays centred.
-        IsFind = false;
-        IsBack = false;
         return isDetect;
     }
 

@@ -239,9 +239,18 @@ public class NativeTests : System.IDisposable
         Directory.CreateDirectory(Path.Combine(Www, "v1/node"));
         File.WriteAllText(Path.Combine(Www, "v1/node/circle_geo_list.json"), "{\"ret_code\":0,\"err_msg\":\"ok\",\"expect_rows\":1,\"data\":[{\"nid\":\"1\",\"created_at\":\"1475280000\",\"title\":\"t\","
             + "\"content\":\"\",\"comments_count\":0,\"geo\":{\"latitude\":39.9065,\"longitude\":116.4282},\"pic_ids\":[{\"uri\":\"/p.jpg\",\"size\":1,\"width\":4,\"height\":3}]}]}");
+        Probe erect = new GameObject("erect").AddComponent<Probe>(), find = new GameObject("find").AddComponent<Probe>();
+        NpcManager.Instance.RegistMsg(erect, UIMsg.UI_GUIDE_ERECT);
+        DistributManager.Instance.RegistMsg(find, UIMsg.DISTRIBUT_GUIDE_FIND);
         Native("Scene_GetGPSback", "{\"x\":\"39.9073\",\"y\":\"116.4281\",\"z\":\"0\",\"LAccuracy\":\"10\",\"HAccuracy\":\"10\"}");
+        // Held flat, the phone is asked once to be raised; the card in view is announced once.
+        Assert.True(Shows("CanvasErect"));
+        EngineLoop.RunFrames(10);
+        Assert.Single(erect.heard);
         HostExample.Deliver("@gyro 0 0 0 90 0 0");
         Assert.True(Shows("CanvasFind"));
+        EngineLoop.RunFrames(10);
+        Assert.Single(find.heard);
         Assert.True(Click("FindButton", "CanvasGather"));
         Assert.True(NpcAt(-20, -34, 0));
         Assert.True(Click("GatherButton", "CanvasShate"));
