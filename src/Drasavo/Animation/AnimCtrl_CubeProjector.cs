@@ -541,6 +541,10 @@ namespace Drasavo.Animation
 		// 스폰
 		public void Spawn()
 		{
+			if (m_Self == null)
+			{
+				Start();
+			}
 			Reset();
 			gameObject.SetActive(true);
 		}
@@ -553,6 +557,11 @@ namespace Drasavo.Animation
 		//------------------------------------------------------------
 		void Start()
 		{
+			if (m_Self != null)
+			{
+				return;
+			}
+
 			// Cube를 찾아서 서브오브젝트 Transform 객체 레지스터링
 			m_Self = new CubeShellGroup();
 			m_Self.Initialize(transform);		// 현재 transform에서 시작
