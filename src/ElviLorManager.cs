@@ -165,10 +165,10 @@ public class ElviLorManager : MonoBehaviour {
 			}
 			else
 			{
-				// On a rebuild the new camera is not passed to ElviLorInputEvent, which is done only
-				// when camera was null.
+				// On a rebuild the new camera is also passed to ElviLorInputEvent.
 				cameraManager.DestroyCamera();
 				camera = cameraManager.CreateCamera();
+				ElviLorInputEvent.instance.SetCamera(camera);
 			}
 			
 			break;
