@@ -28,8 +28,7 @@ namespace Elvilor.Camera
             m_listDatasetLoader = new List<DatasetEntry>();
             
             // Two downloads, the xml and the dat, are expected per entry, so 3 entries give a
-            // count of 6. An entry missing either key never reaches zero, and the completion
-            // callback never fires.
+            // count of 6. An entry missing either key lowers the count by one per missing file.
             m_iTotalLoadCount = jsDatasetGrp.Count * 2;
             for (int i = 0; i < jsDatasetGrp.Count; ++i) {
                 LitJson.JsonData jdDatasetEntry = jsDatasetGrp[i];
@@ -43,11 +42,17 @@ namespace Elvilor.Camera
                     entry.m_keyXML.completed = OnCompleted;
                     GeneralResourceLoader.Add(entry.m_keyXML);
                 }
+                else {
+                    m_iTotalLoadCount--;
+                }
                 if (jdDatasetEntry.Contains("dat")) {
                     entry.m_keyDAT = new Key_Img();
                     entry.m_keyDAT.Parser(jdDatasetEntry["dat"]);
                     entry.m_keyDAT.completed = OnCompleted;
                     GeneralResourceLoader.Add(entry.m_keyDAT);
+                }
+                else {
+                    m_iTotalLoadCount--;
                 }
                 m_listDatasetLoader.Add(entry);
             }
@@ -66,7 +71,7 @@ namespace Elvilor.Camera
         {
             string substring = "http://";
             int i = strURL.IndexOf(substring);
-            return i != -1;
+            return i != -1 || strURL.IndexOf("https://") != -1;
         }
 		
 		/// <summary>
