@@ -263,6 +263,7 @@ namespace Elvilor.Camera
                     }
                     FileStream fs = new FileStream(file, FileMode.Create, FileAccess.Write);
                     byte[] bytes = tex.EncodeToJPG();
+                    UnityEngine.Object.Destroy(tex);
                     fs.Write(bytes, 0, bytes.Length);
                     fs.Close();
 
