@@ -355,9 +355,8 @@ namespace Elvilor.DebugHelper
             if (m_bLogFile)
             {
                 string strFile = Application.persistentDataPath + "/ARExplorerLogs.txt";
-                // OpenOrCreate does not truncate an existing file, and writing starts at its
-                // beginning.
-                m_FileStream = new System.IO.FileStream(strFile, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                // Create truncates an existing file, so each run starts with an empty log.
+                m_FileStream = new System.IO.FileStream(strFile, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
                 m_StreamWriter = new System.IO.StreamWriter(m_FileStream);
             }
             // From this point every engine log call goes through this object until Destroy
@@ -392,9 +391,9 @@ namespace Elvilor.DebugHelper
                     // Formatted at most once, and only when the file or the console needs it.
                     strMsg = string.Format(format, args);
                 }
-                // Written without a line break. The flush after each message keeps the file
+                // Written as one line per message. The flush after each message keeps the file
                 // current if the app is killed.
-                m_StreamWriter.Write(strMsg);
+                m_StreamWriter.WriteLine(strMsg);
                 m_StreamWriter.Flush();
             }
             if (m_bLogConsole)
@@ -435,7 +434,7 @@ namespace Elvilor.DebugHelper
             }
             if (m_bLogFile)
             {
-                m_StreamWriter.Write(exception.Message);
+                m_StreamWriter.WriteLine(exception.Message);
                 m_StreamWriter.Flush();
             }
         }
