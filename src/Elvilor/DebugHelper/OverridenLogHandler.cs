@@ -36,8 +36,8 @@ namespace Elvilor.DebugHelper
             if (m_bLogFile)
             {
                 string strFile = Application.persistentDataPath + "/" + m_strLogFilename;
-                // OpenOrCreate keeps an existing file and starts writing at its beginning.
-                m_FileStream = new System.IO.FileStream(strFile, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+                // Create empties an existing file, so each run starts with a clean log.
+                m_FileStream = new System.IO.FileStream(strFile, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
                 m_StreamWriter = new System.IO.StreamWriter(m_FileStream);
             }
         }
