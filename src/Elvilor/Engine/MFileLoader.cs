@@ -80,8 +80,8 @@ namespace Elvilor.Engine
         {
             try
             {
-                // With cover off and the file already present, ERROR_FAIL_EXISTS is raised but the
-                // download still starts.
+                // With cover off and the file already present, ERROR_FAIL_EXISTS is raised and the
+                // download does not start.
                 if (File.Exists(m_localUrl))
                 {
                     if (m_cover)
@@ -91,6 +91,7 @@ namespace Elvilor.Engine
                     else
                     {
                         OnError(this, ElvilorFileLoaderErrorTpye.ERROR_FAIL_EXISTS);
+                        return;
                     }
                 }
             }
@@ -135,6 +136,7 @@ namespace Elvilor.Engine
                 Debug.LogError(e);
                 OnError(this, ElvilorFileLoaderErrorTpye.ERROR);
             }
+            if (request.downloadHandler == null) yield break;
 
             // The progress coroutine runs only if someone is listening, so m_progress stays at 0
             // until success sets it to 1.
