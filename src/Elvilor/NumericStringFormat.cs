@@ -76,13 +76,13 @@ namespace Elvilor
             }
             else
             {
-                for(int i= s_aiDigitAscend.Length; i>=0; --i)
+                for(int i= Mathf.Max(iDigAscend, 8) - 1; i>=0; --i)
                 {
                     if(i < iDigAscend)
                     {
                         sb.Append(DecToHexSingleDigit(s_aiDigitAscend[i]));
                     }
-                    else if(iDigAscend > 8)
+                    else if(i < 8)
                     {
                         sb.Append('0');
                     }
