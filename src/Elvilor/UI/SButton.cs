@@ -63,13 +63,12 @@ namespace Elvilor.UI
         // Update is called once per frame
         public void Update()
         {
-            // Without an Animator isClick stays true after an effects click, so later clicks are
-            // ignored.
-            if (m_iseffects && isClick && (m_animator != null))
+            // Without an Animator an effects click completes on the next frame.
+            if (m_iseffects && isClick)
             {
                 // normalizedTime reaches 1 at the end of the first loop of layer 0; listeners fire
                 // only then.
-                if (m_animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1)
+                if (m_animator == null || m_animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1)
                 {
                     onClick.Invoke();
                     m_effectsObj.SetActive(false);
