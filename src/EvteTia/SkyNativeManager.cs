@@ -194,7 +194,7 @@ namespace EvteTia
 
 		public float[] getRotation ()
 		{
-			float[] result = javaObject.Call<float[]> ("getRotation ");
+			float[] result = javaObject.Call<float[]> ("getRotation");
 			
 			MSDebug.Log ("--getRotation :error");
 			// A null result is passed through, so callers must check.
@@ -226,7 +226,7 @@ namespace EvteTia
 		
 		public float[] getLoc ()
 		{
-			float[] result = javaObject.Call<float[]> ("getLoc ");
+			float[] result = javaObject.Call<float[]> ("getLoc");
 			if (result == null) {
 				MSDebug.LogError ("获取旋转数据失败");
 			}
