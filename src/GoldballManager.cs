@@ -47,8 +47,8 @@ public class GoldballManager
     public Vector3[] poss = { new Vector3(0f, -2.5f, -2f), new Vector3(2f, -2.5f, 0), new Vector3(0f, -2.5f, 2f), new Vector3(-2f, -2.5f, 0f) };
 
     /// <summary>
-    /// Slot indices currently taken by eggs. A slot is released only through DeleteGodball, so eggs
-    /// removed by DeleteAllExpired keep holding their slots.
+    /// Slot indices currently taken by eggs. A slot is released when its egg is removed through
+    /// DeleteGodball or DeleteAllExpired.
     /// </summary>
     public List<int> m_goldaballPosList = new List<int>();
 
@@ -124,6 +124,7 @@ public class GoldballManager
         {
             if (m_goldball[i].goldball != null && TimeTools.IfSystemTimeIsNewDay(m_goldball[i].CreateTime))
             {
+                m_goldaballPosList.Remove(m_goldball[i].goldball.posindex);
                 m_goldball[i].goldball.Delete();
                 if(m_goldball[i].gif!=null)
                 {
