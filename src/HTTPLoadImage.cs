@@ -7,21 +7,22 @@ public class HTTPLoadImage : MonoBehaviour
     public Callback<string, byte[]> callback;
     public void loadImage(string url, Callback<string, byte[]> callback)
     {
-        StartCoroutine(LoadImg(url));
         this.callback = callback;
+        StartCoroutine(LoadImg(url));
     }
     IEnumerator LoadImg(string url)
     {
+        Callback<string, byte[]> cb = callback;
         WWW www = new WWW(url);
         yield return www;
         if(www.error == null)
         {
-            callback("OK", www.bytes);
+            cb("OK", www.bytes);
         }
         else
         {
             Debug.Log("++++++++++++++++++" + www.error);
-            callback("Error",null);
+            cb("Error",null);
         }
     }
 }
