@@ -82,6 +82,7 @@ public class IS_PotoUpMove : MonoBehaviour {
     public void SetStartFlashRun(Vector3 targetPoint)
     {
         transform.position = targetPoint;
+        m_targetPoint = targetPoint;
         Quaternion tmpRot = this.transform.rotation;
         transform.LookAt(m_Camera.transform.position);
         Quaternion targRot = this.transform.rotation;
@@ -177,8 +178,8 @@ public class IS_PotoUpMove : MonoBehaviour {
         {
             //设置位置
             this.transform.position = m_targetPoint;
-            m_Upgrade.SetActive(true);
-            m_Trailing.SetActive(false);
+            if (m_Upgrade != null) m_Upgrade.SetActive(true);
+            if (m_Trailing != null) m_Trailing.SetActive(false);
             m_state = 2;
             StartCoroutine(Upgrade_End());
         }
