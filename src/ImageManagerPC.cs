@@ -32,7 +32,7 @@ public class MyThread
 
     public byte[] GetBytesByImagePath(string strFile)
     {
-        // Any read error is swallowed and null is returned, which Update treats as not loaded yet.
+        // Any read error is swallowed and an empty array is returned, so Update still completes the entry.
         byte[] vReturnValue = null;
         try
         {
@@ -46,6 +46,7 @@ public class MyThread
         }
         catch (System.Exception)
         {
+            vReturnValue = new byte[0];
         }
         Thread.Sleep(5000);
         return vReturnValue;
@@ -180,6 +181,7 @@ public class ImageManagerPC : MonoBehaviour
                     texList[_TextureID].QuoteCount_tiny++;
                     return texList[_TextureID].Texture;
                 }
+                return texList[_TextureID].Texture;
 
             }
         }
@@ -222,6 +224,7 @@ public class ImageManagerPC : MonoBehaviour
     /// </summary>
     private static bool GetLocalTexture(TextrueinFO Textrueinfo, string url, TextureSize_state textureSize_state)
     {
+        Textrueinfo.ISloding = true;
         if (File.Exists(url))
         {
             //如果本地存在
@@ -258,10 +261,9 @@ public class ImageManagerPC : MonoBehaviour
         }
         HTTPManager.Instance.MsloadImage.loadImage(url, (s, bt) =>
         {
-            // Replies are matched to entries by queue position, not by id: the bytes go to
-            // whatever entry is at the head.
-            textureInFoQueue.Peek().Texture.LoadImage(bt);
-            textureInFoQueue.Dequeue();
+            // The bytes go to the entry that made this request; Update loads them when that
+            // entry reaches the head.
+            Textrueinfo.photo_byte = bt ?? new byte[0];
             return;
         });
         return Textrueinfo;

@@ -9,7 +9,7 @@ public class TextrueinFO
     public static Texture2D baseTexture;
     public Texture2D Texture;
     /// <summary>
-    /// Set by ImageManagerPC.Update so a queued entry starts its file read only once.
+    /// Set when ImageManagerPC starts the entry's load, so Update starts no second read.
     /// </summary>
     public bool ISloding = false;
     /// <summary>
