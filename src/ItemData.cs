@@ -280,6 +280,7 @@ public class ItemData
 
     private bool IsAutomaticPotation=false;
     private float AutomaticTime=30f;
+    private Coroutine m_AutomaticCoroutine;
     public void OpenAutomaticPotation(float randomTime)
     {
         IsAutomaticPotation = true;
@@ -289,7 +290,11 @@ public class ItemData
         {
             return;
         }
-        PhotoScene.Instance.StartCoroutine(AutomaticPotation(AutomaticTime));
+        if (m_AutomaticCoroutine != null)
+        {
+            PhotoScene.Instance.StopCoroutine(m_AutomaticCoroutine);
+        }
+        m_AutomaticCoroutine = PhotoScene.Instance.StartCoroutine(AutomaticPotation(AutomaticTime));
     }
     Tweener Automaticpot;
     public void OffAutomaticPotation()

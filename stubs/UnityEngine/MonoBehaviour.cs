@@ -70,6 +70,7 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(IEnumerator routine) { CoroutineRunner.Stop(this, c => c.m_Routine == routine); }
+        public void StopCoroutine(Coroutine routine) { CoroutineRunner.Stop(this, c => c == routine); }
         public void StopAllCoroutines() { CoroutineRunner.Stop(this, c => true); }
 
         // ---- Invoke ----
