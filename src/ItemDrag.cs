@@ -112,6 +112,7 @@ public class ItemDrag : NpcBase
         Transform photoTrans = transform.parent.gameObject.transform;
         Vector3 screenSpace = SkySceneManager.Instance.MainCamera.WorldToScreenPoint(photoTrans.position);//三维物体坐标转屏幕坐标
         Vector3 offset = photoTrans.position-SkySceneManager.Instance.MainCamera.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenSpace.z));
+        v1 = Vector3.zero;
         if (v1 == Vector3.zero)
         {
             v1 = Input.mousePosition;
