@@ -37,7 +37,7 @@ public class ItemEndMoveA : MonoBehaviour {
             // Eases 9% per frame toward the third waypoint's rotation at the stored yaw, so the
             // path needs at least three waypoints.
             Quaternion eq = gameObject.GetComponent<SWS.splineMove>().pathContainer.gameObject.GetComponent<SWS.PathManager>().waypoints[2].localRotation;
-            Quaternion localr = Quaternion.Euler(eq.x,ey, eq.y);
+            Quaternion localr = Quaternion.Euler(eq.eulerAngles.x, ey, eq.eulerAngles.z);
             transform.localRotation = Quaternion.Lerp(transform.localRotation, localr, 0.09f); ;
         }
     }
