@@ -61,6 +61,7 @@ public class ItemRotation : MonoBehaviour {
             // the next OpenRotation.
             Speed += rotationSpeed;
             if (Speed >= 1) {
+                transform.rotation = endAngle;
                 Speed = 0;
                 isRotation = false;
             }
