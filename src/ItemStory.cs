@@ -65,6 +65,7 @@ public class ItemStory : MonoBehaviour
     /// </summary>
     void Update()
     {
+        changeUpdate();
         if (isStatr)
         {
             clickTime += Time.deltaTime;
