@@ -242,7 +242,7 @@ public class LUAManager {
     public static GameObject ClickRayTracing()
     {
         Vector3 vStart = Camera.main.transform.position;
-        Vector3 vDir = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 vDir = Camera.main.ScreenPointToRay(Input.mousePosition).direction;
         return RayTracing(vStart, vDir);
     }
 
@@ -369,6 +369,9 @@ public class LUAManager {
         else {
             Debug.Log("服务连接超时!");
             UIManager.alert.Show("服务连接超时", "确认", null, null, null, null, null, null);
+            if (callback != null) {
+                callback(null);
+            }
         }        
     }
 

@@ -89,13 +89,15 @@ public class LuaTests : IClassFixture<AppRun>
         int mark = AppRun.Log.Count;
         Run("SendHttpRequestMsg('" + Base + "reply.txt', function(t) print('http', t) end)");
         Run("SendHttpRequestMsgTimeout('http://127.0.0.1:1/none', function(t) print('timeout', t) end, 1)");
+        Run("SendHttpRequestMsg('http://127.0.0.1:1/none', function(t) print('failed', t) end)");
         Run("SetPlayerPref_String('k', 'v') print('pref', GetPlayerPref_String('k', ''), PlayerPrefHasKey('k'))");
         Run("local j = ParseJson('{\"a\":1}') print('json', j:ToJson())");
         Run("print('obj', GetObj('a').name)");
-        Assert.True(EngineLoop.RunUntil(() => Lua(mark).Count == 5, 300));
+        Assert.True(EngineLoop.RunUntil(() => Lua(mark).Count == 6, 300));
         List<string> lua = Lua(mark);
         Assert.Contains("http\tHELLO-REPLY", lua);
         Assert.Contains("timeout\tnil", lua);
+        Assert.Contains("failed\tnil", lua);
         Assert.Contains("pref\tv\ttrue", lua);
         Assert.Contains("json\t{\"a\":1}", lua);
         Assert.Contains("obj\tnode_a", lua);

@@ -456,6 +456,7 @@ namespace UnityEngine
     {
         internal Vector3 m_Origin, m_Direction;
         public Ray(Vector3 origin, Vector3 direction) { m_Origin = origin; m_Direction = direction.normalized; }
+        public Vector3 direction { get { return m_Direction; } }
         public override string ToString() { return "Origin: " + m_Origin + ", Dir: " + m_Direction; }
     }
 
