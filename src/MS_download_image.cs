@@ -29,7 +29,8 @@ public class MS_download_image : MonoBehaviour
         WWW W_DownLoad = new WWW(path);
       
         yield return W_DownLoad;
-        texture2D = W_DownLoad.texture;
+        if (string.IsNullOrEmpty(W_DownLoad.error))
+            texture2D = W_DownLoad.texture;
         
     }
 }
