@@ -195,7 +195,7 @@ public class Parser_RollingAds : Parser_uinode
 
             // The mask and dot sprites come from textures that OnRead already filled. Keys that
             // were left out keep the component's own defaults.
-            if (m_keyImg_MaskSprite != null)
+            if (m_keyImg_MaskSprite != null && m_keyImg_MaskSprite.texture != null)
             {
                 m_indexRollingAds.MasSprite = UnityEngine.Sprite.Create(m_keyImg_MaskSprite.texture, new Rect(0, 0, m_keyImg_MaskSprite.texture.width, m_keyImg_MaskSprite.texture.height), Vector3.zero);
             }
@@ -214,7 +214,7 @@ public class Parser_RollingAds : Parser_uinode
             {
                 m_indexRollingAds.baseColor = baseColor;
             }
-            if (m_keyImg_BaseSprite != null)
+            if (m_keyImg_BaseSprite != null && m_keyImg_BaseSprite.texture != null)
             {
                 m_indexRollingAds.baseSprite = UnityEngine.Sprite.Create(m_keyImg_BaseSprite.texture, new Rect(0, 0, m_keyImg_BaseSprite.texture.width, m_keyImg_BaseSprite.texture.height), Vector3.zero);
             }
@@ -272,7 +272,7 @@ public class Parser_RollingAds : Parser_uinode
 
             // The dots can only be created once the base prefab bundle has been read. The
             // component is switched on only in that case here.
-            if (m_keyAssetBundle_BasePrefab != null)
+            if (m_keyAssetBundle_BasePrefab != null && m_keyAssetBundle_BasePrefab.bun != null)
             {
                 m_indexRollingAds.enabled = true;
                 // The asset is looked up in the bundle by the item name given in the base_prefab
@@ -390,7 +390,7 @@ public class Parser_RollingAds : Parser_uinode
                 imgIcon = Icon.AddComponent<Image>();
                 // keyImg is only set when the icon has a "url" in OnLoad. Without one, the Image
                 // keeps no sprite.
-                if (keyImg != null)            //套图，对于一个循环滚动的节点，一次只需要解析一套图片即可
+                if (keyImg != null && keyImg.texture != null)            //套图，对于一个循环滚动的节点，一次只需要解析一套图片即可
                 {
                     // overrideSprite is used instead of sprite, so whatever Image.sprite holds
                     // stays untouched underneath.
