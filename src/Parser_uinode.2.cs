@@ -126,7 +126,7 @@ public class Parser_uiimg : Parser_uinode
 
         OnParsing_RectTransform(js, m_rectTransform);
 
-        if (m_keyimg != null)
+        if (m_keyimg != null && m_keyimg.texture != null)
         {
             // The sprite covers the whole texture, with the pivot at the texture origin.
             m_img.sprite = Sprite.Create(m_keyimg.texture, new Rect(0, 0, m_keyimg.texture.width, m_keyimg.texture.height), Vector3.zero);
