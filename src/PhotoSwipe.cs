@@ -160,6 +160,12 @@ public class PhotoSwipe : MonoBehaviour
         // qualify.
         if (Input.GetMouseButtonDown(0))
         {
+            // A new touch forgets the previous card unless a pinch is still running on it.
+            if (photoparent == null)
+            {
+                pinchObj = null;
+                PhotoCjild = null;
+            }
             Ray ray = SkySceneManager.Instance.MainCamera.ScreenPointToRay(Input.mousePosition);
             RaycastHit hit;
             if (Physics.Raycast(ray, out hit))
