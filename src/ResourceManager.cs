@@ -80,7 +80,7 @@ public class ResourceManager : MonoBehaviour
                         cb(ab);
                         // Two requests for the same uncached bundle can both be in flight, so the
                         // second finish must not Add the key again.
-                        if (!assetbundleCache.ContainsKey(cacheName))
+                        if (ab != null && !assetbundleCache.ContainsKey(cacheName))
                         {
                             assetbundleCache.Add(cacheName, ab);
                         }
@@ -100,13 +100,13 @@ public class ResourceManager : MonoBehaviour
                         cb(www.assetBundle);
                         // Checked again inside the callback because another download may have
                         // saved the same file while this one waited.
-                        if (!LocalCache.instance.ExistFile(assetsBundleName, version))
+                        if (www.error == null && !LocalCache.instance.ExistFile(assetsBundleName, version))
                         {
                             // The raw download is written to disk only after the callback has used
                             // the bundle.
                             LocalCache.instance.SaveFile(assetsBundleName, www, version);
                         }
-                        if (!assetbundleCache.ContainsKey(cacheName))
+                        if (www.error == null && !assetbundleCache.ContainsKey(cacheName))
                         {
                             assetbundleCache.Add(cacheName, www.assetBundle);
                         }
@@ -139,9 +139,12 @@ public class ResourceManager : MonoBehaviour
 				if (cb != null)
 				{
 					cb(www.assetBundle);
-					// Unlike the server path this Add is unguarded, so two overlapping loads of
-					// one name throw on the second Add.
-					assetbundleCache.Add(assetsBundleName, www.assetBundle);
+					// Like the server path this Add is guarded, so two overlapping loads of
+					// one name do not add the key twice.
+					if (!assetbundleCache.ContainsKey(assetsBundleName))
+					{
+						assetbundleCache.Add(assetsBundleName, www.assetBundle);
+					}
 				}
 				else
 				{
@@ -164,7 +167,8 @@ public class ResourceManager : MonoBehaviour
         {
             StartCoroutine(Download(address, delegate (WWW www)
             {
-                LocalCache.instance.SaveFile(assetsBundleName, www, version);
+                if (www.error == null)
+                    LocalCache.instance.SaveFile(assetsBundleName, www, version);
             }));
         }
     }
