@@ -14,6 +14,7 @@ public class RightGuideEvent : UIBase
     {
         msgIds = new ushort[] {
             3001,
+            3014,
             3022,
         };
 
