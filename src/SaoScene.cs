@@ -239,6 +239,7 @@ public class SaoScene : Scene
 	public void ShowGift(string id, JsonData gift)
 	{
 		Debug.Log("SaoScene: ShowGift 1");
+		SaoTrackableEventHandler target = ImageTarget;
 
 		string object_id = (string)gift["object_id"];
 		string gift_id = ((long)gift["gift_id"]).ToString();
@@ -268,17 +269,17 @@ public class SaoScene : Scene
 			sg.credit = credit;
 			sg.entity_id_human = entity_id_human;
 
-			Vector3 tmp = ImageTarget.gameObject.transform.position;
+			Vector3 tmp = target.gameObject.transform.position;
 			// Parenting under the target makes the gift follow tracking. Scale and position are
 			// taken relative to the target.
-			sg.gameObject.transform.parent = ImageTarget.transform;
+			sg.gameObject.transform.parent = target.transform;
 			sg.gameObject.transform.localPosition = Vector3.zero;
 			sg.gameObject.transform.localScale = Vector3.one;
 			sg.gameObject.transform.LookAt(new Vector3(0f, tmp.y, 0f));
 
 			sg.Show();
-			ImageTarget.curState = SaoTrackableEventHandler.State.SHOW;
-			ImageTarget.ShowShibie(false);
+			target.curState = SaoTrackableEventHandler.State.SHOW;
+			target.ShowShibie(false);
 
 			// Any earlier gift for this id is removed first, and the new one is added in its
 			// place.
@@ -335,9 +336,10 @@ public class SaoScene : Scene
 		
 	public void GiveGift(string id)
 	{
-		// The callback reads this field to know which target asked. A second request before the
-		// reply arrives overwrites it.
+		// The callback reads these fields to know which target asked. Each reply sets them back to
+		// the id and target of its own request first.
 		this.id = id;
+		SaoTrackableEventHandler target = ImageTarget;
 		JsonData data = new JsonData();
 		data["event"] = "Native_Http";
 		data["fun"] = "GiveGift";
@@ -368,7 +370,7 @@ public class SaoScene : Scene
 		d.Add(d3);
 
 		data["data"] = d;
-		ConnectionManager.instance.SendMessage(ConnectionType.Native_Http,"GiveGift",data,GiveGiftCallBack);
+		ConnectionManager.instance.SendMessage(ConnectionType.Native_Http,"GiveGift",data,jd => { this.id = id; ImageTarget = target; GiveGiftCallBack(jd); });
 	}
 
 	public void GiveGiftCallBack(JsonData jd)
