@@ -265,12 +265,12 @@ public class ScenePageManager
 			RequestScenePage (lastUrl);
 		}
 
-		// These checks re-request lastUrl but do not stop; loading of the new page still goes on
-		// afterwards.
+		// A request made while the loader is running re-requests lastUrl and stops here.
 		if (m_loader.IsRun ()) 
 		{
 			Debug.LogError ("下载过程中，不可以跳转商务单元");
 			RequestScenePage (lastUrl);
+			yield break;
 		}
 
 		if (_type == null || !_type.IsSubclassOf (typeof(ScenePage))) 
