@@ -13,6 +13,8 @@ public class SkyCamera : MonoBehaviour {
 		BACK
 	};
 	static SkyUnity3DCamera m_camera = null;
+	static CameraDevice.CameraDirection s_direction = CameraDevice.CameraDirection.CAMERA_DEFAULT;
+	static bool s_deinited = false;
 
 	public static GameObject CreateCamera()
 	{
@@ -26,10 +28,16 @@ public class SkyCamera : MonoBehaviour {
 	{
 		CameraDevice.Instance.Stop();
 		CameraDevice.Instance.Deinit();
+		s_deinited = true;
 	}
 
 	public static void StartCamera()
 	{
+		if (s_deinited)
+		{
+			CameraDevice.Instance.Init(s_direction);
+			s_deinited = false;
+		}
 		CameraDevice.Instance.Start();
 	}
 
@@ -48,12 +56,16 @@ public class SkyCamera : MonoBehaviour {
 			StopCamera();
 			CameraDevice.Instance.Deinit();
 			CameraDevice.Instance.Init(CameraDevice.CameraDirection.CAMERA_FRONT);
+			s_direction = CameraDevice.CameraDirection.CAMERA_FRONT;
+			s_deinited = false;
 			StartCamera();
 			break;
 		case CameraDirection.BACK:
 			StopCamera();
 			CameraDevice.Instance.Deinit();
 			CameraDevice.Instance.Init(CameraDevice.CameraDirection.CAMERA_BACK);
+			s_direction = CameraDevice.CameraDirection.CAMERA_BACK;
+			s_deinited = false;
 			StartCamera();
 			break;
 		}
