@@ -105,12 +105,12 @@ public class SkyDataManager : MonoBehaviour {
 			}
 			ItemC.stoystate=StoyState.STOY_DELETE;
 		}
-		// DeleteDate keeps its keys across calls; removing a key that is already gone does
-		// nothing.
+		// DeleteDate is emptied once its keys have been removed.
 		for(int k=0;k<DeleteDate.Count;k++)
 		{
 			ABCitemDate.Remove(DeleteDate[k]);
 		}
 		//删除缓存
+		DeleteDate.Clear();
 	}
 }
