@@ -92,13 +92,17 @@ public class SkyUnity3DCamera : MonoBehaviour
 
 	public void Start ()
 	{
-		wct.Play ();
+		if (wct != null) {
+			wct.Play ();
+		}
 
 	}
 	
 	public void Stop ()
 	{
-		wct.Stop ();
+		if (wct != null) {
+			wct.Stop ();
+		}
 
 	}
 
