@@ -25,7 +25,7 @@ public class SposeDot {
 	
 	public int Getɪndɪs()
 	{
-		// A draw that is already in Indis returns 0; otherwise it is written into every slot still
+		// A draw that is already in Indis returns 0; otherwise it is written into the first slot still
 		// holding 0.
 		int iA = Random.Range (0, 5);
 		for (int i=0;i<Indis.Length;i++) {
@@ -39,6 +39,7 @@ public class SposeDot {
 			if(Indis[i]== 0)
 			{
 				Indis[i]= iA;
+				break;
 			}
 			
 		}
