@@ -52,7 +52,11 @@ public class TestScene : Scene {
 	public void StopGift()
 	{
 		Debug.Log("StopGift");
-		GameObject.Destroy(tmpGiftObject.gameObject);
+		CancelInvoke("StopGift");
+		if(tmpGiftObject != null)
+		{
+			GameObject.Destroy(tmpGiftObject.gameObject);
+		}
 		tmpGiftObject = null;
 		ElviLorManager.instance.cameraManager.StartCloudReco();
 	}
@@ -60,6 +64,7 @@ public class TestScene : Scene {
 	public void StartGift()
 	{
 		// The creature is removed again after 5 seconds, and cloud recognition restarts.
+		CancelInvoke("StopGift");
 		Invoke("StopGift", 5f);
 
 		Debug.Log("StartGift");

@@ -76,6 +76,7 @@ namespace UnityEngine
         // ---- Invoke ----
         public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time, -1f); }
         public void CancelInvoke() { EngineLoop.CancelInvoke(this, null); }
+        public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
     }
 
     /// <summary>Finds and calls methods by name (lifecycle messages, SendMessage, Invoke); cached per type.</summary>
