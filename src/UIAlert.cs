@@ -43,7 +43,7 @@ public class UIAlert : SAlert
 
         go = m_background.gameObject;
         m_text = PrefabHelper.GetComponent<Text>(go, "text");
-        m_baseTextHeight = m_text.GetComponent<RectTransform>().sizeDelta.x;
+        m_baseTextHeight = m_text.GetComponent<RectTransform>().sizeDelta.y;
         m_title = PrefabHelper.GetComponent<Text>(go, "title");
 
         m_enter = PrefabHelper.GetComponent<Button>(go, "enter");
@@ -164,7 +164,7 @@ public class UIAlert : SAlert
         else
         {
             var size = m_background.sizeDelta;
-            m_background.sizeDelta =  new Vector2(size.x, m_baseTextHeight);
+            m_background.sizeDelta =  new Vector2(size.x, m_baseBackgroundHeight);
         }
 
         gameObject.SetActive(true);
