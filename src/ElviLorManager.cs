@@ -414,8 +414,8 @@ public class ElviLorManager : MonoBehaviour {
 	//////////拍照部分/////////////////////////////////////////////////////////////
 	IEnumerator photograph_Android()
 	{
-		// Waits a frame so ReadPixels reads a rendered frame.
-		yield return new  WaitForSeconds(0f);
+		// Waits for the end of the frame so ReadPixels reads a rendered frame.
+		yield return new WaitForEndOfFrame();
 
 		//创建Texture  
 		Texture2D t = new Texture2D(Screen.width, Screen.height ,TextureFormat.RGB24,false);  
@@ -430,6 +430,7 @@ public class ElviLorManager : MonoBehaviour {
 
 	IEnumerator BaocunJPG_Android(Texture2D t ){
     byte[] Byte = t.EncodeToJPG();  
+    Destroy(t);
     string PhotographTime = System.DateTime.Now.ToString();  
     // The UTC tick count makes each file name unique per capture.
     string filename =  FileConfig.GetPath("/paizhao")+"/sky_"+System.DateTime.Now.ToUniversalTime().Ticks+".jpg";
