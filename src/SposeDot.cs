@@ -23,7 +23,7 @@ public class SposeDot {
 		dotPosinion = Vector3.zero;
 	}
 	
-	public int Getɪndɪs()
+	public int GetIndis()
 	{
 		// A draw that is already in Indis returns 0; otherwise it is written into the first slot still
 		// holding 0.
