@@ -42,7 +42,7 @@ public class IS_PotoUpMove : MonoBehaviour {
     private readonly float ROTATION_SPEED = 0.1f;
     private readonly float TRAILING_TIME = 1f;
     private readonly float FIRST_DIRECTION_UP = 0.5f;
-    public float yyyinitSpeed = 1;
+    public float unclampedSpeed = 1;
     private GameObject m_Camera;
 
     ItemData m_tiemData;
@@ -102,10 +102,10 @@ public class IS_PotoUpMove : MonoBehaviour {
     /// <param name="targetRotation">目标旋转</param>
     public void SetStartRun(float initSpeed,Vector3 direction, Vector3 targetPoint, Quaternion targetRotation)
     {
-        // The unclamped value is kept in yyyinitSpeed. The working speed is capped at MAX_SPEED
+        // The unclamped value is kept in unclampedSpeed. The working speed is capped at MAX_SPEED
         // (120).
         m_startSpeed = initSpeed;
-        yyyinitSpeed = m_startSpeed;
+        unclampedSpeed = m_startSpeed;
         if (m_startSpeed >= MAX_SPEED)
         {
             m_startSpeed = MAX_SPEED;
