@@ -224,6 +224,11 @@ public class ItemManager
                 ItemMoveClicKCallBack(tmpItemData);
             });
         }
+        else
+        {
+            // A photo still moving cannot be opened; the manager waits for the next click.
+            m_itemManagerState = ItemManagerState.MANAGER_WAIT;
+        }
     }
 
     void ItemMoveClicKCallBack(ItemData tmpItemData)
@@ -692,6 +697,10 @@ public class ItemManager
     /// </summary>
     IEnumerator LoadUPdate()
     {
+        // A started loop reads as running at once, so GetStateScene and the next GPS fix start no
+        // second copy.
+        isLoadUpdate = true;
+        isOpenLoad = false;
         while (true)
         {
             if (m_itemManagerState == ItemManagerState.MANAGER_PHOTOSTATE)
@@ -724,10 +733,6 @@ public class ItemManager
                     InitLoadTime();
                     Load(m_currentN, m_currentE);
                 }
-                // Marks that the loop has run at least once. GetStateScene relies on this so it
-                // does not start a second copy.
-                isLoadUpdate = true;
-
                 yield return new WaitForSeconds(1);
             }
             else if (m_itemManagerState != ItemManagerState.MANAGER_WAIT)
@@ -757,7 +762,6 @@ public class ItemManager
                     InitLoadTime();
                     Load(m_currentN, m_currentE);
                 }
-                isLoadUpdate = true;
 
                 yield return new WaitForSeconds(1);
             }
@@ -855,8 +859,8 @@ public class ItemManager
                 m_itemManagerState = ItemManagerState.MANAGER_WAIT;
                 break;
             case "6":
-                // Starts the loop only if no tick has run yet. Until its first tick a started loop
-                // still reads as not running.
+                // Starts the loop only if none has started yet; one stopped by the scan mode's hide is
+                // started again by the next GPS fix.
                 if (!isLoadUpdate)
                 {
                     PhotoScene.Instance.StartCoroutine(LoadUPdate());

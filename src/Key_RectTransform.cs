@@ -43,16 +43,17 @@ public partial class Key_RectTransform {
     }
 
     /// <summary>
-    /// Copies everything except sizeDelta, which the offsets already fix for the anchors copied.
+    /// Copies everything except sizeDelta, which the offsets already fix for the anchors and the
+    /// pivot copied before them.
     /// </summary>
     public static void Assignment(RectTransform _in,RectTransform _out)
     {
         _out.anchoredPosition = _in.anchoredPosition;
         _out.anchorMax = _in.anchorMax;
         _out.anchorMin = _in.anchorMin;
+        _out.pivot = _in.pivot;
         _out.offsetMax = _in.offsetMax;
         _out.offsetMin = _in.offsetMin;
-        _out.pivot = _in.pivot;
         _out.localScale = _in.localScale;
     }
 

@@ -238,6 +238,7 @@ public class OptionsUiComponent : DistributBase
 
         m_CanvasRight = UiManager.Instance.GetGameObject("CanvasRight");//向右转
         m_CanvasRight.SetActive(false);
+        tmpnList.Add(m_CanvasRight);
         m_CanvasLeft = UiManager.Instance.GetGameObject("CanvasLeft");//向左转
         m_CanvasLeft.SetActive(false);
         tmpnList.Add(m_CanvasLeft);
@@ -427,7 +428,8 @@ public class OptionsUiComponent : DistributBase
         SkyNativeManager.Instance.Native_Call("Scene_Controlui", new string[2] { "value", "4" });
         MsgBase tmpMsg = new MsgBase((ushort)Nav_State.Nav_HOMEPAGE);
         SendMsg(tmpMsg);
-        OffAnimator();
+        // The close has no callback: an earlier bubble cycle's must not run again.
+        AnimFinish(null);
     }
 
     /// <summary>
@@ -637,6 +639,8 @@ public class OptionsUiComponent : DistributBase
                 break;
             //--------------------------------
             case ui_Guide_State.UI_NATIVE_EVENT:  //等待事件 
+                // Before any guide panel there is none for the bubble to cover and bring back.
+                if (tmpUIobject == null) { return; }
                 // Remember the covered panel, but never the bubble itself, so the restore target
                 // stays a real panel when native events repeat.
                 if (tmpUIobject.name== m_CanvasWait.name)

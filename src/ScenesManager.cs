@@ -89,9 +89,11 @@ public class ScenesManager : MonoBehaviour {
 						if (Application.platform == RuntimePlatform.IPhonePlayer) {
 							ElviLorManager.instance.ShowNativeUi(true);
 						}
+                        // The next GPS fix starts the photo wall's reload loop again, unless Scene_Mode
+                        // starts it first.
+                        PhotoScene.Instance.itemManager.isOpenLoad = true;
 						Messenger.Broadcast<JsonData>(ScenesManagerMessage.Scene_Mode, jd);
                         ElviLorInputEvent.instance.Pause(false);
-                        PhotoScene.Instance.itemManager.isOpenLoad = true;
                     } catch (System.Exception ex)
                     {
                         NativeConnection.instance.Send_log(ex.ToString());

@@ -103,6 +103,7 @@ public partial class SkySceneManager : MonoBehaviour
     {
         if (state == this.state)
             return;
+        this.state = state;
         switch (state)
         {
             case STATE.UN_INIT:

@@ -55,9 +55,10 @@ namespace EvteTia
 		
 		protected void Start ()
 		{
-			AttachGyro ();
-
+			// The gyro is on before the calibration reads its attitude.
 			Input.gyro.enabled = true;
+
+			AttachGyro ();
 		}
 
 		private void onDistory ()

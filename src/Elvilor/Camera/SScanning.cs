@@ -153,7 +153,8 @@ namespace Elvilor.Camera
                                 m_compModel.m_gameObjChild.SetActive(m_compModel.m_bIsShow);
                                 m_compModel.m_bIsLoading = false;
 
-                                Show(true);
+                                if (m_compModel.m_bIsShow)
+                                    Show(true);
 
                                 if (null != m_evtOnEndLoad)
                                     m_evtOnEndLoad();
@@ -169,6 +170,10 @@ namespace Elvilor.Camera
 
                                 if (null != m_compLua.m_evtLuaStartScanning)
                                     m_compLua.m_evtLuaStartScanning();
+                            }
+                            else {
+                                // A failed download lets the next find ask for the bundle again.
+                                m_compModel.m_bIsLoading = false;
                             }
                         };
                     }
@@ -416,6 +421,9 @@ namespace Elvilor.Camera
                 foreach (var it in m_dictProgEntries) {
                     SScanningComponentGeneric __node = (SScanningComponentGeneric)it.Key.m_node;
 
+                    // Only entries of the same kind are compared: a bundle with bundles, a video with videos.
+                    if (it.Key.m_bIsAssetBundle != bIsAssetBundle)
+                        continue;
                     if (it.Key.m_bIsAssetBundle) {
                         if (__node.m_AssetBundle.url == _node.m_AssetBundle.url)
                             return;

@@ -403,8 +403,6 @@ namespace Elvilor.Camera
             node.shown = bShown;
         }
 
-        static GameObject m_video = null;
-
         private void OnTargetFound(SScanning currScanning)
         {
             if (m_compRoot == null)
@@ -545,8 +543,9 @@ namespace Elvilor.Camera
                 }
 
                 // The model comes from the byte data, the URL and the item name taken from the
-                // "res" description.
-                node.gameobj_model = SkyGameObjectCach.instance.CreateGameObject(www.bytes, www.url, node.m_AssetBundle.item);
+                // "res" description; a reload after the target was lost keeps the model it made.
+                if (node.gameobj_model == null)
+                    node.gameobj_model = SkyGameObjectCach.instance.CreateGameObject(www.bytes, www.url, node.m_AssetBundle.item);
 
                 if (node.gameobj == null)
                     return;
@@ -577,10 +576,9 @@ namespace Elvilor.Camera
             //------------------绑定视频播放器到目标图片上-------------
             string strUrl = node.m_VideoLoader.url;
 
-            // 加载预置
-            if (m_video == null)
-                m_video = Instantiate(Resources.Load("VuforiaVideo")) as GameObject;
-            node.gameobj_video = m_video;
+            // 加载预置: each node keeps its own video object, made on its first load.
+            if (node.gameobj_video == null)
+                node.gameobj_video = Instantiate(Resources.Load("VuforiaVideo")) as GameObject;
             node.gameobj_video.name = "video";
             node.gameobj_video.transform.SetParent(node.gameobj.transform);
             if (!string.IsNullOrEmpty(node.id_video)) IDManager.Add(node.id_video, node.gameobj_video);
@@ -708,6 +706,8 @@ namespace Elvilor.Camera
             if (node.m_luaScanneeGeneric != null && node.m_luaScanneeGeneric.load_end != null)
                 node.m_luaScanneeGeneric.load_end();
 
+            if (node.gameobj != null)
+                node.gameobj.SetActive(node.shown);
             if (node.gameobj_model != null)
                 node.gameobj_model.SetActive(node.shown);
 
@@ -947,11 +947,16 @@ namespace Elvilor.Camera
                                     Show(false);
                                 }
                             }
+                            else
+                            {
+                                // A failed download lets the next detection ask for the bundle again.
+                                m_compModel.m_bIsLoading = false;
+                            }
                         };
 
                     }
                     // The loading flag is set on every detection that has no model yet, and it is
-                    // cleared only when a load completes.
+                    // cleared when a load completes or fails.
                     m_compModel.m_bIsLoading = true; // 加载中
                 }
                 else//Already loaded, do not load again, directly open and execute start function

@@ -263,14 +263,13 @@ namespace Elvilor.Engine
         {
             WaitItem waitItem = (WaitItem)state;
             DirectoryInfo directoryInfo = new DirectoryInfo(waitItem.m_file);
-            // This part runs outside the try, so an exception from creating the directory is not
-            // caught and m_isDone is never set.
-            if (!Directory.Exists(directoryInfo.Parent.FullName))
-            {
-                Directory.CreateDirectory(directoryInfo.Parent.FullName);
-            }
+            // A folder that cannot be made is a failed write too.
             try
             {
+                if (!Directory.Exists(directoryInfo.Parent.FullName))
+                {
+                    Directory.CreateDirectory(directoryInfo.Parent.FullName);
+                }
                 File.WriteAllBytes(waitItem.m_file, waitItem.m_data);
             }
             catch (System.Exception)

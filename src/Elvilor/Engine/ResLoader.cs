@@ -196,11 +196,13 @@ public class ResLoader
         if (www.error == null)
         {
             SaveFile(localFile, www.bytes, version);
-            callback(www, node);
+            if (callback != null)
+                callback(www, node);
         }
         else
         {
-            callback(www, node);
+            if (callback != null)
+                callback(www, node);
         }
     }
     
