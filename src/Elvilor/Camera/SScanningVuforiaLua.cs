@@ -543,9 +543,8 @@ namespace Elvilor.Camera
                 }
 
                 // The model comes from the byte data, the URL and the item name taken from the
-                // "res" description; a reload after the target was lost keeps the model it made.
-                if (node.gameobj_model == null)
-                    node.gameobj_model = SkyGameObjectCach.instance.CreateGameObject(www.bytes, www.url, node.m_AssetBundle.item);
+                // "res" description.
+                node.gameobj_model = SkyGameObjectCach.instance.CreateGameObject(www.bytes, www.url, node.m_AssetBundle.item);
 
                 if (node.gameobj == null)
                     return;
