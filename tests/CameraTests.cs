@@ -33,7 +33,7 @@ public class CameraTests : IClassFixture<AppRun>
             "function recognize(s) print('recognize', s.key) return s.key ~= 't_verify' or verified end\n" +
             "function unrecognize() print('unrecognize') end\nfunction loadstart() print('loadstart') end\n" +
             "function loadend() print('loadend') end\nfunction loadprogress(p) end\n");
-        string[] targets = { "t_lua", "t_local", "t_gen", "t_video", "t_vlocal", "t_verify" };
+        string[] targets = { "t_lua", "t_local", "t_gen", "t_video", "t_vlocal", "t_verify", "t_vids" };
         Write("ds.xml", "<?xml version=\"1.0\"?><QCARConfig><Tracking>" +
             string.Concat(targets.Select(t => "<ImageTarget name=\"" + t + "\" size=\"1 1\" />")) + "</Tracking></QCARConfig>");
         Write("ds.dat", "dat");
@@ -51,7 +51,9 @@ public class CameraTests : IClassFixture<AppRun>
                   ""res"": ""/m3.bundle|Model|1"", ""res_id"": ""g_model"", ""child"": [ { ""name"": ""g_child"" } ] } ] } },
               { ""name"": ""t_video"", ""type"": ""LuaVideo"", ""target"": { ""res"": ""/clip.mp4|1"", ""lua"": ""/t_video.lua"", ""size"": [2, 1], ""pos"": [0.5, 0] } },
               { ""name"": ""t_vlocal"", ""type"": ""LuaVideoLocal"", ""target"": { ""res"": ""/clip.mp4|1"", ""lua"": ""/t_vlocal.lua"" } },
-              { ""name"": ""t_verify"", ""type"": ""Lua"", ""verify_set_id"": 7, ""target"": { ""lua"": ""/t_verify.lua"" } } ] } }");
+              { ""name"": ""t_verify"", ""type"": ""Lua"", ""verify_set_id"": 7, ""target"": { ""lua"": ""/t_verify.lua"" } },
+              { ""name"": ""t_vids"", ""type"": ""LuaGeneric"", ""target"": { ""child"": [ { ""name"": ""v_root"", ""res"": ""/m1.bundle|Model|1"", ""child"": [
+                  { ""name"": ""v_a"", ""video"": ""/clip.mp4|1"", ""vid_id"": ""v_a_video"" }, { ""name"": ""v_b"", ""video"": ""/clip.mp4|1"", ""vid_id"": ""v_b_video"" } ] } ] } } ] } }");
     }
 
     static void Write(string file, string text)
@@ -193,6 +195,13 @@ public class CameraTests : IClassFixture<AppRun>
         Assert.Equal(Lines("t_lua", "recognize", "startscanning"), Report("t_lua", Found, 2));
         Assert.True(model.gameObject.activeSelf);
 
+        // A bundle the server does not have leaves the target free to ask for it again on its next find.
+        string bundle = Path.Combine(AppRun.Www, "cam", "m2.bundle");
+        File.Move(bundle, bundle + ".away");
+        Assert.Equal(Lines("t_local", "recognize", "startload", "-loadstart"), Report("t_local", Found, 3));
+        EngineLoop.RunUntil(() => false, 500); // half a second for the failed download to come back
+        Report("t_local", Lost, 3);
+        File.Move(bundle + ".away", bundle);
         Assert.Equal(Lines("t_local", loaded), Report("t_local", Found, 6));
         model = IDManager.GetObj("t_local").transform.GetChild(0);
         Assert.Equal(new Vector3(0, 1, 0), model.localPosition);
@@ -200,13 +209,20 @@ public class CameraTests : IClassFixture<AppRun>
         Assert.Equal(Lines("t_local", lost), Report("t_local", Lost, 3));
         Assert.False(model.gameObject.activeSelf);
 
-        // The node tree loads on the first find and shows on the next (Vuforia reports TRACKED, then EXTENDED_TRACKED).
+        // The node tree loads and shows on the first find; the next (Vuforia reports TRACKED, then EXTENDED_TRACKED) runs on_show.
         Assert.Equal(Lines("t_gen", "recognize", "load_start", "load_end"), Report("t_gen", Found, 3));
-        Assert.NotNull(IDManager.GetObj("g_model"));
+        Assert.True(IDManager.GetObj("g_model").activeInHierarchy && IDManager.GetObj("g_child").activeInHierarchy);
         Assert.Equal(Lines("t_gen", "recognize", "on_show"), Report("t_gen", TrackableBehaviour.Status.EXTENDED_TRACKED, 2));
         Assert.True(IDManager.GetObj("g_root").activeInHierarchy && IDManager.GetObj("g_child").activeSelf);
         Assert.Equal(Lines("t_gen", "-unrecognize", "target_lost", "on_hide"), Report("t_gen", Lost, 3));
         Assert.False(IDManager.GetObj("g_root").activeSelf);
+
+        // A tree with a bundle and two video nodes: each video node plays its own video object.
+        HostExample.Deliver("@target t_vids " + Found);
+        Assert.True(EngineLoop.RunUntil(() => IDManager.GetObj("v_b_video") != null, 300));
+        foreach (string node in new[] { "v_a", "v_b" })
+            Assert.Same(IDManager.GetObj(node).transform, IDManager.GetObj(node + "_video").transform.parent);
+        Report("t_vids", Lost, 1);
 
         foreach (string video in new[] { "t_video", "t_vlocal" })
         {

@@ -163,6 +163,29 @@ public class PhotoWallTests : IDisposable
     }
 
     [Fact]
+    public void OnAPhoneTheScanModeEndingBeforeTheFirstGpsFixStartsOneReloadLoop()
+    {
+        Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
+        try
+        {
+            StartProgram();
+            Native("Scene_getState", "{\"state\":\"5\"}");
+            EngineLoop.RunFrames(10);
+            Native("Scene_getState", "{\"state\":\"6\"}");
+            Native("Scene_GetGPSback", "{\"x\":\"39.906387\",\"y\":\"116.42811\",\"z\":\"40\",\"LAccuracy\":\"10\",\"HAccuracy\":\"10\"}");
+            string here = "?ring=1&geo_lng=116.42811&geo_lat=39.906387&";
+            Assert.True(EngineLoop.RunUntil(() => Requests(here).Count == 1 && Manager.GetItemManagerState() == ItemManagerState.MANAGER_WAIT, 3000));
+            float waiting = Time.time;
+            Assert.True(EngineLoop.RunUntil(() => Requests(here).Count == 2, 3000));
+            Assert.InRange(Time.time - waiting, 59f, 62.5f);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("UNITY_PLATFORM", null);
+        }
+    }
+
+    [Fact]
     public void AFailedReplyIsRetriedAboutASecondLaterAndAnEmptyFirstRingAsksForTheNewbieGuide()
     {
         string[][] failures = { new string[] { null, null }, new[] { "\"-1\"", "ok" }, new[] { "\"0\"", "busy" } };
@@ -218,6 +241,10 @@ public class PhotoWallTests : IDisposable
     [Fact]
     public void Job2_AClickedPhotoComesToTheCameraAndGoesBackOnTheNativeReply()
     {
+        // A photo tapped while it still comes in does not open, and leaves the wall waiting for the next tap.
+        Assert.True(EngineLoop.RunUntil(() => Item("101") != null && Item("101").ItemGameObject.activeInHierarchy
+            && Item("101").GetItemSate() == ItemState.ITEM_INIT && Manager.GetItemManagerState() == ItemManagerState.MANAGER_WAIT, 3000));
+        Tap(Item("101"));
         Assert.True(EngineLoop.RunUntil(() => AllWaiting(3), 3000));
         ItemData photo = Item("101");
         Tap(photo);
